@@ -1,0 +1,6 @@
+namespace Xscope.ComData
+{
+    class DrawImage
+    {
+    }
+}
