@@ -170,7 +170,7 @@ namespace Modbus
                             if (addstr != "")
                             {
                                 UInt16 addr = Cparameter.GetAddress(addstr);
-                                frame = Cscheduler.GetFramePDUWrite_17(Convert.ToChar(CGlobal.addressCode), (char)23, (char)116, (char)0x01, (char)0, (char)5, (char)116, (char)0, (char)0, (char)1, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)));
+                                frame = Cscheduler.GetFramePDUWrite_17((char)Convert.ToInt32(CGlobal.addressCode), (char)23, (char)116, (char)0x01, (char)0, (char)5, (char)116, (char)0, (char)0, (char)1, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)));
                                 lCmd.Add(frame);
                             }
 
@@ -188,7 +188,7 @@ namespace Modbus
                         if (addstr != "")
                         {
                             UInt16 addr = Cparameter.GetAddress(addstr);
-                            frame = Cscheduler.GetFramePDUWrite_17(Convert.ToChar(CGlobal.addressCode), (char)23, (char)116, (char)0x01, (char)0, (char)5, (char)116, (char)0, (char)0, (char)1, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)));
+                            frame = Cscheduler.GetFramePDUWrite_17((char)Convert.ToInt32(CGlobal.addressCode), (char)23, (char)116, (char)0x01, (char)0, (char)5, (char)116, (char)0, (char)0, (char)1, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)));
                             lCmd.Add(frame);
                         }
                     }
@@ -247,7 +247,7 @@ namespace Modbus
                 {
                     readcount = regs;
                 }
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), funcCode, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)readcount)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)readcount)));
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), funcCode, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)readcount)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)readcount)));
                 frameList.Add(frame);
                 // addr is 16-bit and wraps past 0xFFFF.
                 addr += (UInt16)readcount;
@@ -1368,7 +1368,7 @@ namespace Modbus
                         // The four bytes go out as seg[1], seg[0], seg[3], seg[2].
                         // onWriteSingleItem, task_writeIOGroup and the trigger threshold write use
                         // the same order.
-                        frame = CGlobal.GetFramePDU_writeRegs(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                        frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                                Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                                                Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)2, (char)4,
                                                Convert.ToChar(seg[1]),
@@ -1383,7 +1383,7 @@ namespace Modbus
                         if (signFlag)
                         {
 
-                            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                                 Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CurPreset.i16_preset[0])),
@@ -1391,7 +1391,7 @@ namespace Modbus
                         }
                         else
                         {
-                            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                                 Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CurPreset.u16_preset[0])),
@@ -1404,13 +1404,13 @@ namespace Modbus
 
                     if (dotsFlag)
                     {
-                        frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                        frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
                     }
                     else
                     {
-                        frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                        frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                     }
@@ -1444,7 +1444,7 @@ namespace Modbus
                                             if (addstr != "")
                                             {
                                                 UInt16 add = Cparameter.GetAddress(addstr);
-                                                frame = Cscheduler.GetFramePDUWrite_17(Convert.ToChar(CGlobal.addressCode), (char)0x17, (char)0x74, (char)0x01, (char)0, (char)5, (char)0x74, (char)0, (char)0, (char)0x01, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(add)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(add)));
+                                                frame = Cscheduler.GetFramePDUWrite_17((char)Convert.ToInt32(CGlobal.addressCode), (char)0x17, (char)0x74, (char)0x01, (char)0, (char)5, (char)0x74, (char)0, (char)0, (char)0x01, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(add)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(add)));
                                                 lCmd.Add(frame);
                                             }
                                         }
@@ -1502,7 +1502,7 @@ namespace Modbus
             }
             if (dotsFlag)
             {
-                frame = CGlobal.GetFramePDU_writeRegs(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                        Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                                        Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)2, (char)4,
                                        Convert.ToChar(seg[1]),
@@ -1517,7 +1517,7 @@ namespace Modbus
                 if (signFlag)
                 {
 
-                    frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                    frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                         Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CurPreset.i16_preset[0])),
@@ -1525,7 +1525,7 @@ namespace Modbus
                 }
                 else
                 {
-                    frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                    frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
                         Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CurPreset.u16_preset[0])),
@@ -1536,13 +1536,13 @@ namespace Modbus
             lCmd.Add(frame);
             if (dotsFlag)
             {
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
             }
             else
             {
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                         Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             }
@@ -1573,7 +1573,7 @@ namespace Modbus
                                     if (addstr != "")
                                     {
                                         UInt16 add = Cparameter.GetAddress(addstr);
-                                        frame = Cscheduler.GetFramePDUWrite_17(Convert.ToChar(CGlobal.addressCode), (char)0x17, (char)0x74, (char)0x01, (char)0, (char)5, (char)0x74, (char)0, (char)0, (char)0x01, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(add)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(add)));
+                                        frame = Cscheduler.GetFramePDUWrite_17((char)Convert.ToInt32(CGlobal.addressCode), (char)0x17, (char)0x74, (char)0x01, (char)0, (char)5, (char)0x74, (char)0, (char)0, (char)0x01, (char)2, Convert.ToChar(CGlobal.ByteHelper.GetHighByte(add)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(add)));
                                         lCmd.Add(frame);
                                     }
                                 }
@@ -1635,7 +1635,7 @@ namespace Modbus
 
                 if (dotsFlag)
                 {
-                    frame = CGlobal.GetFramePDU_writeRegs(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                    frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
                                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)2, (char)4,
                                            Convert.ToChar(seg[1]),
@@ -1650,7 +1650,7 @@ namespace Modbus
                     if (signFlag)
                     {
 
-                        frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                        frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)1, (char)0x02,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CurPreset.i16_preset[0])),
@@ -1658,7 +1658,7 @@ namespace Modbus
                     }
                     else
                     {
-                        frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                        frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)1, (char)0x02,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CurPreset.u16_preset[0])),
@@ -1670,13 +1670,13 @@ namespace Modbus
 
                 if (dotsFlag)
                 {
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
                 }
                 else
                 {
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                 }
@@ -1738,7 +1738,7 @@ namespace Modbus
 
             if (CGlobal.getServoSon()==false)
             {    
-                frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                                   Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F03)),
                                                   Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F03)),
                                                   (char)0, (char)1, (char)0x02,
@@ -1748,14 +1748,14 @@ namespace Modbus
                 // This sleep only delays building the list on the caller's thread; the two frames
                 // still go out back to back.
                 Thread.Sleep(50);
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F03)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F03)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                 lCmd.Add(frame);
             }
             else
             {
-                frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                                   Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F03)),
                                                   Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F03)),
                                                   (char)0, (char)1, (char)0x02,
@@ -1763,7 +1763,7 @@ namespace Modbus
                                                   Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0)));
                 lCmd.Add(frame);
                 Thread.Sleep(50);
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F03)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F03)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                 lCmd.Add(frame);
@@ -1793,7 +1793,7 @@ namespace Modbus
             Task lTask = tManager.newTask();
             lTask.m_taskId = 55;
             lTask.setPriroty(0);
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F00)),
                                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F00)),
                                               (char)0, (char)1, (char)0x02,
@@ -1824,14 +1824,14 @@ namespace Modbus
             lTask.m_taskId = (int)Define.SET_INERIACALC;
             lTask.setPriroty(0);
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F05)),
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F05)),
                     (char)0, (char)1, (char)0x02,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)),
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             lCmd.Add(frame);
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F05)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F05)),
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             lCmd.Add(frame);
@@ -1856,14 +1856,14 @@ namespace Modbus
             lTask.m_taskId = (int)Define.CLEAR_SERVOALARM;
             lTask.setPriroty(0);
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F01)),
                                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F01)),
                                               (char)0, (char)1, (char)0x02,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)),
                                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             lCmd.Add(frame);
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F01)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F01)),
                                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             lCmd.Add(frame);
@@ -1886,7 +1886,7 @@ namespace Modbus
             lTask.m_taskId = (int)Define.SET_SERVO_PARINIT;
             lTask.setPriroty(0);
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CGLOBAL_Constants.RestoreFactorySettingsHexAddress)),
                                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)CGLOBAL_Constants.RestoreFactorySettingsHexAddress)),
                                               (char)0, (char)1, (char)0x02,
@@ -1948,7 +1948,7 @@ namespace Modbus
             lTask.m_taskId = 56;
             lTask.setPriroty(0);
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
 
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F10)),
@@ -1957,7 +1957,7 @@ namespace Modbus
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
             lCmd.Add(frame);
 
-            frame = CGlobal.GetFramePDU((char)CGlobal.addressCode, (char)0x03, 
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03, 
                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F10)), 
                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
@@ -1981,7 +1981,7 @@ namespace Modbus
             lTask.m_taskId = 65;
             lTask.setPriroty(0);
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
 
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F10)),
@@ -1990,7 +1990,7 @@ namespace Modbus
                     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
             lCmd.Add(frame);
 
-            frame = CGlobal.GetFramePDU((char)CGlobal.addressCode, (char)0x03, 
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03, 
                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F10)), 
                 Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
@@ -2082,7 +2082,7 @@ namespace Modbus
             Console.WriteLine("value is " + presetValue.ToString());
             Console.WriteLine("cycle is " + Cycles.ToString());
 
-            byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)),
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                               (char)0, (char)1, (char)0x02,
@@ -2090,7 +2090,7 @@ namespace Modbus
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(presetValue)));
             lCmd.Add(frame);
 
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
 
@@ -2099,7 +2099,7 @@ namespace Modbus
 
             { //设置trig和阈值
 
-                frame = CGlobal.GetFramePDU_writeRegs(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                        Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x070E)),
                        Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x070E)),
                        (char)0, (char)2, (char)4,
@@ -2111,7 +2111,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU((char)CGlobal.addressCode, (char)0x03,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x070E)),
      Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x070E)),
     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
@@ -2158,7 +2158,7 @@ namespace Modbus
             Console.WriteLine("value is ", presetValue);
             Console.WriteLine("cycle is ", Cycles);
 
-            byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)),
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                               (char)0, (char)1, (char)0x02,
@@ -2166,7 +2166,7 @@ namespace Modbus
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(presetValue)));
             lCmd.Add(frame);
 
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x03,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
 
@@ -2227,7 +2227,7 @@ namespace Modbus
                 return;
             }
 
-            frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+            frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)),
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                               (char)0, (char)1, (char)0x02,
@@ -2298,7 +2298,7 @@ namespace Modbus
 
             UInt16 presetValue = enable ? (UInt16)(0x0000) : (UInt16)(0x0001);
 
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(AdddressValue)),
                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(AdddressValue)),
                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(presetValue)),
@@ -2332,21 +2332,21 @@ namespace Modbus
             if (enable)
             {
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x41,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x41,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7600)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7600)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_sampMode)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)COscDataStructure.m_sampMode)));
                 lCmd.Add(frame);
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x41,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x41,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7601)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7601)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_samplingRate)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)COscDataStructure.m_samplingRate)));
                 lCmd.Add(frame);
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x41,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x41,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7602)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7602)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_channelCounter)),
@@ -2354,7 +2354,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x41,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x41,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7603)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7603)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_channelDepth)),
@@ -2362,7 +2362,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7604)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7604)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[0])),
@@ -2370,7 +2370,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7605)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7605)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[1])),
@@ -2378,7 +2378,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7606)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7606)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[2])),
@@ -2386,7 +2386,7 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7607)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7607)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[3])),
@@ -2394,14 +2394,14 @@ namespace Modbus
                 lCmd.Add(frame);
 
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7608)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7608)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[4])),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(COscDataStructure.m_channelSelect[4])));
                 lCmd.Add(frame);
 
-                frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x7609)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x7609)),
                                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(COscDataStructure.m_channelSelect[5])),
@@ -2412,27 +2412,27 @@ namespace Modbus
                 // COscDataStructure.m_sampMode == single 和 Auto
                 if (COscDataStructure.m_sampMode == 2 || COscDataStructure.m_sampMode == 3)
                 {
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760A)),
                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760A)),
                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_trigSource)),
                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)COscDataStructure.m_trigSource)));
                     lCmd.Add(frame);
 
-                    frame = CGlobal.GetFramePDU((char)CGlobal.addressCode, (char)0x03,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760A)),
                              Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760A)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                     lCmd.Add(frame);
 
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760B)),
                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760B)),
                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_trigLevel)),
                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)COscDataStructure.m_trigLevel)));
                     lCmd.Add(frame);
 
-                    frame = CGlobal.GetFramePDU((char)CGlobal.addressCode, (char)0x03,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760B)),
                              Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760B)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
@@ -2444,7 +2444,7 @@ namespace Modbus
 
                 if (COscDataStructure.m_sampMode == 1)
                 {
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x41,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x41,
                                           Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760C)),
                                           Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760C)),
                                           Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)),
@@ -2455,7 +2455,7 @@ namespace Modbus
 
                 if (COscDataStructure.m_sampMode == 4)
                 {
-                    frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x06,
+                    frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x06,
                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x760D)),
                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x760D)),
                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)COscDataStructure.m_eventTrig)),
@@ -2489,7 +2489,7 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
 
-            frame = CGlobal.GetFramePDU(Convert.ToChar(CGlobal.addressCode), (char)0x6B,
+            frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x6B,
                                   Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)(0x0000))),
                                   Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)(0x0000))),
                                   Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)(0xAA55))),
@@ -2811,7 +2811,7 @@ namespace Modbus
                     Application.DoEvents();
                     Thread.Sleep(50);
 
-                    frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                    frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                                  Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x8750)),
                                                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x8750)),
                                                  (char)0, (char)1, (char)0x02,
@@ -2934,7 +2934,7 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress(CGLOBAL_Constants.FactoryPasswordGroupNumber);
             {
-                byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                    Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CGLOBAL_Constants.FactoryPasswordHexAddress)),
                                    Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)CGLOBAL_Constants.FactoryPasswordHexAddress)),
                                    (char)0, (char)1, (char)0x02,
@@ -2964,7 +2964,7 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress(CGLOBAL_Constants.FactoryPasswordGroupNumber);
             {
-                byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                    Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CGLOBAL_Constants.FactoryPasswordHexAddress)),
                                    Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)CGLOBAL_Constants.FactoryPasswordHexAddress)),
                                    (char)0, (char)1, (char)0x02,
@@ -2990,7 +2990,7 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("AF-10");
             {
-                byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                    Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F0A)),
                                    Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F0A)),
                                    (char)0, (char)1, (char)0x02,
@@ -3017,7 +3017,7 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("AF-10");
             {
-                byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                    Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F0A)),
                                    Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F0A)),
                                    (char)0, (char)1, (char)0x02,
@@ -3069,7 +3069,7 @@ namespace Modbus
             
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
             {
-                byte[] frame = CGlobal.GetFramePDU_writeReg(Convert.ToChar(CGlobal.addressCode), (char)0x10,
+                byte[] frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                    Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x8750)),
                                    Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x8750)),
                                    (char)0, (char)1, (char)0x02,

@@ -76,45 +76,45 @@ namespace WELRONOR
 
         #region SD1A数字量参数地址
         //开关量输入
-        public static readonly int ADDR_INOUT_GROUP;
-        public static readonly int ADDR_INPUT_LOGIC;//极性
+        public static readonly ushort ADDR_INOUT_GROUP;
+        public static readonly ushort ADDR_INPUT_LOGIC;//极性
 
         //输出类型地址
-        public static readonly int ADDR_OUT_LOGIC;//极性
+        public static readonly ushort ADDR_OUT_LOGIC;//极性
 
         //输入功能地址
-        public static readonly int ADDR_INPUT1_FUNCTION;
-        public static readonly int ADDR_INPUT2_FUNCTION;
-        public static readonly int ADDR_INPUT3_FUNCTION;
-        public static readonly int ADDR_INPUT4_FUNCTION;
-        public static readonly int ADDR_INPUT5_FUNCTION;
-        public static readonly int ADDR_INPUT6_FUNCTION;
-        public static readonly int ADDR_INPUT7_FUNCTION;
-        public static readonly int ADDR_INPUT8_FUNCTION;
+        public static readonly ushort ADDR_INPUT1_FUNCTION;
+        public static readonly ushort ADDR_INPUT2_FUNCTION;
+        public static readonly ushort ADDR_INPUT3_FUNCTION;
+        public static readonly ushort ADDR_INPUT4_FUNCTION;
+        public static readonly ushort ADDR_INPUT5_FUNCTION;
+        public static readonly ushort ADDR_INPUT6_FUNCTION;
+        public static readonly ushort ADDR_INPUT7_FUNCTION;
+        public static readonly ushort ADDR_INPUT8_FUNCTION;
 
         //输出功能地址
-        public static readonly int ADDR_INPUT_FILTERTIME;
-        public static readonly int ADDR_OUT1_FUNCTION;
-        public static readonly int ADDR_OUT2_FUNCTION;
-        public static readonly int ADDR_OUT3_FUNCTION;
-        public static readonly int ADDR_OUT4_FUNCTION;
-        public static readonly int ADDR_OUT5_FUNCTION;
+        public static readonly ushort ADDR_INPUT_FILTERTIME;
+        public static readonly ushort ADDR_OUT1_FUNCTION;
+        public static readonly ushort ADDR_OUT2_FUNCTION;
+        public static readonly ushort ADDR_OUT3_FUNCTION;
+        public static readonly ushort ADDR_OUT4_FUNCTION;
+        public static readonly ushort ADDR_OUT5_FUNCTION;
 
         //输出功能有效无效地址
-        public static readonly int ADDR_OUT1_VAILDTIME;
-        public static readonly int ADDR_OUT1_INVAILDTIME;
-        public static readonly int ADDR_OUT2_VAILDTIME;
-        public static readonly int ADDR_OUT2_INVAILDTIME;
-        public static readonly int ADDR_OUT3_VAILDTIME;
-        public static readonly int ADDR_OUT3_INVAILDTIME;
-        public static readonly int ADDR_OUT4_VAILDTIME;
-        public static readonly int ADDR_OUT4_INVAILDTIME;
-        public static readonly int ADDR_OUT5_VAILDTIME;
-        public static readonly int ADDR_OUT5_INVAILDTIME;
+        public static readonly ushort ADDR_OUT1_VAILDTIME;
+        public static readonly ushort ADDR_OUT1_INVAILDTIME;
+        public static readonly ushort ADDR_OUT2_VAILDTIME;
+        public static readonly ushort ADDR_OUT2_INVAILDTIME;
+        public static readonly ushort ADDR_OUT3_VAILDTIME;
+        public static readonly ushort ADDR_OUT3_INVAILDTIME;
+        public static readonly ushort ADDR_OUT4_VAILDTIME;
+        public static readonly ushort ADDR_OUT4_INVAILDTIME;
+        public static readonly ushort ADDR_OUT5_VAILDTIME;
+        public static readonly ushort ADDR_OUT5_INVAILDTIME;
 
 
-        public static readonly int ADDR_INPUT_FORCE;
-        public static readonly int ADDR_OUT_FORCE;
+        public static readonly ushort ADDR_INPUT_FORCE;
+        public static readonly ushort ADDR_OUT_FORCE;
 
         #endregion
         #region 静态构造
@@ -201,46 +201,46 @@ namespace WELRONOR
                 ADDR_INOUT_GROUP = 0x600;
                 // Every digital I/O address is an offset from 0x600. Logic is at 0x601, inputs 1–8
                 // at 0x602–0x609, input force at 0x60A and output logic at 0x60B.
-                ADDR_INPUT_LOGIC = ADDR_INOUT_GROUP + 1;
+                ADDR_INPUT_LOGIC = (ushort)(ADDR_INOUT_GROUP + 1);
 
                 //输出类型地址
-                ADDR_OUT_LOGIC = ADDR_INOUT_GROUP + 0xB;
+                ADDR_OUT_LOGIC = (ushort)(ADDR_INOUT_GROUP + 0xB);
 
                 //输入功能地址
-                ADDR_INPUT1_FUNCTION = ADDR_INOUT_GROUP + 2;
-                ADDR_INPUT2_FUNCTION = ADDR_INPUT1_FUNCTION + 1;
-                ADDR_INPUT3_FUNCTION = ADDR_INPUT1_FUNCTION + 2;
-                ADDR_INPUT4_FUNCTION = ADDR_INPUT1_FUNCTION + 3;
-                ADDR_INPUT5_FUNCTION = ADDR_INPUT1_FUNCTION + 4;
-                ADDR_INPUT6_FUNCTION = ADDR_INPUT1_FUNCTION + 5;
-                ADDR_INPUT7_FUNCTION = ADDR_INPUT1_FUNCTION + 6;
-                ADDR_INPUT8_FUNCTION = ADDR_INPUT1_FUNCTION + 7;
+                ADDR_INPUT1_FUNCTION = (ushort)(ADDR_INOUT_GROUP + 2);
+                ADDR_INPUT2_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 1);
+                ADDR_INPUT3_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 2);
+                ADDR_INPUT4_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 3);
+                ADDR_INPUT5_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 4);
+                ADDR_INPUT6_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 5);
+                ADDR_INPUT7_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 6);
+                ADDR_INPUT8_FUNCTION = (ushort)(ADDR_INPUT1_FUNCTION + 7);
 
                 //输出功能地址
                 ADDR_INPUT_FILTERTIME = ADDR_INOUT_GROUP;
-                ADDR_OUT1_FUNCTION = ADDR_INOUT_GROUP + 0xC;
-                ADDR_OUT2_FUNCTION = ADDR_OUT1_FUNCTION + 1;
-                ADDR_OUT3_FUNCTION = ADDR_OUT1_FUNCTION + 2;
-                ADDR_OUT4_FUNCTION = ADDR_OUT1_FUNCTION + 3;
-                ADDR_OUT5_FUNCTION = ADDR_INOUT_GROUP + 0x2B;
+                ADDR_OUT1_FUNCTION = (ushort)(ADDR_INOUT_GROUP + 0xC);
+                ADDR_OUT2_FUNCTION = (ushort)(ADDR_OUT1_FUNCTION + 1);
+                ADDR_OUT3_FUNCTION = (ushort)(ADDR_OUT1_FUNCTION + 2);
+                ADDR_OUT4_FUNCTION = (ushort)(ADDR_OUT1_FUNCTION + 3);
+                ADDR_OUT5_FUNCTION = (ushort)(ADDR_INOUT_GROUP + 0x2B);
 
                 //输出功能有效无效地址
-                ADDR_OUT1_VAILDTIME = ADDR_INOUT_GROUP + 0x10;
-                ADDR_OUT1_INVAILDTIME = ADDR_OUT1_VAILDTIME + 1;
-                ADDR_OUT2_VAILDTIME = ADDR_OUT1_VAILDTIME + 2;
-                ADDR_OUT2_INVAILDTIME = ADDR_OUT1_VAILDTIME + 3;
-                ADDR_OUT3_VAILDTIME = ADDR_OUT1_VAILDTIME + 4;
-                ADDR_OUT3_INVAILDTIME = ADDR_OUT1_VAILDTIME + 5;
-                ADDR_OUT4_VAILDTIME = ADDR_OUT1_VAILDTIME + 6;
-                ADDR_OUT4_INVAILDTIME = ADDR_OUT1_VAILDTIME + 7;
-                ADDR_OUT5_VAILDTIME = ADDR_INOUT_GROUP + 0x2C;
-                ADDR_OUT5_INVAILDTIME = ADDR_INOUT_GROUP + 0x2D;
+                ADDR_OUT1_VAILDTIME = (ushort)(ADDR_INOUT_GROUP + 0x10);
+                ADDR_OUT1_INVAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 1);
+                ADDR_OUT2_VAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 2);
+                ADDR_OUT2_INVAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 3);
+                ADDR_OUT3_VAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 4);
+                ADDR_OUT3_INVAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 5);
+                ADDR_OUT4_VAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 6);
+                ADDR_OUT4_INVAILDTIME = (ushort)(ADDR_OUT1_VAILDTIME + 7);
+                ADDR_OUT5_VAILDTIME = (ushort)(ADDR_INOUT_GROUP + 0x2C);
+                ADDR_OUT5_INVAILDTIME = (ushort)(ADDR_INOUT_GROUP + 0x2D);
 
 
 
                 //XF参数
-                ADDR_INPUT_FORCE = ADDR_INOUT_GROUP + 0xA;
-                ADDR_OUT_FORCE = ADDR_INOUT_GROUP + 0x18;
+                ADDR_INPUT_FORCE = (ushort)(ADDR_INOUT_GROUP + 0xA);
+                ADDR_OUT_FORCE = (ushort)(ADDR_INOUT_GROUP + 0x18);
                 #endregion
             }
             else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Generalnverter", "通用变频器") || Form_GuidePage2.devceName == MultiLanguage.GetText("INF_SpecialInverter", "专用变频器"))

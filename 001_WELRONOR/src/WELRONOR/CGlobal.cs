@@ -71,6 +71,8 @@ namespace WELRONOR
             return lstBytePdu.ToArray();
         }
         #endregion
+        /// <summary>Modbus function 0x08 (diagnostics): the drive echoes the frame, the link handshake.</summary>
+        public const byte SERVO_DEBUG_FUNC_CODE_0x08 = 0x08;
         public static int ReceBufferNumber = 0;
         public static int servoReceBufferNumber = 0;
 
@@ -202,6 +204,7 @@ namespace WELRONOR
         public enum Exception
         {
             ERR_NONE = 0x00,
+            NULL = ERR_NONE,
             ERR_AVLIDCMD = 0x01,
             ERR_ADDR = 0x02,
             ERR_SEND_CRC = 0x03,

@@ -56,12 +56,12 @@ namespace WELRONOR
                 // One database file per device family, since servo and inverter tables have
                 // different columns. If the device name matches none of the three types, the path
                 // stays null.
-                SaveEleFilePath = Application.StartupPath.ToString() + "\\SQLiteDB\\" + "SERVO" + "\\" + "AlarmRecord" + ".db";
+                SaveEleFilePath = Application.StartupPath.ToString() + "/SQLiteDB/" + "SERVO" + "/" + "AlarmRecord" + ".db";
             }
             else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Generalnverter", "通用变频器") ||
                      Form_GuidePage2.devceName == MultiLanguage.GetText("INF_SpecialInverter", "专用变频器"))
             {
-                SaveEleFilePath = Application.StartupPath.ToString() + "\\SQLiteDB\\" + "GeneralInveter" + "\\" + "AlarmRecord" + ".db";
+                SaveEleFilePath = Application.StartupPath.ToString() + "/SQLiteDB/" + "GeneralInveter" + "/" + "AlarmRecord" + ".db";
             }
             //默认对齐realTimeDataGridView和historyDataGridView 的列
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))

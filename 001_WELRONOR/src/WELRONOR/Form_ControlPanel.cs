@@ -75,18 +75,18 @@ namespace WELRONOR
                 bool.TryParse(iniFile.ReadINIValue(ButtonStateFilePath, "ControlPanelState", "ForwardFlag"), out ForwardFlag);
                 if (ForwardFlag)
                 {
-                    image_forward = Application.StartupPath + "\\pic\\pB_keyboard_forward_hover" + ".png";
+                    image_forward = Application.StartupPath + "/pic/pB_keyboard_forward_hover" + ".png";
                     btnForward.Image = Image.FromFile(image_forward);
                 }
                 else
                 {
-                    image_forward = Application.StartupPath + "\\pic\\pB_keyboard_forward" + ".png";
+                    image_forward = Application.StartupPath + "/pic/pB_keyboard_forward" + ".png";
                     btnForward.Image = Image.FromFile(image_forward);
                 }
             }
             else
             {
-                string image_For = Application.StartupPath + "\\pic\\pB_keyboard_forward" + ".png";
+                string image_For = Application.StartupPath + "/pic/pB_keyboard_forward" + ".png";
                 btnForward.Image = Image.FromFile(image_For);
             }
         }
@@ -99,18 +99,18 @@ namespace WELRONOR
                 bool.TryParse(iniFile.ReadINIValue(ButtonStateFilePath, "ControlPanelState", "ReverseFlag "), out ReverseFlag);
                 if (ReverseFlag)
                 {
-                    image_Reverse = Application.StartupPath + "\\pic\\pB_keyboard_reverse_hover" + ".png";
+                    image_Reverse = Application.StartupPath + "/pic/pB_keyboard_reverse_hover" + ".png";
                     btnReverse.Image = Image.FromFile(image_Reverse);
                 }
                 else
                 {
-                    image_Reverse = Application.StartupPath + "\\pic\\pB_keyboard_reverse" + ".png";
+                    image_Reverse = Application.StartupPath + "/pic/pB_keyboard_reverse" + ".png";
                     btnReverse.Image = Image.FromFile(image_Reverse);
                 }
             }
             else
             {
-                string image_Rev = Application.StartupPath + "\\pic\\pB_keyboard_reverse" + ".png";
+                string image_Rev = Application.StartupPath + "/pic/pB_keyboard_reverse" + ".png";
                 btnReverse.Image = Image.FromFile(image_Rev);
             }
         }
@@ -134,15 +134,15 @@ namespace WELRONOR
             }
 
             // 加载图像
-            string imagePath1 = Application.StartupPath + "\\pic\\pB_keyboard_forwardJOG_hover" + ".png";
+            string imagePath1 = Application.StartupPath + "/pic/pB_keyboard_forwardJOG_hover" + ".png";
             // The JOG images are loaded once here so the mouse handlers can swap them without
             // reading files. They stay null until Load runs.
             JOGForwardDownImage = Image.FromFile(imagePath1);
-            string imagePath2 = Application.StartupPath + "\\pic\\pB_keyboard_forwardJOG" + ".png";
+            string imagePath2 = Application.StartupPath + "/pic/pB_keyboard_forwardJOG" + ".png";
             JOGForwardUpImage = Image.FromFile(imagePath2);
-            string imagePath3 = Application.StartupPath + "\\pic\\pB_keyboard_reverse_hover" + ".png";
+            string imagePath3 = Application.StartupPath + "/pic/pB_keyboard_reverse_hover" + ".png";
             JOGReverseDownImage = Image.FromFile(imagePath3);
-            string imagePath4 = Application.StartupPath + "\\pic\\pB_keyboard_reverseJOG" + ".png";
+            string imagePath4 = Application.StartupPath + "/pic/pB_keyboard_reverseJOG" + ".png";
             JOGReverseUpImage = Image.FromFile(imagePath4);
         }
 
@@ -263,25 +263,25 @@ namespace WELRONOR
                             if (ForwardFlag)
                             {
                                 // 使用正向按钮的按下背景
-                                string image_forwardON = Application.StartupPath + "\\pic\\pB_keyboard_forward_hover" + ".png";
+                                string image_forwardON = Application.StartupPath + "/pic/pB_keyboard_forward_hover" + ".png";
                                 btnForward.Image = Image.FromFile(image_forwardON);
-                                string image_reverseOFF = Application.StartupPath + "\\pic\\pB_keyboard_reverse" + ".png";
+                                string image_reverseOFF = Application.StartupPath + "/pic/pB_keyboard_reverse" + ".png";
                                 btnReverse.Image = Image.FromFile(image_reverseOFF);
                             }
                             // 根据的ReverseFlag更新按钮背景
                             else if (ReverseFlag)
                             {
-                                string image_reverseON = Application.StartupPath + "\\pic\\pB_keyboard_reverse_hover" + ".png";
+                                string image_reverseON = Application.StartupPath + "/pic/pB_keyboard_reverse_hover" + ".png";
                                 btnReverse.Image = Image.FromFile(image_reverseON);
-                                string image_forwardOFF = Application.StartupPath + "\\pic\\pB_keyboard_forward" + ".png";
+                                string image_forwardOFF = Application.StartupPath + "/pic/pB_keyboard_forward" + ".png";
                                 btnForward.Image = Image.FromFile(image_forwardOFF);
                             }
                         }
                         else
                         {
-                            string image_forwardOFF = Application.StartupPath + "\\pic\\pB_keyboard_forward" + ".png";
+                            string image_forwardOFF = Application.StartupPath + "/pic/pB_keyboard_forward" + ".png";
                             btnForward.Image = Image.FromFile(image_forwardOFF);
-                            string image_reverseOFF = Application.StartupPath + "\\pic\\pB_keyboard_reverse" + ".png";
+                            string image_reverseOFF = Application.StartupPath + "/pic/pB_keyboard_reverse" + ".png";
                             btnReverse.Image = Image.FromFile(image_reverseOFF);
                         }
                     }));
@@ -396,12 +396,12 @@ namespace WELRONOR
         /// </summary>
         private void btnSlowStop_MouseDown(object sender, MouseEventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_slowstop_hover" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_slowstop_hover" + ".png";
             btnSlowStop.Image = Image.FromFile(image_path);          
         }
         private void btnSlowStop_MouseLeave(object sender, EventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_slowstop" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_slowstop" + ".png";
             btnSlowStop.Image = Image.FromFile(image_path);
         }
         /// <summary>
@@ -424,12 +424,12 @@ namespace WELRONOR
                
         private void btnFastStop_MouseDown(object sender, MouseEventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_faststop_hover" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_faststop_hover" + ".png";
             btnFastStop.Image = Image.FromFile(image_path);
         }
         private void btnFastStop_MouseLeave(object sender, EventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_faststop" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_faststop" + ".png";
             btnFastStop.Image = Image.FromFile(image_path);
         }
         private void btnFastStop_Click(object sender, EventArgs e)
@@ -448,12 +448,12 @@ namespace WELRONOR
 
         private void btnFreeStop_MouseDown(object sender, MouseEventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_freestop_hover" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_freestop_hover" + ".png";
             btnFreeStop.Image = Image.FromFile(image_path);
         }
         private void btnFreeStop_MouseLeave(object sender, EventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_freestop" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_freestop" + ".png";
             btnFreeStop.Image = Image.FromFile(image_path);
         }
         private void btnFreeStop_Click(object sender, EventArgs e)
@@ -473,12 +473,12 @@ namespace WELRONOR
 
         private void btnFaultReset_MouseDown(object sender, MouseEventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_faultreset_hover" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_faultreset_hover" + ".png";
             btnFaultReset.Image = Image.FromFile(image_path);
         }
         private void btnFaultReset_MouseLeave(object sender, EventArgs e)
         {
-            string image_path = Application.StartupPath + "\\pic\\pB_keyboard_faultreset" + ".png";
+            string image_path = Application.StartupPath + "/pic/pB_keyboard_faultreset" + ".png";
             btnFaultReset.Image = Image.FromFile(image_path);
         }
         private void btnFaultReset_Click(object sender, EventArgs e)

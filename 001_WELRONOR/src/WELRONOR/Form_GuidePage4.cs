@@ -1,5 +1,4 @@
 using Modbus;
-using WELRONOR.util;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -494,8 +493,8 @@ namespace WELRONOR
                         MessageBox.Show(MultiLanguage.GetText("INF_loadingDefaultParametersSucceeded", "通讯连接失败，加载默认参数成功！"), MultiLanguage.GetText("INF_Information", "提示"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
 
-                    Form_Main Form_Main = new Form_Main();
-                    Form_Main.Show();
+                    Form_Main mainForm = new Form_Main();
+                    mainForm.Show();
                     return;
                 }
 

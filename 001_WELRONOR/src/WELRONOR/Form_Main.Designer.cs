@@ -1032,7 +1032,7 @@ namespace WELRONOR
             // 
             // imageList2
             // 
-            this.imageList2.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList2.ImageStream")));
+            this.imageList2.Images.AddStrip((System.Drawing.Image)(resources.GetObject("imageList2.ImageStrip")));
             this.imageList2.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList2.Images.SetKeyName(0, "prj.png");
             this.imageList2.Images.SetKeyName(1, "edit1.png");

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using WeifenLuo.WinFormsUI.Docking;
 using System.Threading;
-using WELRONOR.FormMessageBox;
 using System.Diagnostics;
 using System.Linq;
 using WELRONOR.Syvenia.Basic;
@@ -208,9 +207,9 @@ namespace WELRONOR
         {
             // err_off
             imageListFaultCode.ImageSize = new Size(32, 32);
-            string path_err_off = Application.StartupPath + "\\pic\\err_off" + ".png";
-            string path_err_on = Application.StartupPath + "\\pic\\err_on" + ".png";
-            string path_NULL = Application.StartupPath + "\\pic\\" + "NULL" + ".png";
+            string path_err_off = Application.StartupPath + "/pic/err_off" + ".png";
+            string path_err_on = Application.StartupPath + "/pic/err_on" + ".png";
+            string path_NULL = Application.StartupPath + "/pic/" + "NULL" + ".png";
             // Add order fixes the indices used elsewhere: 0 is err_off, 1 err_on and 2 NULL.
             // Image.FromFile throws FileNotFoundException if a file under pic is missing, which
             // aborts the rest of Load.
@@ -221,8 +220,8 @@ namespace WELRONOR
 
             // Soff-Enable
             imageList_tsbtnSoffEnable.ImageSize = new Size(32, 32);
-            string path_Soff_Enable = Application.StartupPath + "\\pic\\Soff-Enable" + ".png";
-            string path_SON = Application.StartupPath + "\\pic\\" + "SON" + ".png";
+            string path_Soff_Enable = Application.StartupPath + "/pic/Soff-Enable" + ".png";
+            string path_SON = Application.StartupPath + "/pic/" + "SON" + ".png";
             // Index 0 is the disabled icon and index 1 the enabled one. setServoSonStatueFlag and
             // onSpecialInstructions pick images by these numbers.
             imageList_tsbtnSoffEnable.Images.Add(Image.FromFile(path_Soff_Enable));

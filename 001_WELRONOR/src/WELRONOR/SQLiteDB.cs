@@ -42,12 +42,12 @@ namespace WELRONOR
             {
                 // The file name carries the time to the second, so each new instance normally gets
                 // a fresh database. Two instances created in the same second share one file.
-                SaveEleFilePath = Application.StartupPath.ToString() + @"\SQLiteDB\Servo\" + "OperationStatusMonitoring_" + DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".db";
+                SaveEleFilePath = Application.StartupPath.ToString() + "/SQLiteDB/SERVO/" + "OperationStatusMonitoring_" + DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".db";
             }
             else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Generalnverter", "通用变频器")
                      || Form_GuidePage2.devceName == MultiLanguage.GetText("INF_SpecialInverter", "专用变频器"))
             {
-                SaveEleFilePath = Application.StartupPath.ToString() + @"\SQLiteDB\GeneralInveter\" + "OperationStatusMonitoring_" + DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".db";
+                SaveEleFilePath = Application.StartupPath.ToString() + "/SQLiteDB/GeneralInveter/" + "OperationStatusMonitoring_" + DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".db";
             }
 
             // Needs SaveEleFilePath set above. If the device name matched neither branch, the

@@ -12,7 +12,6 @@ using System.Timers;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Modbus;
-using RtuModbus;
 
 
 namespace WELRONOR
@@ -347,7 +346,7 @@ namespace WELRONOR
             // The keys are copied first because the dictionary is cleared after the loop.
             foreach (ushort key in preset.Keys.ToList())
             {
-                Cparameter.ParameterItem parameterItem;
+                GroupInfo parameterItem;
                 parameterItem = Cparameter.getGroupInfo(key);
                 GroupInfo.groupParametersMap[key].PresetStr = "";
             }
@@ -605,7 +604,7 @@ namespace WELRONOR
                 // up as long as group numbers are unique.
                 int index = itemNameListForCompare.FindIndex(a => a.Equals(addr));
                 ushort tempaddr = Cparameter.GetAddress(addr);
-                Cparameter.ParameterItem item;
+                GroupInfo item;
                 item = Cparameter.getGroupInfo(tempaddr);
                 Cparameter.ParameterItem parameterItem = GroupInfo.groupParametersMap[tempaddr];
                 Cparameter.U_ATTR attri = parameterItem.Attribution;
