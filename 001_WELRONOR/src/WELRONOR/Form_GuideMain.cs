@@ -120,6 +120,12 @@ namespace WELRONOR
                 FinishClickEvent();
             }
             Cursor = Cursors.Default;
+            // Save Project keeps the communication test's settings: they start as the guide's link.
+            CommunicationTest.E_portName = Form_GuidePage4.comPort;
+            CommunicationTest.comboBoxBuadSelectedIndex = Form_GuidePage4.comboBoxBuadSelectedIndex;
+            CommunicationTest.E_dataBits = Form_GuidePage4.E_dataBits;
+            CommunicationTest.E_parity = Form_GuidePage4.E_parity;
+            CommunicationTest.E_stopBits = Form_GuidePage4.E_stopBits;
             CGlobal.guideIsFinshFlag = 1;
             Hide();
         }

@@ -169,7 +169,7 @@ namespace WELRONOR
                 ChangeFontOfAllControls(this, lfont);
             }
 
-            comm.ReceivedBytesThreshold = 1;//设置串口的 ReceivedBytesThreshold 值为1，表示接收到 1 个字节的数据后就会触发 DataReceived 事件
+            if (Type.GetType("Mono.Runtime") == null) comm.ReceivedBytesThreshold = 1; // 1 is the default; Mono does not implement the setter.//设置串口的 ReceivedBytesThreshold 值为1，表示接收到 1 个字节的数据后就会触发 DataReceived 事件
             comm.NewLine = "/r/n";
             comm.RtsEnable = true;//使用 Request to Send (RTS)
 

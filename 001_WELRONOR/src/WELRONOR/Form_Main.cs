@@ -205,6 +205,10 @@ namespace WELRONOR
         /*Form_Main  Load*/
         private void Form_Main_Load(object sender, EventArgs e)
         {
+            if (Form_GuidePage2.devceModel != null)
+            {
+                treeViewTask.Nodes[0].Text = Form_GuidePage2.devceModel;
+            }
             // err_off
             imageListFaultCode.ImageSize = new Size(32, 32);
             string path_err_off = Application.StartupPath + "/pic/err_off" + ".png";
@@ -646,6 +650,8 @@ namespace WELRONOR
                     CommunicationTest.E_stopBits = ret.StopBits;
                     CGlobal.addressCode = ret.StationNumber;
                     treeViewTask.Nodes[0].Text = ret.DeviceModel;
+                    Form_GuidePage3.projectsPath = Path.GetDirectoryName(Path.GetDirectoryName(openFileDialog1.FileName));
+                    Form_GuidePage3.projectsName = Path.GetFileName(Path.GetDirectoryName(openFileDialog1.FileName));
                     openProjectFlag = true;
                 }
             }

@@ -1,0 +1,112 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WELRONOR.Tests
+{
+    /// <summary>
+    /// The guide's Finish over the virtual serial line, as a user walks through it (servo EA180). Each runs
+    /// in a process of its own (test.sh): the main windows it opens keep polling the line.
+    /// </summary>
+    public class StartupTests
+    {
+        private static Form_GuideMain GuideAtPage4()
+        {
+            Ui.AnswerMessageBoxes();
+            Ui.Messages.Clear();
+            CGlobal.setCommFlag(false);
+            Form_Main.FullReadParaFinishFlag = false;
+            // the last test's drive is gone: its line is closed, as unplugging it would
+            if (Form_GuidePage4.comm.IsOpen) Form_GuidePage4.comm.Close();
+            Form_GuideMain.page = 1;
+            Form_GuideMain.form_list.Clear();
+            var guide = new Form_GuideMain();
+            guide.Show();
+            Ui.Find<Button>(guide, "buttonNext").PerformClick();
+            Ui.Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = "伺服系统";
+            Ui.Find<Button>(guide, "buttonNext").PerformClick();
+            Ui.Find<Button>(guide, "buttonNext").PerformClick();
+            Application.DoEvents();
+            Form_GuidePage4.comPort = StandInDrive.Link;
+            return guide;
+        }
+
+        private static bool MainWindowShown()
+        {
+            return Application.OpenForms.OfType<Form_Main>().Any(f => f.Visible);
+        }
+
+        private static void Finish(Form_GuideMain guide)
+        {
+            foreach (var f in Application.OpenForms.OfType<Form_Main>().ToList()) f.Hide();
+            Ui.Find<Button>(guide, "buttonFinish").PerformClick();
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void FinishWithADriveAnsweringLoadsItsVersionAndValues()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                var guide = GuideAtPage4();
+                Finish(guide);
+
+                Assert.True(CGlobal.getCommFlag());
+                Assert.Equal(1, CGlobal.guideIsFinshFlag);
+                Assert.False(guide.Visible);
+                Assert.Equal(105, DeviceItem.m_version.appVer);
+                Assert.True(MainWindowShown());
+                Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
+                Assert.Equal(5, GroupInfo.groupParametersMap[0x0701].Value.u16_value[0]);
+                Assert.Equal(StandInDrive.Link, CommunicationTest.E_portName);
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void FinishWithNoDriveLoadsTheDefaultsAndStillOpensTheMainWindow()
+        {
+            var guide = GuideAtPage4();
+            Finish(guide);
+
+            Assert.False(CGlobal.getCommFlag());
+            Assert.NotEmpty(Ui.Messages);
+            Assert.True(GroupInfo.groupParametersMap.ContainsKey(0x0701));
+            Assert.True(MainWindowShown());
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void ADriveAtAnotherBaudRateIsFoundAndSetToTheChosenOne()
+        {
+            using (var drive = new StandInDrive("servo", 9600))
+            {
+                var guide = GuideAtPage4();
+                Finish(guide);
+
+                Assert.True(CGlobal.getCommFlag());
+                Assert.Equal("5", drive.Get(0x0701));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void SaveProjectWritesTheLinkIntoTheProjectFolder()
+        {
+            var guide = GuideAtPage4();
+            Finish(guide);
+            var main = Application.OpenForms.OfType<Form_Main>().Last();
+
+            main.ShowSpringframe("保存工程");
+
+            string folder = Path.Combine(Form_GuidePage3.projectsPath, Form_GuidePage3.projectsName);
+            Assert.True(File.Exists(Path.Combine(folder, "Proj.WELRONOR_Project")));
+            Assert.True(Directory.Exists(Path.Combine(folder, "SQLiteDB")));
+            var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            using (var stream = File.OpenRead(Path.Combine(folder, "Proj.WELRONOR_Project")))
+            {
+                var config = (CommunicationConfig)formatter.Deserialize(stream);
+                Assert.Equal("EA180", config.DeviceModel);
+                Assert.Equal(StandInDrive.Link, config.PortName);
+                Assert.Equal(5, config.BaudRate);
+            }
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace WELRONOR.Tests
+{
+    /// <summary>Runs the program's windows in the test: pumps messages and answers message boxes.</summary>
+    internal static class Ui
+    {
+        public static readonly List<string> Messages = new List<string>();
+        private static System.Windows.Forms.Timer boxCloser;
+
+        /// <summary>From now on every message box is answered with OK (or closed) and its text kept.</summary>
+        public static void AnswerMessageBoxes()
+        {
+            if (boxCloser != null) return;
+            boxCloser = new System.Windows.Forms.Timer { Interval = 100 };
+            boxCloser.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                    Messages.Add(string.Join(" ", All(f).Where(c => c is Label || c.GetType().Name.Contains("Label")).Select(c => c.Text)) + " " + f.Text);
+                    Button ok = All(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes
+                        || new[] { "OK", "Yes" }.Contains(b.Text.Replace("&", "")));
+                    if (ok != null) ok.PerformClick(); else f.Close();
+                }
+            };
+            boxCloser.Start();
+        }
+
+        public static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        public static T Find<T>(Control root, string name) where T : Control
+        {
+            return All(root).OfType<T>().First(c => c.Name == name);
+        }
+
+        /// <summary>Pumps messages until the condition holds or the time is up.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+    }
+
+    /// <summary>The stand-in drive of stubs/drive on a virtual serial line, for one test.</summary>
+    internal sealed class StandInDrive : IDisposable
+    {
+        public const string Link = "/dev/ttyUSB9";
+        private readonly Process process;
+
+        public StandInDrive(string family, int baud = 0)
+        {
+            string book = family == "servo" ? "servo/EA180/EA180_V105.xlsx" : "general_Inveter/EM730/EM730_V730.xlsx";
+            process = Process.Start(new ProcessStartInfo("python3",
+                "drive.py " + family + " projects/Configration/chinese/" + book + " --link " + Link + (baud > 0 ? " --baud " + baud : ""))
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory,
+            });
+            string first = process.StandardOutput.ReadLine();
+            if (first == null || !first.StartsWith("drive:")) throw new InvalidOperationException("stand-in drive did not start: " + first);
+        }
+
+        public string Get(int address)
+        {
+            process.StandardInput.WriteLine("get 0x" + address.ToString("X"));
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null && line.StartsWith("drive:")) { }
+            return line;
+        }
+
+        public void Dispose()
+        {
+            try { process.Kill(); process.WaitForExit(2000); } catch (InvalidOperationException) { }
+            if (File.Exists(Link)) File.Delete(Link);
+        }
+    }
+}
