@@ -11,7 +11,7 @@ namespace WELRONOR.Tests
     /// </summary>
     public class StartupTests
     {
-        private static Form_GuideMain GuideAtPage4()
+        private static Form_GuideMain GuideAtPage4(string family = "伺服系统")
         {
             Ui.AnswerMessageBoxes();
             Ui.Messages.Clear();
@@ -24,7 +24,7 @@ namespace WELRONOR.Tests
             var guide = new Form_GuideMain();
             guide.Show();
             Ui.Find<Button>(guide, "buttonNext").PerformClick();
-            Ui.Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = "伺服系统";
+            Ui.Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = family;
             Ui.Find<Button>(guide, "buttonNext").PerformClick();
             Ui.Find<Button>(guide, "buttonNext").PerformClick();
             Application.DoEvents();
@@ -59,6 +59,22 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
                 Assert.Equal(5, GroupInfo.groupParametersMap[0x0701].Value.u16_value[0]);
                 Assert.Equal(StandInDrive.Link, CommunicationTest.E_portName);
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void FinishWithAnInverterAnsweringConnectsAtItsBaudRate()
+        {
+            using (var drive = new StandInDrive("inverter"))
+            {
+                var guide = GuideAtPage4("通用变频器");
+                Finish(guide);
+
+                Assert.Equal(9600, Form_GuidePage4.comm.BaudRate);
+                Assert.True(CGlobal.getCommFlag());
+                Assert.Equal(730, DeviceItem.m_version.appVer);
+                Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 30000));
+                Assert.Equal(1, GroupInfo.groupParametersMap[0x0A01].Value.u16_value[0]);
             }
         }
 

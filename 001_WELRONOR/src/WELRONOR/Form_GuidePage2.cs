@@ -108,8 +108,18 @@ namespace WELRONOR
             CGlobal.setCommFlag(true);
             Action open = () =>
             {
+                // Form_Main loads the inverter's function-code associations that the full read uses.
+                // It is shown once the read is done: its link watchdog would drop a read still queued.
+                var main = new Form_Main();
+                Form_Main.FullReadParaFinishFlag = false;
                 Cscheduler.ReadAllParameters(Constants.MAIN_READ_ALLPARAMS);
-                new Form_Main().Show();
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                while (!Form_Main.FullReadParaFinishFlag && CGlobal.getCommFlag() && watch.ElapsedMilliseconds < 60000)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                main.Show();
             };
             Form owner = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
             if (owner != null && owner.InvokeRequired)
