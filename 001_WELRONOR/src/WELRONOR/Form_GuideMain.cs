@@ -130,6 +130,16 @@ namespace WELRONOR
             Hide();
         }
 
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            // Shown modally (New Project), Mono disables every other form, the embedded pages too.
+            foreach (Form f in form_list)
+            {
+                f.Enabled = true;
+            }
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
