@@ -1133,6 +1133,9 @@ namespace Modbus
                         else
                         {
                             item = GroupInfo.groupParametersMap[groupBaseAddr];
+                            // Only sign and decimals come from the reply; the rest of the
+                            // attribute (operation, level, width, display) is the catalog's.
+                            Attribution = item.Attribution;
                         }
                         try
                         {
@@ -1163,11 +1166,11 @@ namespace Modbus
                             // Two bits, so dots from this reply is always 0 to 3.
                             uint dots = (uint)Convert.ToInt32(binString.Substring(binString.Length-2, 2),2);
 
-                            Attribution.s_attr.dots = dots;
-                            if (Attr == "1")
+                            if (Attribution.s_attr.dots < 5)
                             {
-                                Attribution.s_attr.sign = 1;
-                            }                             
+                                Attribution.s_attr.dots = dots;
+                            }
+                            Attribution.s_attr.sign = Attr == "1" ? 1u : 0u;
                             
                             item.Attribution = Attribution;
 

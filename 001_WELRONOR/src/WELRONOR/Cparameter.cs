@@ -646,8 +646,7 @@ namespace WELRONOR
             }
             else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
             {
-                // This layout has no Russian columns, so with this device only the ZH and EN
-                // lookups find their keys.
+                // This layout has no Russian columns; the Russian lookups read the English ones.
                 ColumnsName.Clear();
                 AddNewEnumMember("ITEM_NAME", 0);
                 AddNewEnumMember("ITEM_FUNCNAME_ENGLISH", 1);
@@ -667,6 +666,9 @@ namespace WELRONOR
                 AddNewEnumMember("ITEM_USAGE", 15);
                 AddNewEnumMember("ITEM_USAGE_ENGLISH", 16);
                 AddNewEnumMember("ITEM_ADDR", 17);
+                // Russian texts fall back to the English columns.
+                AddNewEnumMember("ITEM_FUNCNAME_RUSSIA", 1);
+                AddNewEnumMember("ITEM_USAGE_RUSSIA", 16);
             }
             // This must run before addrList is built, because it refills m_groupsList from the
             // same workbook.
@@ -676,6 +678,11 @@ namespace WELRONOR
             allData = new DataSet();
 
             allData = HandleExcel.ImportExcel(fileName);
+            if (allData == null)
+            {
+                // An unreadable workbook is not a loaded catalog.
+                return -1;
+            }
             if (allData != null)
             {
                 System.Console.WriteLine(allData.Tables.Count);
@@ -981,9 +988,9 @@ namespace WELRONOR
         {
             Cconfiguration cfg = new Cconfiguration();
             cfg.initSettingMap("ZH");
-            if (m_map[serial] == null)
+            if (serial == null || !m_map.ContainsKey(serial))
             {
-                return "";
+                return null;
             }
             return cfg.getSysPath() + m_map[serial][2 * type + 1];//0:型号 1：文件路径
         }

@@ -1119,6 +1119,7 @@ namespace WELRONOR
             {
                 return -2;
             }
+            Form_ParaEditor.ComputeGroupIndices();
             return 0;
 
         }
@@ -1225,7 +1226,6 @@ namespace WELRONOR
         }
         private void tsbtnDriverparameterreset_Click(object sender, EventArgs e)
         {
-            commonTable ready = new commonTable();
             if (Form_ParaEditor.ComDisconnectMsg())
             {
                 return;

@@ -400,7 +400,7 @@ namespace WELRONOR
                             // Column indexes in this loop follow the export layout: 1 is 组号, 3 is
                             // the value formatted by dots, and 4 is the text kept as PresetStr.
                             object value = dt.Rows[i][(int)ColumnsNameSource.ITEM_NAME];//记录平台四位地址
-                            if (value == null) continue;
+                            if (value == null || value.ToString().Trim() == "") continue;
 
                             ushort addr = Cparameter.GetAddress(value.ToString());
                             // An unknown address ends the whole import here. Rows already
@@ -657,7 +657,9 @@ namespace WELRONOR
             DeviceItem deviceItem = new DeviceItem();
             DeviceItem.Version version = deviceItem.getVersion();
             // The header text goes into column 0 of the first eight result rows, beside the first
-            // eight differences. Rows 3 to 5 stay empty when no version is available.
+            // eight differences; with fewer differences, rows are added for it. Rows 3 to 5 stay
+            // empty when no version is available.
+            while (dtExportResult.Rows.Count < 8) dtExportResult.Rows.Add(dtExportResult.NewRow());
             dtExportResult.Rows[0][0] = MultiLanguage.GetText("INF_CorporateName", " 示例科技公司");
             dtExportResult.Rows[1][0] = MultiLanguage.GetText("INF_ListOfNonDefaultParameters", " 非默认值参数列表");
             dtExportResult.Rows[2][0] = MultiLanguage.GetText("INF_ProductsInformation", " 产品信息:") + DeviceItem.getDeviceTypeStr();
@@ -785,7 +787,7 @@ namespace WELRONOR
         {
             // If nothing matches, 0 is returned, the same as a match in the first row. When
             // several rows match, the last one wins.
-            int rowIndex = 0;
+            int rowIndex = -1;
             bool flag = true;
             int RowNum = dtTable.Rows.Count;
             for (int i = 0; i < RowNum; i++)
@@ -819,7 +821,7 @@ namespace WELRONOR
             {
                 return;
             }
-            if (Cparameter.getPresetList() == null)
+            if (SetPresentAddrStr == null || !Cparameter.getPresetList().ContainsKey(Cparameter.GetAddress(SetPresentAddrStr)))
             {
                 MessageBox.Show(MultiLanguage.GetText("INF_ThePresetValueIsEmpty", "预设值为空!"));
                 return;
