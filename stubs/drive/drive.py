@@ -207,7 +207,7 @@ def frame_length(buf):
         return 0
     fc = buf[1]
     if fc == 0x10:
-        return 9 + buf[6] + 2 if len(buf) >= 7 else 0
+        return 9 + buf[6] if len(buf) >= 7 else 0
     if fc == 0x17:
         return 15
     return 8

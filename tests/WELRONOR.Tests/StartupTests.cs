@@ -11,51 +11,19 @@ namespace WELRONOR.Tests
     /// </summary>
     public class StartupTests
     {
-        private static Form_GuideMain GuideAtPage4(string family = "伺服系统")
-        {
-            Ui.AnswerMessageBoxes();
-            Ui.Messages.Clear();
-            CGlobal.setCommFlag(false);
-            Form_Main.FullReadParaFinishFlag = false;
-            // the last test's drive is gone: its line is closed, as unplugging it would
-            if (Form_GuidePage4.comm.IsOpen) Form_GuidePage4.comm.Close();
-            Form_GuideMain.page = 1;
-            Form_GuideMain.form_list.Clear();
-            var guide = new Form_GuideMain();
-            guide.Show();
-            Ui.Find<Button>(guide, "buttonNext").PerformClick();
-            Ui.Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = family;
-            Ui.Find<Button>(guide, "buttonNext").PerformClick();
-            Ui.Find<Button>(guide, "buttonNext").PerformClick();
-            Application.DoEvents();
-            Form_GuidePage4.comPort = StandInDrive.Link;
-            return guide;
-        }
-
-        private static bool MainWindowShown()
-        {
-            return Application.OpenForms.OfType<Form_Main>().Any(f => f.Visible);
-        }
-
-        private static void Finish(Form_GuideMain guide)
-        {
-            foreach (var f in Application.OpenForms.OfType<Form_Main>().ToList()) f.Hide();
-            Ui.Find<Button>(guide, "buttonFinish").PerformClick();
-        }
-
         [Fact, Trait("Run", "Alone")]
         public void FinishWithADriveAnsweringLoadsItsVersionAndValues()
         {
             using (var drive = new StandInDrive("servo"))
             {
-                var guide = GuideAtPage4();
-                Finish(guide);
+                var guide = Ui.GuideAtPage4();
+                Ui.Finish(guide);
 
                 Assert.True(CGlobal.getCommFlag());
                 Assert.Equal(1, CGlobal.guideIsFinshFlag);
                 Assert.False(guide.Visible);
                 Assert.Equal(105, DeviceItem.m_version.appVer);
-                Assert.True(MainWindowShown());
+                Assert.True(Ui.MainWindowShown());
                 Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
                 Assert.Equal(5, GroupInfo.groupParametersMap[0x0701].Value.u16_value[0]);
                 Assert.Equal(StandInDrive.Link, CommunicationTest.E_portName);
@@ -67,8 +35,8 @@ namespace WELRONOR.Tests
         {
             using (var drive = new StandInDrive("inverter"))
             {
-                var guide = GuideAtPage4("通用变频器");
-                Finish(guide);
+                var guide = Ui.GuideAtPage4("通用变频器");
+                Ui.Finish(guide);
 
                 Assert.Equal(9600, Form_GuidePage4.comm.BaudRate);
                 Assert.True(CGlobal.getCommFlag());
@@ -81,13 +49,13 @@ namespace WELRONOR.Tests
         [Fact, Trait("Run", "Alone")]
         public void FinishWithNoDriveLoadsTheDefaultsAndStillOpensTheMainWindow()
         {
-            var guide = GuideAtPage4();
-            Finish(guide);
+            var guide = Ui.GuideAtPage4();
+            Ui.Finish(guide);
 
             Assert.False(CGlobal.getCommFlag());
             Assert.NotEmpty(Ui.Messages);
             Assert.True(GroupInfo.groupParametersMap.ContainsKey(0x0701));
-            Assert.True(MainWindowShown());
+            Assert.True(Ui.MainWindowShown());
         }
 
         [Fact, Trait("Run", "Alone")]
@@ -95,8 +63,8 @@ namespace WELRONOR.Tests
         {
             using (var drive = new StandInDrive("servo", 9600))
             {
-                var guide = GuideAtPage4();
-                Finish(guide);
+                var guide = Ui.GuideAtPage4();
+                Ui.Finish(guide);
 
                 Assert.True(CGlobal.getCommFlag());
                 Assert.Equal("5", drive.Get(0x0701));
@@ -106,8 +74,8 @@ namespace WELRONOR.Tests
         [Fact, Trait("Run", "Alone")]
         public void SaveProjectWritesTheLinkIntoTheProjectFolder()
         {
-            var guide = GuideAtPage4();
-            Finish(guide);
+            var guide = Ui.GuideAtPage4();
+            Ui.Finish(guide);
             var main = Application.OpenForms.OfType<Form_Main>().Last();
 
             main.ShowSpringframe("保存工程");

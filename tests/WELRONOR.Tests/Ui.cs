@@ -12,6 +12,8 @@ namespace WELRONOR.Tests
     internal static class Ui
     {
         public static readonly List<string> Messages = new List<string>();
+        /// <summary>The file the next open or save dialog answers with.</summary>
+        public static string DialogFile;
         private static System.Windows.Forms.Timer boxCloser;
 
         /// <summary>From now on every message box is answered with OK (or closed) and its text kept.</summary>
@@ -23,6 +25,13 @@ namespace WELRONOR.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    if (f.GetType().Name == "DialogForm" && f.Visible && DialogFile != null)
+                    {
+                        // Mono's file dialog: the file name box, then Open or Save
+                        All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = DialogFile;
+                        All(f).OfType<Button>().First(b => new[] { "Open", "Save" }.Contains(b.Text.Replace("&", ""))).PerformClick();
+                        continue;
+                    }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
                     Messages.Add(string.Join(" ", All(f).Where(c => c is Label || c.GetType().Name.Contains("Label")).Select(c => c.Text)) + " " + f.Text);
                     Button ok = All(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes
@@ -31,6 +40,38 @@ namespace WELRONOR.Tests
                 }
             };
             boxCloser.Start();
+        }
+
+        public static Form_GuideMain GuideAtPage4(string family = "伺服系统")
+        {
+            AnswerMessageBoxes();
+            Messages.Clear();
+            CGlobal.setCommFlag(false);
+            Form_Main.FullReadParaFinishFlag = false;
+            // the last test's drive is gone: its line is closed, as unplugging it would
+            if (Form_GuidePage4.comm.IsOpen) Form_GuidePage4.comm.Close();
+            Form_GuideMain.page = 1;
+            Form_GuideMain.form_list.Clear();
+            var guide = new Form_GuideMain();
+            guide.Show();
+            Find<Button>(guide, "buttonNext").PerformClick();
+            Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = family;
+            Find<Button>(guide, "buttonNext").PerformClick();
+            Find<Button>(guide, "buttonNext").PerformClick();
+            Application.DoEvents();
+            Form_GuidePage4.comPort = StandInDrive.Link;
+            return guide;
+        }
+
+        public static bool MainWindowShown()
+        {
+            return Application.OpenForms.OfType<Form_Main>().Any(f => f.Visible);
+        }
+
+        public static void Finish(Form_GuideMain guide)
+        {
+            foreach (var f in Application.OpenForms.OfType<Form_Main>().ToList()) f.Hide();
+            Find<Button>(guide, "buttonFinish").PerformClick();
         }
 
         public static IEnumerable<Control> All(Control root)
@@ -88,6 +129,13 @@ namespace WELRONOR.Tests
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && line.StartsWith("drive:")) { }
             return line;
+        }
+
+        public void Set(int address, int value)
+        {
+            process.StandardInput.WriteLine("set 0x" + address.ToString("X") + " " + value);
+            string line;
+            while ((line = process.StandardOutput.ReadLine()) != null && line.StartsWith("drive:")) { }
         }
 
         public void Dispose()

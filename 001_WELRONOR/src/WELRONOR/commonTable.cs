@@ -116,6 +116,8 @@ namespace WELRONOR
             Form_Main.SendReadAllParametersFinishEvent += ReloadCommonTable;
             Form_ParaEditor.SendReloadCommonTableEvent += ReloadCommonTable;
 
+            // Mono's grid raises no CellParsing; an edit it commits is parsed the same way when validated.
+            if (Type.GetType("Mono.Runtime") != null) dataGridView1.CellValidating += (s, e) => { if (dataGridView1.IsCurrentCellInEditMode) dataGridView1_CellParsing(s, new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, e.FormattedValue, typeof(string), dataGridView1.DefaultCellStyle)); };
             dataGridView1.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             // 设置窗体绘制样式
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
