@@ -8,6 +8,7 @@ cd "$(dirname "$0")"
 dotnet build WELRONOR.slnx -v q -nologo >/dev/null || exit 1
 out=$PWD/001_WELRONOR/bin/Debug/net48
 gcc -shared -fPIC -o "$out/modemlines.so" stubs/drive/modemlines.c -ldl || exit 1
+gcc -shared -fPIC -o "$out/libuser32.so" stubs/user32/user32.c -lX11 || exit 1
 if [ "$family" = servo ]; then book=servo/EA180/EA180_V105.xlsx; else book=general_Inveter/EM730/EM730_V730.xlsx; fi
 x=""; [ -z "${DISPLAY:-}" ] && x="xvfb-run -a"
 (cd "$out" && MONO_IOMAP=all LD_PRELOAD="$out/modemlines.so" $x mono WELRONOR.exe; kill $$ 2>/dev/null) &

@@ -10,6 +10,7 @@ runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/*.{exe,dll}
 cp $runner "$out/"
 # the modem-lines stand-in lets the serial port open on the virtual line
 gcc -shared -fPIC -o "$out/modemlines.so" stubs/drive/modemlines.c -ldl || exit 1
+gcc -shared -fPIC -o "$out/libuser32.so" stubs/user32/user32.c -lX11 || exit 1
 cd "$out"
 export MONO_IOMAP=all LD_PRELOAD=$PWD/modemlines.so
 rm -f results*.xml

@@ -6,6 +6,7 @@ given name (e.g. /dev/ttyUSB0, which the program's port list shows) and answers 
 from a register memory seeded with the default values of the model's parameter workbook (the same
 file that ships with the program). It answers only its own station, at once, and only when the
 program's line runs at the drive's baud rate (read from the line's settings), as a real drive would.
+A factory restore is not answered: the drive restores its defaults and reboots (silent for a while).
 
     drive.py servo|inverter WORKBOOK [--link /dev/ttyUSB0] [--station 1] [--baud 115200]
 
@@ -15,6 +16,7 @@ import argparse, os, select, sys, termios, threading, time, tty, zipfile
 import xml.etree.ElementTree as ET
 
 BAUDS = [4800, 9600, 19200, 38400, 57600, 115200]
+REBOOT_SECONDS = 5
 SPEEDS = {getattr(termios, 'B%d' % b): b for b in BAUDS}
 NS = '{http://schemas.openxmlformats.org/spreadsheetml/2006/main}'
 RNS = '{http://schemas.openxmlformats.org/officeDocument/2006/relationships}'
@@ -105,9 +107,11 @@ class Drive:
         self.by_addr = {p.addr: p for p in self.params}
         self.lock = threading.Lock()
         self.restore()
+        self.rebooting_until = 0
 
     def restore(self):
-        """Every register back to its default, as a factory restore does."""
+        """Every register back to its default, as a factory restore does; then the drive reboots."""
+        self.rebooting_until = time.time() + REBOOT_SECONDS
         regs = {}
         for p in self.params:
             value = p.default & 0xFFFFFFFF
@@ -234,7 +238,7 @@ def serve(drive, link):
             buf += os.read(master, 4096)
             # the line's speed is set by the program on its end; at another speed nothing is understood
             speed = SPEEDS.get(termios.tcgetattr(master)[5])
-            if speed != BAUDS[drive.baud_index]:
+            if speed != BAUDS[drive.baud_index] or time.time() < drive.rebooting_until:
                 buf = b''
                 continue
             while buf:

@@ -47,7 +47,7 @@ namespace Modbus
         /// command and counts it down in its retry loop.
         /// </summary>
         public static int timeout = 3;
-        private static TaskManager tManager = new TaskManager();
+        internal static TaskManager tManager = new TaskManager();
 
         public static Cparameter.ParameterItem item = new Cparameter.ParameterItem();
         /// <summary>
@@ -459,9 +459,9 @@ namespace Modbus
                                 };
 
                                 lCmdAddr = GetAddress(cmd_temp);
-                                // lCmdAddr must be a key of groupParametersMap here, otherwise the
-                                // indexer throws.
-                                Cparameter.ParameterItem item = GroupInfo.groupParametersMap[lCmdAddr];
+                                // An address outside the catalog (0x7200, the scope registers) has no item.
+                                Cparameter.ParameterItem item;
+                                GroupInfo.groupParametersMap.TryGetValue(lCmdAddr, out item);
                                 // For these four addresses a lost reply is handled as a drive
                                 // reset. The preset is cleared and dropped from the preset list,
                                 // the reset and message-box flags are set, and the main form is

@@ -121,7 +121,7 @@ namespace Modbus
         {
             foreach (var task in m_LPrirotytask)
             {
-                if (m_LPrirotytask.Contains(task))
+                if (task.m_taskId == taskId)
                 {
                     return true;
                 }

@@ -140,7 +140,7 @@ namespace WELRONOR
             JOGForwardDownImage = Image.FromFile(imagePath1);
             string imagePath2 = Application.StartupPath + "/pic/pB_keyboard_forwardJOG" + ".png";
             JOGForwardUpImage = Image.FromFile(imagePath2);
-            string imagePath3 = Application.StartupPath + "/pic/pB_keyboard_reverse_hover" + ".png";
+            string imagePath3 = Application.StartupPath + "/pic/pB_keyboard_reverseJOG_hover" + ".png";
             JOGReverseDownImage = Image.FromFile(imagePath3);
             string imagePath4 = Application.StartupPath + "/pic/pB_keyboard_reverseJOG" + ".png";
             JOGReverseUpImage = Image.FromFile(imagePath4);
@@ -342,20 +342,19 @@ namespace WELRONOR
 
         private void btnForwardJOG_MouseDown(object sender, MouseEventArgs e)
         {
-            ForwardJOGPressFlag = true;
             btnForwardJOG.Image = JOGForwardDownImage;
             if (Form_ParaEditor.ComDisconnectMsg())
             {
                 return;
             }
-            // The refusal restores the released image. The worker still handles the press flag set
-            // above.
+            // The refusal restores the released image; only an accepted press is sent.
             if (ForwardFlag || ReverseFlag)
             {
                 MessageBox.Show(MultiLanguage.GetText("INF_StopPrompt", "请先点击停止按钮！"));
                 btnForwardJOG.Image = JOGForwardUpImage;
                 return;
             }
+            ForwardJOGPressFlag = true;
         }
         /// <summary>
         /// A release is always queued, even when the press was refused, so every press is followed
@@ -369,7 +368,6 @@ namespace WELRONOR
 
         private void btnReverseJOG_MouseDown(object sender, MouseEventArgs e)
         {
-            ReverseJOGPressFlag = true;
             btnReverseJOG.Image = JOGReverseDownImage;
             if (Form_ParaEditor.ComDisconnectMsg())
             {
@@ -381,6 +379,7 @@ namespace WELRONOR
                 btnReverseJOG.Image = JOGReverseUpImage;
                 return;
             }
+            ReverseJOGPressFlag = true;
         }
         private void btnReverseJOG_MouseUp(object sender, MouseEventArgs e)
         {

@@ -105,7 +105,8 @@ namespace WELRONOR
         //=========================变量定义
         Cobserver.MainWindow_Observer ob = new Cobserver.MainWindow_Observer(CGlobal.getCom_subject());
         private static List<Modbus.Task> taskList = new List<Modbus.Task>();
-        private static Modbus.TaskManager tManager = new Modbus.TaskManager();
+        // The scheduler's own pool: tasks dropped on a lost link go back where they came from.
+        private static Modbus.TaskManager tManager = Modbus.Cscheduler.tManager;
         ImageList imageListFaultCode = new ImageList();
         ImageList imageList_tsbtnSoffEnable = new ImageList();
         public static bool SoffEnableflag = false;          // true开启,false关闭
@@ -1552,11 +1553,11 @@ namespace WELRONOR
             }
             else if (value1 != 0)
             {
-                res = "ALARM_LIST/" + value1.ToString();
+                key = "ALARM_LIST/" + value1.ToString();
                 /*避免显示报警错误*/
-                if (sysMap.ContainsKey(res))
+                if (sysMap.ContainsKey(key))
                 {
-                    string sysstr = sysMap[res];
+                    string sysstr = sysMap[key];
                     if (MultiLanguage.lang == "ZH")
                     {
                         res = sysstr.Split('-')[0];

@@ -1,0 +1,156 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MyNamespace;
+using WELRONOR.Syvenia.Basic;
+using Xunit;
+
+namespace WELRONOR.Tests
+{
+    /// <summary>The main window's toolbar, status and dialogs against the stand-in drive.</summary>
+    public class MainWindowTests
+    {
+        private static Form_Main Connect(string family = "伺服系统")
+        {
+            Ui.Finish(Ui.GuideAtPage4(family));
+            Assert.True(CGlobal.getCommFlag());
+            return Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
+        }
+
+        private static void Click(Form_Main main, string button)
+        {
+            Ui.All(main).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == button).PerformClick();
+        }
+
+        private static string StatusText(Form_Main main, string label)
+        {
+            return Ui.All(main).OfType<StatusStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>()).First(i => i.Name == label).Text;
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void ATimedMessageBoxClosesItself()
+        {
+            var form = new Form();
+            form.Show();
+            var watch = Stopwatch.StartNew();
+            MessageBoxTimeOut.Show("加载完成", "提示", 500);
+            Assert.InRange(watch.ElapsedMilliseconds, 400, 5000);
+        }
+
+        [Fact]
+        public void TheStatusPollIsQueuedBesideAnotherJob()
+        {
+            var manager = new Modbus.TaskManager();
+            Modbus.Task job = manager.newTask();
+            job.m_taskId = Modbus.Constants.MAIN_READ_ALLPARAMS;
+            manager.SetLPrirotytask(job);
+            try
+            {
+                Assert.True(manager.isTaskExisted(Modbus.Constants.MAIN_READ_ALLPARAMS));
+                Assert.False(manager.isTaskExisted(Modbus.Constants.MAIN_READ_MONITORGROUP));
+            }
+            finally
+            {
+                manager.GetLPrirotytask().Remove(job);
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void ServoEnableFollowsTheDrive()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Connect();
+                Click(main, "tsbtnSoffEnable");
+                Assert.True(Ui.WaitFor(() => drive.Get(0x3F03) == "1" && CGlobal.getServoSon(), 10000));
+                Click(main, "tsbtnSoffEnable");
+                Assert.True(Ui.WaitFor(() => drive.Get(0x3F03) == "0" && !CGlobal.getServoSon(), 10000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void AFaultSetOnTheDriveShowsItsTextAndClears()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Connect();
+                drive.Set(0x2108, 12);
+                Assert.True(Ui.WaitFor(() => StatusText(main, "m_errCodeLable") == "编码器故障", 10000));
+                drive.Set(0x2108, 0);
+                Assert.True(Ui.WaitFor(() => string.IsNullOrEmpty(StatusText(main, "m_errCodeLable")), 10000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void ARestartDropsTheLinkAndReconnects()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Connect();
+                Click(main, "tsbtnDriverparameterreset");
+                Assert.True(Ui.WaitFor(() => !CGlobal.getCommFlag(), 10000));
+                Assert.Equal("1", drive.Get(0x3F00));
+                Assert.True(Ui.WaitFor(() => CGlobal.getCommFlag(), 20000));
+                Assert.True(Ui.WaitFor(() => StatusText(main, "communicationState") == "通讯链接正常", 5000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void FactoryRestoreReloadsTheDefaults()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x0005, 123);
+                Form_Main main = Connect();
+                Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
+                Assert.Equal(123, GroupInfo.groupParametersMap[0x0005].Value.u16_value[0]);
+                Click(main, "tsbtnFactorySet");
+                Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0005].Value.u16_value[0] == 400, 30000));
+                Assert.Equal("400", drive.Get(0x0005));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void TheControlPanelRunsAndStopsTheInverter()
+        {
+            using (var drive = new StandInDrive("inverter"))
+            {
+                drive.Set(0x0002, 2);
+                Form_Main main = Connect("通用变频器");
+                Click(main, "tsbtnControlPanel");
+                Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<Form_ControlPanel>().Any(f => f.Visible), 10000));
+                Form_ControlPanel panel = Application.OpenForms.OfType<Form_ControlPanel>().First();
+
+                Ui.Find<Button>(panel, "btnForward").PerformClick();
+                Assert.True(Ui.WaitFor(() => drive.Get(0x7200) == "1", 10000));
+                string ini = Form_ControlPanel.ButtonStateFilePath;
+                Assert.True(Ui.WaitFor(() => new IniFile().ReadINIValue(ini, "ControlPanelState", "ForwardFlag") == "True", 5000));
+
+                Ui.Find<Button>(panel, "btnSlowStop").PerformClick();
+                Assert.True(Ui.WaitFor(() => drive.Get(0x7200) == "0", 10000));
+                Assert.True(Ui.WaitFor(() => new IniFile().ReadINIValue(ini, "ControlPanelState", "ForwardFlag") == "False", 5000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void TheCommunicationTestFindsTheDriveAndReportsAWrongPort()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Connect();
+                var test = new CommunicationTest();
+                test.Show();
+                Ui.Find<ComboBox>(test, "comboBoxCom").Text = StandInDrive.Link;
+                Assert.True(test.RunTest());
+                Assert.Equal(StandInDrive.Link, CommunicationTest.E_portName);
+                Assert.Equal("通讯链接正常", Ui.Find<Label>(test, "labelResult").Text);
+
+                Ui.Find<ComboBox>(test, "comboBoxCom").Text = "/dev/ttyUSB8";
+                Assert.False(test.RunTest());
+                Assert.Equal("通讯链接失败", Ui.Find<Label>(test, "labelResult").Text);
+                Assert.True(Ui.WaitFor(() => StatusText(main, "communicationState") == "通讯链接失败", 5000));
+            }
+        }
+    }
+}
