@@ -10,7 +10,8 @@ A factory restore is not answered: the drive restores its defaults and reboots (
 
     drive.py servo|inverter WORKBOOK [--link /dev/ttyUSB0] [--station 1] [--baud 115200]
 
-Standard input, as the drive's own panel: "set 0x2108 12", "get 0x2108", "quit".
+Standard input, as the drive's own panel: "set 0x2108 12", "get 0x2108", "off" (power down: the line
+stays, the drive is silent), "on" (power up), "quit".
 """
 import argparse, os, select, sys, termios, threading, time, tty, zipfile
 import xml.etree.ElementTree as ET
@@ -108,6 +109,7 @@ class Drive:
         self.lock = threading.Lock()
         self.restore()
         self.rebooting_until = 0
+        self.powered = True
 
     def restore(self):
         """Every register back to its default, as a factory restore does; then the drive reboots."""
@@ -238,7 +240,7 @@ def serve(drive, link):
             buf += os.read(master, 4096)
             # the line's speed is set by the program on its end; at another speed nothing is understood
             speed = SPEEDS.get(termios.tcgetattr(master)[5])
-            if speed != BAUDS[drive.baud_index] or time.time() < drive.rebooting_until:
+            if speed != BAUDS[drive.baud_index] or time.time() < drive.rebooting_until or not drive.powered:
                 buf = b''
                 continue
             while buf:
@@ -274,10 +276,13 @@ def panel(drive):
                 print('ok', flush=True)
             elif words[:1] == ['get'] and len(words) == 2:
                 print(drive.regs.get(int(words[1], 0)), flush=True)
+            elif words[:1] in (['off'], ['on']):
+                drive.powered = words[0] == 'on'
+                print('ok', flush=True)
             elif words[:1] == ['quit']:
                 os._exit(0)
         except ValueError:
-            print('? set ADDR VALUE | get ADDR | quit', flush=True)
+            print('? set ADDR VALUE | get ADDR | off | on | quit', flush=True)
 
 
 def main():

@@ -97,6 +97,19 @@ namespace WELRONOR.Tests
         }
 
         [Fact, Trait("Run", "Alone")]
+        public void StoppingTheDriveShowsTheLinkLostAndRestartingItReconnects()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Connect();
+                drive.Panel("off");
+                Assert.True(Ui.WaitFor(() => StatusText(main, "communicationState") == "通讯链接失败", 20000));
+                drive.Panel("on");
+                Assert.True(Ui.WaitFor(() => CGlobal.getCommFlag() && StatusText(main, "communicationState") == "通讯链接正常", 30000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
         public void FactoryRestoreReloadsTheDefaults()
         {
             using (var drive = new StandInDrive("servo"))

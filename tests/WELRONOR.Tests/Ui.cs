@@ -133,7 +133,13 @@ namespace WELRONOR.Tests
 
         public void Set(int address, int value)
         {
-            process.StandardInput.WriteLine("set 0x" + address.ToString("X") + " " + value);
+            Panel("set 0x" + address.ToString("X") + " " + value);
+        }
+
+        /// <summary>A line typed on the drive's panel.</summary>
+        public void Panel(string command)
+        {
+            process.StandardInput.WriteLine(command);
             string line;
             while ((line = process.StandardOutput.ReadLine()) != null && line.StartsWith("drive:")) { }
         }
