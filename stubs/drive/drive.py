@@ -10,6 +10,13 @@ A factory restore is not answered: the drive restores its defaults and reboots (
 
     drive.py servo|inverter WORKBOOK [--link /dev/ttyUSB0] [--station 1] [--baud 115200]
 
+Oscilloscope: a servo enters scope mode on the write to P7-16 | 0x8000 and then takes raw command bytes
+(0xFD-0xFF period, one byte per channel, 0xF0-0xF2 channel count, 0xFA / 0xFC trigger); after the capture
+time it streams 3200 four-byte big-endian sample slots shared by the channels in turn; 0xF4 or the write
+to 0x8750 ends scope mode. An inverter captures while F10.57 is 0: 1000 samples a channel of the registers
+named in 0x7604.. at the period 0x7601 (ms), sets 0x760E to 1, and streams them (each channel in turn,
+two bytes big-endian) on 6B 00 00 AA 55. Each sample is the register's value at that moment.
+
 Standard input, as the drive's own panel: "set 0x2108 12", "get 0x2108", "off" (power down: the line
 stays, the drive is silent), "on" (power up), "quit".
 """
@@ -18,6 +25,10 @@ import xml.etree.ElementTree as ET
 
 BAUDS = [4800, 9600, 19200, 38400, 57600, 115200]
 REBOOT_SECONDS = 5
+SERVO_SLOTS = 3200
+SERVO_PERIODS = {0xFD: 0.125, 0xFE: 0.25, 0xFF: 0.5}
+INVERTER_SAMPLES = 1000
+MONITOR_BASE = 0x2000
 SPEEDS = {getattr(termios, 'B%d' % b): b for b in BAUDS}
 NS = '{http://schemas.openxmlformats.org/spreadsheetml/2006/main}'
 RNS = '{http://schemas.openxmlformats.org/officeDocument/2006/relationships}'
@@ -110,6 +121,10 @@ class Drive:
         self.restore()
         self.rebooting_until = 0
         self.powered = True
+        self.scope_mode = False
+        self.scope = {}
+        self.capture = None
+        self.write = None
 
     def restore(self):
         """Every register back to its default, as a factory restore does; then the drive reboots."""
@@ -165,12 +180,16 @@ class Drive:
                 self.regs[addr] = value
                 if fc == 0x41 and addr == 0x7000:
                     self.control(value)
+                if self.family == 'inverter' and addr == 0x0A39:
+                    self.inverter_scope(value == 0)
                 return frame, (value if addr == self.baud_addr and value < len(BAUDS) else None)
             if fc == 0x10:
                 count = frame[4] << 8 | frame[5]
                 values = [frame[7 + 2 * i] << 8 | frame[8 + 2 * i] for i in range(count)]
                 if addr & 0x8000:
-                    # scope-mode switches (P7-16 | 0x8000, 0x8750): acknowledged
+                    # scope-mode switches: P7-16 | 0x8000 enters, 0x8750 leaves
+                    self.scope_mode = self.family == 'servo' and addr != 0x8750 and values[0] == 1
+                    self.scope = {'period': 1.0, 'channels': 1, 'selections': []}
                     return with_crc(list(frame[:6])), None
                 if any(a not in self.regs for a in range(addr, addr + count)):
                     return self.exception(fc, 0x02), None
@@ -192,7 +211,78 @@ class Drive:
                 for w in words:
                     data += [w >> 8, w & 0xFF]
                 return with_crc([self.station, 0x17, 10] + data), None
+            if fc == 0x6B:
+                if self.regs.get(0x760E, 0) & 0xFF != 1 or not self.capture_data:
+                    return self.exception(fc, 0x02), None
+                data, self.capture_data = self.capture_data, None
+                self.regs[0x760E] = 0
+                if self.regs.get(0x7600) != 1 and self.regs.get(0x0A39) == 0:
+                    self.inverter_scope(True)
+                return data, None
             return self.exception(fc, 0x01), None
+
+    capture_data = None
+
+    def sample(self, addresses, count, period_ms):
+        """count samples of each register, one every period_ms: the values as they are at that moment."""
+        start = time.time()
+        rows = []
+        for i in range(count):
+            while time.time() < start + i * period_ms / 1000.0:
+                time.sleep(0.0002)
+            with self.lock:
+                rows.append([self.regs.get(a, 0) for a in addresses])
+        return rows
+
+    def inverter_scope(self, enable):
+        """F10.57 = 0 starts a capture (on its own thread); 1 stops capturing."""
+        self.scope_enabled = enable
+        if not enable or (self.capture and self.capture.is_alive()):
+            return
+        n = max(1, min(6, self.regs.get(0x7602, 1)))
+        sources = [self.regs.get(0x7604 + c, 0) for c in range(n)]
+        period = max(1, self.regs.get(0x7601, 1))
+
+        def run():
+            rows = self.sample(sources, INVERTER_SAMPLES, period)
+            data = bytearray()
+            for c in range(n):
+                for row in rows:
+                    data += bytes([row[c] >> 8 & 0xFF, row[c] & 0xFF])
+            with self.lock:
+                if self.scope_enabled:
+                    self.capture_data = bytes(data)
+                    self.regs[0x760E] = 1
+        self.capture = threading.Thread(target=run, daemon=True)
+        self.capture.start()
+
+    def servo_scope_byte(self, b):
+        """One raw command byte in scope mode."""
+        s = self.scope
+        if b in SERVO_PERIODS:
+            s['period'] = SERVO_PERIODS[b]
+        elif b in (0xF0, 0xF1, 0xF2):
+            s['channels'] = {0xF0: 1, 0xF1: 2, 0xF2: 4}[b]
+        elif b == 0xF4:
+            self.scope_mode = False
+        elif b in (0xFA, 0xFC):
+            n = s['channels']
+            sel = [(v - 60 * k) & 0xFF for k, v in enumerate(s['selections'][-n:])] or [0]
+            sel += [sel[-1]] * (n - len(sel))
+            addresses = [MONITOR_BASE + v for v in sel]
+
+            def run():
+                rows = self.sample(addresses, SERVO_SLOTS // n, s['period'])
+                data = bytearray()
+                for row in rows:
+                    for value in row:
+                        p = self.by_addr.get(addresses[len(data) // 4 % n])
+                        v = value - 0x10000 if p is not None and p.signed and value & 0x8000 else value
+                        data += (v & 0xFFFFFFFF).to_bytes(4, 'big')
+                self.write(bytes(data))
+            threading.Thread(target=run, daemon=True).start()
+        elif b < 0xF0:
+            s['selections'].append(b)
 
     def control(self, command):
         """The control word (0x7000) sets the run state, the low byte of the status word 0x7200."""
@@ -228,6 +318,10 @@ def serve(drive, link):
     except FileNotFoundError:
         pass
     os.symlink(slave_name, link)
+    def write_all(data):
+        while data:
+            data = data[os.write(master, data):]
+    drive.write = write_all
     print('drive: %s on %s (%s), station %d, %d baud' % (drive.family, link, slave_name, drive.station,
                                                           BAUDS[drive.baud_index]), flush=True)
     buf = b''
@@ -243,6 +337,14 @@ def serve(drive, link):
             if speed != BAUDS[drive.baud_index] or time.time() < drive.rebooting_until or not drive.powered:
                 buf = b''
                 continue
+            while buf and drive.scope_mode:
+                # a Modbus write (to 0x8750) still ends scope mode; anything else is a raw command byte
+                if len(buf) >= 11 and buf[0] == drive.station and buf[1] == 0x10 and crc16(buf[:9]) == (buf[9] | buf[10] << 8):
+                    break
+                if buf[0] == drive.station and len(buf) < 11 and buf[1:2] in (b'', b'\x10'):
+                    break
+                drive.servo_scope_byte(buf[0])
+                buf = buf[1:]
             while buf:
                 if buf[0] != drive.station:
                     buf = buf[1:]
@@ -256,7 +358,7 @@ def serve(drive, link):
                     break
                 reply, new_baud = drive.answer(frame)
                 if reply is not None:
-                    os.write(master, reply)
+                    write_all(reply)
                 if new_baud is not None:
                     time.sleep(0.01)
                     drive.baud_index = new_baud

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows;
 using Xscope.Chanle;
 using Xscope.Model;
@@ -33,6 +34,55 @@ namespace WELRONOR.Tests
             Assert.Equal(0, points[0].x);
             Assert.InRange(points[299].x, 395, 401);
             Assert.True(points[49].y < points[0].y);
+        }
+
+        [Fact]
+        public void AfterARangeChangeTheTraceStillSpansTheWidth()
+        {
+            var scope = new ScopeModel(1);
+            scope.RenderSize = new Size(400, 200);
+            for (int i = 0; i < 2000; i++)
+            {
+                scope.Add(0, new ChanlePoint { v = i });
+            }
+            scope.RangeX = new XScope.Data.Range(0, 2000);
+
+            Assert.True(scope.UpdataScreenData());
+            Assert.InRange(scope.ChanleList[0].ScreenData.Last().x, 390, 401);
+        }
+
+        [Fact]
+        public void NextChannelSelectsTheFollowingOne()
+        {
+            var scope = new ScopeModel(3);
+            scope.SetChanleIsSelect(1);
+            scope.SelctNextChanle();
+            Assert.Equal(new[] { false, true, false }, scope.ChanleList.Select(c => c.IsSlect));
+            scope.SelctNextChanle();
+            scope.SelctNextChanle();
+            Assert.True(scope.ChanleList[0].IsSlect);
+        }
+
+        [Fact]
+        public void TheCursorReadoutOfAChannelWithAUnitIsScaled()
+        {
+            var scope = new ScopeModel(1);
+            scope.InitScopeChanleName(0, 0x2000, "speed", "rpm", 10);
+            scope.RenderSize = new Size(300, 200);
+            foreach (float v in new[] { 10f, 20f, 30f })
+            {
+                scope.Add(0, new ChanlePoint { v = v, t = System.DateTime.Now });
+            }
+            scope.X_ShowAll();
+            scope.UpdataScreenData();
+            scope.mousePointCur = new Point(scope.ChanleList[0].ScreenData[2].x, 10);
+            using (var bitmap = new System.Drawing.Bitmap(300, 200))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                scope.DrawCursor(g);
+            }
+            Assert.Equal("3rpm", scope.ChanleList[0].MouseValue);
+            Assert.Equal("2rpm", scope.ChanleList[0].RelativeValue);
         }
     }
 }

@@ -276,7 +276,9 @@ namespace WELRONOR
             timerFaultIcon.Enabled = true;   //是否执行System.Timers.Timer.Elapsed事件；
             timerFaultIcon.AutoReset = true;   //设置是执行一次（false）还是一直执行(true)；
             /*通讯超时断开自动启动检测 counter*/
-            detectCommStatusTimer = new System.Timers.Timer(100);
+            // Longer than any one exchange (a 9600-baud frame waits 150 ms), as after a reconnect:
+            // a quiet tick means a lost link and drops every queued job.
+            detectCommStatusTimer = new System.Timers.Timer(2000);
             detectCommStatusTimer.Elapsed += new System.Timers.ElapsedEventHandler(detectCommConnect);  //到达时间的时候执行事件；
             detectCommStatusTimer.Enabled = true;   //是否执行System.Timers.Timer.Elapsed事件；
             detectCommStatusTimer.AutoReset = true;   //设置是执行一次（false）还是一直执行(true)；

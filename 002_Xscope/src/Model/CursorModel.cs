@@ -143,7 +143,7 @@ namespace Xscope.Model
                             }
 
                             ch.MouseValue = p2.vStr;
-                            ch.RelativeValue = (Convert.ToDouble(ch.MouseValue) - Convert.ToDouble(ch.Chanles.mData[0].v.ToString())).ToString();
+                            ch.RelativeValue = ((p2.v - ch.Chanles.mData[0].v) / ch.Chanles.Accuracy).ToString() + ch.Chanles.Unit;
                             if (ch.ShowEn)
                             {
                                 if (p2.vStr.Equals("")) p2.vStr = "##.##";

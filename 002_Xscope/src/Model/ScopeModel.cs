@@ -222,7 +222,7 @@ namespace Xscope.Model
                 if (gain.Width < 1)
                 {
                     x = (int)Math.Ceiling(((double)1.0) / gain.Width);
-                    gain.Width = gain.Width * StepX;
+                    gain.Width = gain.Width * x;
                 }
                 else
                 {
@@ -671,7 +671,7 @@ namespace Xscope.Model
                 }
                 else//其他选择下一个
                 {
-                    var curindex = GetSlectedChanleIndex() % ChannelCount;
+                    var curindex = (GetSlectedChanleIndex() + 1) % ChannelCount;
 
                     //取消所有
                     foreach (ChanleModelHelp ch in ChanleList)
@@ -757,7 +757,7 @@ namespace Xscope.Model
 
         #region 绘制波形
 
-        private void DrawBgGd(System.Drawing.Graphics gr)
+        public void DrawBgGd(System.Drawing.Graphics gr)
         {
             lock (_ScopeLock)
             {
@@ -777,7 +777,7 @@ namespace Xscope.Model
             }
         }
 
-        private void DrawChanlesData(System.Drawing.Graphics gr)
+        public void DrawChanlesData(System.Drawing.Graphics gr)
         {
             lock (_ScopeLock)
             {
@@ -791,7 +791,7 @@ namespace Xscope.Model
             }
         }
 
-        private void DrawCursor(System.Drawing.Graphics gr)
+        public void DrawCursor(System.Drawing.Graphics gr)
         {
             lock (_ScopeLock)
             {

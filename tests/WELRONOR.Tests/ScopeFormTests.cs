@@ -1,0 +1,70 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WELRONOR.Tests
+{
+    /// <summary>Captures from the stand-in drive through the oscilloscope windows, opened from the menu.</summary>
+    public class ScopeFormTests
+    {
+        private static Form_Main Connect(string family)
+        {
+            Ui.Finish(Ui.GuideAtPage4(family));
+            Assert.True(CGlobal.getCommFlag());
+            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
+            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
+            main.ShowContent("示波器");
+            Application.DoEvents();
+            return main;
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void AServoCaptureOfTwoSignalsFillsTheChannels()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x2000, 1500);
+                Form_Main main = Connect("伺服系统");
+                Form_Oscilloscope scope = Ui.All(main).OfType<Form_Oscilloscope>().Single();
+                Ui.Find<ComboBox>(scope, "comboBoxSignal1").SelectedIndex = 3;
+                Ui.Find<Button>(scope, "buttonStart").PerformClick();
+
+                var view = Ui.All(scope).OfType<ScopeView>().Single();
+                Assert.True(Ui.WaitFor(() => view.Scp.ChannelCount == 2 && view.Scp.GetChanleDataLenght(1) == 1600, 20000));
+                Assert.All(view.Scp.ChanleList[0].Chanles.mData, p => Assert.Equal(1500, p.v));
+                Assert.All(view.Scp.ChanleList[1].Chanles.mData, p => Assert.Equal(3100, p.v));
+                Assert.Equal("母线电压", view.Scp.ChanleList[1].Name);
+                Assert.True(Ui.WaitFor(() => CGlobal.GetProtocalComm() == CGlobal.PROTOCOL.MODBUS, 5000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void AnInverterCaptureOfTwoSignalsFillsTheChannelsAndSavesAsAWaveform()
+        {
+            using (var drive = new StandInDrive("inverter"))
+            {
+                drive.Set(0x1200, 2500);
+                Form_Main main = Connect("通用变频器");
+                Form_Oscilloscope_General_Inveter scope = Ui.All(main).OfType<Form_Oscilloscope_General_Inveter>().Single();
+                Ui.Find<ComboBox>(scope, "comboBoxSource1").SelectedIndex = 4;
+                Ui.Find<Button>(scope, "buttonStart").PerformClick();
+
+                var scp = Form_Oscilloscope_General_Inveter.Scp;
+                Assert.True(Ui.WaitFor(() => Form_Oscilloscope_General_Inveter.drawisOkFlag && COscDataStructure.m_sampFlag == 0, 30000));
+                Assert.Equal(1000, scp.GetChanleDataLenght(0));
+                Assert.All(scp.ChanleList[0].Chanles.mData, p => Assert.Equal(2500, p.v));
+                Assert.All(scp.ChanleList[1].Chanles.mData, p => Assert.Equal(5400, p.v));
+                Assert.True(Ui.WaitFor(() => drive.Get(0x0A39) == "1", 10000));
+
+                var view = Ui.All(scope).OfType<ScopeView>().Single();
+                Ui.DialogFile = Path.Combine(Path.GetTempPath(), "wave_" + Path.GetRandomFileName() + ".xscp");
+                Ui.All(view).OfType<ToolStrip>().Single().Items["tsbSave"].PerformClick();
+                scp.Clear();
+                Ui.All(view).OfType<ToolStrip>().Single().Items["tsbOpen"].PerformClick();
+                Assert.Equal(1000, scp.GetChanleDataLenght(1));
+                Assert.Equal(5400, scp.ChanleList[1].Chanles.mData[999].v);
+            }
+        }
+    }
+}
