@@ -56,13 +56,7 @@ namespace WELRONOR
             comboBoxChannels.SelectedIndex = 1;
             ScopeView.Setting(settings, "通道数", comboBoxChannels, 1);
             signals = ScopeView.GroupItems(CGLOBAL_Constants.GeneralMonitoringParameterHexFirstAddress);
-            for (int i = 0; i < comboBoxSignals.Length; i++)
-            {
-                comboBoxSignals[i] = new ComboBox { Name = "comboBoxSignal" + i, DropDownStyle = ComboBoxStyle.DropDownList };
-                comboBoxSignals[i].Items.AddRange(signals.Select(p => (object)(p.ItemName + " " + p.FuncName)).ToArray());
-                comboBoxSignals[i].SelectedIndex = signals.Length > 0 ? i % signals.Length : -1;
-                ScopeView.Setting(settings, "通道" + (i + 1), comboBoxSignals[i], 2 + i);
-            }
+            ScopeView.SignalBoxes(settings, "comboBoxSignal", signals, comboBoxSignals, 2);
             comboBoxTrigMethod.Items.AddRange(new object[] { "条件触发", "强制触发" });
             comboBoxTrigMethod.SelectedIndex = 1;
             ScopeView.Setting(settings, "触发方式", comboBoxTrigMethod, 6);

@@ -55,13 +55,7 @@ namespace WELRONOR
             ScopeView.Setting(settings, "通道数", numericChannels, 2);
             ScopeView.Setting(settings, "采样深度", numericDepth, 3);
             signals = ScopeView.GroupItems(CGLOBAL_Constants.GeneralMonitoringParameterHexFirstAddress);
-            for (int i = 0; i < comboBoxSources.Length; i++)
-            {
-                comboBoxSources[i] = new ComboBox { Name = "comboBoxSource" + i, DropDownStyle = ComboBoxStyle.DropDownList };
-                comboBoxSources[i].Items.AddRange(signals.Select(p => (object)(p.ItemName + " " + p.FuncName)).ToArray());
-                comboBoxSources[i].SelectedIndex = signals.Length > 0 ? i % signals.Length : -1;
-                ScopeView.Setting(settings, "通道" + (i + 1), comboBoxSources[i], 4 + i);
-            }
+            ScopeView.SignalBoxes(settings, "comboBoxSource", signals, comboBoxSources, 4);
             comboBoxTrigSource.Items.AddRange(Enumerable.Range(1, 6).Select(i => (object)("CH" + i)).ToArray());
             comboBoxTrigSource.SelectedIndex = 0;
             ScopeView.Setting(settings, "触发源", comboBoxTrigSource, 10);

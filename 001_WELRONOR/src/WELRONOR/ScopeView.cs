@@ -208,6 +208,18 @@ namespace WELRONOR
                 .OrderBy(p => p.Key).Select(p => p.Value).ToArray();
         }
 
+        /// <summary>One combo box a channel, listing the signals, from the given row of a settings panel on.</summary>
+        internal static void SignalBoxes(Control panel, string name, Cparameter.ParameterItem[] signals, ComboBox[] boxes, int firstRow)
+        {
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                boxes[i] = new ComboBox { Name = name + i, DropDownStyle = ComboBoxStyle.DropDownList };
+                boxes[i].Items.AddRange(signals.Select(p => (object)(p.ItemName + " " + p.FuncName)).ToArray());
+                boxes[i].SelectedIndex = signals.Length > 0 ? i % signals.Length : -1;
+                Setting(panel, "通道" + (i + 1), boxes[i], firstRow + i);
+            }
+        }
+
         /// <summary>A labelled settings control at the given row of a settings panel.</summary>
         public static T Setting<T>(Control panel, string label, T control, int row) where T : Control
         {
