@@ -772,7 +772,9 @@ namespace WELRONOR
                 historyDataGridView.Columns["historyOperatingStatus"].DataPropertyName = myTable.Columns["OperatingStatus"].ToString();
                 historyDataGridView.Columns["historyworkTime"].DataPropertyName = myTable.Columns["runTime"].ToString();
             }
-
+            // Bound again now the columns name their fields (Mono's grid fills cells only when bound).
+            historyDataGridView.DataSource = null;
+            historyDataGridView.DataSource = myTable;
         }
 
         //时间转换方法

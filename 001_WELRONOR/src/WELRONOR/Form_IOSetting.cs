@@ -18,6 +18,8 @@ namespace WELRONOR
         public Form_IOSetting()
         {
             InitializeComponent();
+            // Mono's grid raises no CellParsing; an edit it commits is parsed the same way when validated.
+            if (Type.GetType("Mono.Runtime") != null) dataGridViewDO.CellValidating += (s, e) => { if (dataGridViewDO.IsCurrentCellInEditMode) dataGridViewDO_CellParsing(s, new DataGridViewCellParsingEventArgs(e.RowIndex, e.ColumnIndex, e.FormattedValue, typeof(string), dataGridViewDO.DefaultCellStyle)); };
 
             // The timer fires once, 100 ms after construction, on a thread-pool thread, and asks
             // for the IO group to be read.
@@ -83,6 +85,12 @@ namespace WELRONOR
 
         private void readOneGroupComplect()
         {
+            // The scheduler's feedback thread raises this; the grids belong to the UI thread.
+            if (InvokeRequired)
+            {
+                Invoke(new Action(readOneGroupComplect));
+                return;
+            }
             BindDataDataGridView_DI();
             BindDataDataGridView_DO();
             BindDataDataGridView_DIForce();
@@ -590,6 +598,8 @@ namespace WELRONOR
                     //数值限制在0...~20
                     if (num32 > 20 || num32 < 0)
                     {
+                        // A refused entry leaves nothing queued for the write.
+                        m_buffMap.Remove(CGLOBAL_Constants.ADDR_INPUT_FILTERTIME);
                         MessageBox.Show(MultiLanguage.GetText("TriggerThresholdInputOutOfRange", "输入超出范围!"));
                         textBoxFilteringTime.Clear();
                         textBoxFilteringTime.Focus();
@@ -597,11 +607,12 @@ namespace WELRONOR
                     }
                     // The handler runs on every keystroke. Typing "15" buffers 1, then 15, and the
                     // later value replaces the earlier under the same key. Typing "25" buffers 2,
-                    // then rejects 25 and clears the box, and the buffered 2 stays.
+                    // then rejects 25, clears the box and drops the buffered 2.
                     setFilterTime(ushort.Parse(textBoxFilteringTime.Text.ToString()));
                 }
                 else
                 {
+                    m_buffMap.Remove(CGLOBAL_Constants.ADDR_INPUT_FILTERTIME);
                     MessageBox.Show(MultiLanguage.GetText("INF_StringContainsNonNumericCharacters", "字符串包含非数字字符"));
 
                     textBoxFilteringTime.Clear();
@@ -728,9 +739,15 @@ namespace WELRONOR
         private void dataGridViewDO_CellParsing(object sender, DataGridViewCellParsingEventArgs e)
         {
             int _row = dataGridViewDO.CurrentCell.RowIndex;
-            // This is the text as typed. ushort.Parse throws on text that is not a whole number
-            // between 0 and 65535.
+            // This is the text as typed; text that is not a whole number between 0 and 65535 is
+            // refused, as the other entries are.
             string _Val = this.dataGridViewDO.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
+            ushort typedDelay;
+            if ((dataGridViewDO.CurrentCell.ColumnIndex == 3 || dataGridViewDO.CurrentCell.ColumnIndex == 4) && !ushort.TryParse(_Val, out typedDelay))
+            {
+                MessageBox.Show(MultiLanguage.GetText("INF_StringContainsNonNumericCharacters", "字符串包含非数字字符"));
+                return;
+            }
 
             // Column 3 is the on-delay and column 4 the off-delay. The addresses follow the same
             // row order as the reads.

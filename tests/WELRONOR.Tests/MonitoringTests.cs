@@ -1,0 +1,96 @@
+using System;
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace WELRONOR.Tests
+{
+    /// <summary>运行状态监视, 警报记录 and IO 设定 against the stand-in servo, opened from the menu.</summary>
+    public class MonitoringTests
+    {
+        private static T Open<T>(string caption) where T : Form
+        {
+            Ui.Finish(Ui.GuideAtPage4());
+            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
+            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
+            main.ShowContent(caption);
+            Application.DoEvents();
+            return Ui.All(main).OfType<T>().Single();
+        }
+
+        private static DataTable Query(string file, string sql)
+        {
+            using (var connection = new SQLiteConnection("Data Source=" + file))
+            using (var adapter = new SQLiteDataAdapter(sql, connection))
+            {
+                var table = new DataTable();
+                adapter.Fill(table);
+                return table;
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void TheMonitorLogsAndChartsTheDrivesDiStates()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x2005, 5);
+                var monitor = Open<Form_OperationStatusMonitoring>("运行状态监视");
+                Ui.Find<ComboBox>(monitor, "comboBoxDI").SelectedIndex = 1;
+
+                Assert.True(Ui.WaitFor(() => Form_OperationStatusMonitoring.inDataWorkThreadRunning, 5000));
+                Assert.True(Ui.WaitFor(() => Query(SaveSQLiteDB.SaveEleFilePath, "SELECT DI1, DI2, DI3 FROM 电参数 WHERE DI1 = 1").Rows.Count > 0, 15000));
+                DataRow row = Query(SaveSQLiteDB.SaveEleFilePath, "SELECT DI1, DI2, DI3 FROM 电参数 WHERE DI1 = 1").Rows[0];
+                Assert.Equal(new long[] { 1, 0, 1 }, row.ItemArray.Select(Convert.ToInt64));
+                Assert.Equal("LimeGreen", Ui.Find<Label>(monitor, "lampDI3").BackColor.Name);
+                Assert.True(Ui.WaitFor(() => Ui.Find<Panel>(monitor, "chart2").GetType().GetField("Values").GetValue(Ui.Find<Panel>(monitor, "chart2")) is double[] v && v.Length > 0, 10000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void AFaultOnTheDriveIsShownStoredAndFoundInTheHistory()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x2100, 12);
+                drive.Set(0x2104, 100);
+                var record = Open<Form_AlarmRecord>("警报记录");
+                var live = Ui.Find<DataGridView>(record, "realTimeDataGridView");
+                Assert.True(Ui.WaitFor(() => live.Rows.Count > 0 && Convert.ToString(live.Rows[0].Cells[2].Value) == "Er.12", 10000));
+                Assert.Equal("编码器故障", Convert.ToString(live.Rows[0].Cells[3].Value));
+
+                drive.Set(0x2100, 13);
+                drive.Set(0x2104, 200);
+                string db = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO/AlarmRecord.db");
+                Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable WHERE faultCode = 'Er.13'").Rows.Count > 0, 15000));
+
+                Ui.Find<DateTimePicker>(record, "startDateTimePicker").Value = DateTime.Now.AddHours(-1);
+                Ui.Find<DateTimePicker>(record, "endDateTimePicker").Value = DateTime.Now.AddHours(1);
+                Ui.Find<Button>(record, "historyFind").PerformClick();
+                var history = Ui.Find<DataGridView>(record, "historyDataGridView");
+                Assert.Contains(history.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "Er.13");
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void TheIoPageReadsTheDrivesSettingsAndWritesAFilterTime()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x0600, 7);
+                var io = Open<Form_IOSetting>("IO 设定");
+                var filter = Ui.Find<TextBox>(io, "textBoxFilteringTime");
+                Assert.True(Ui.WaitFor(() => filter.Text == "7", 10000));
+
+                filter.Text = "2";
+                filter.Text = "25";
+                Assert.NotEmpty(Ui.Messages);
+                filter.Text = "9";
+                Ui.Find<Button>(io, "button_Write").PerformClick();
+                Assert.True(Ui.WaitFor(() => drive.Get(0x0600) == "9", 10000));
+            }
+        }
+    }
+}
