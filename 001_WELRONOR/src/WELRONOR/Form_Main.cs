@@ -722,7 +722,7 @@ namespace WELRONOR
             }
             else if (caption == MultiLanguage.GetText("INF_MotorParameterSelflearning", "电机参数自学习"))
             {
-                if (f14 == null)
+                if (f14 == null || f14.IsDisposed)
                     f14 = new Form_MotorParameterSelflearning();
                 // The form opens when ShowMotorParameterPasswordDialogFlag is false or its last
                 // result was Cancel. Otherwise the editor jumps straight to the PD group.
@@ -738,7 +738,7 @@ namespace WELRONOR
             }
             else if (caption == MultiLanguage.GetText("INF_FactoryParameterSetting", "厂家参数设定"))
             {
-                if (f15 == null)
+                if (f15 == null || f15.IsDisposed)
                     f15 = new Form_FactoryParameterSetting();
                 // Same rule with the factory flag; the group jumped to depends on device type.
                 if (!CGlobal.ShowFactoryParameterPasswordDialogFlag || Form_FactoryParameterSetting.result == DialogResult.Cancel)

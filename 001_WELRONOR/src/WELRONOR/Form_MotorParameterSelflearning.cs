@@ -1,9 +1,12 @@
+using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
+using Modbus;
 
 namespace WELRONOR
 {
-    /// <summary>电机参数自学习: a password window that unlocks the PD group.</summary>
-    public class Form_MotorParameterSelflearning : Form
+    /// <summary>电机参数自学习: with the password, self-learning is switched on (0x3F0A = 1) and the PD group shown.</summary>
+    public class Form_MotorParameterSelflearning : PasswordForm
     {
         public static DialogResult MotorParameterDialogresult = DialogResult.Cancel;
 
@@ -13,6 +16,35 @@ namespace WELRONOR
         public Form_MotorParameterSelflearning()
         {
             Text = MultiLanguage.GetText("INF_MotorParameterSelflearning", "电机参数自学习");
+            var buttonDisable = new Button { Name = "buttonDisable", Text = "关闭自学习", Bounds = new Rectangle(10, 100, 90, 30) };
+            buttonDisable.Click += (s, e) =>
+            {
+                if (!Form_ParaEditor.ComDisconnectMsg())
+                {
+                    new Thread(() => Cscheduler.task_MotorParameterSelflearningDisable()) { IsBackground = true }.Start();
+                }
+            };
+            Controls.Add(buttonDisable);
+        }
+
+        protected override bool Unlock(string password)
+        {
+            if (password != CGLOBAL_Constants.MOTORPARAMETERPASSWORD)
+            {
+                return false;
+            }
+            Cscheduler.task_MotorParameterSelflearning();
+            if (SendTabPageIndexEvent != null)
+            {
+                SendTabPageIndexEvent(Form_ParaEditor.PDIndex);
+            }
+            return true;
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            MotorParameterDialogresult = DialogResult;
+            base.OnFormClosed(e);
         }
     }
 }
