@@ -76,18 +76,7 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Ui.Find<Label>(version, "labelVersion").Text.Contains("4321"), 10000));
                 Assert.Contains("V105B03", Ui.Find<Label>(version, "labelVersion").Text);
 
-                var manuals = Ui.All(main).OfType<MenuStrip>().SelectMany(m => m.Items.Cast<ToolStripItem>()).OfType<ToolStripMenuItem>()
-                    .SelectMany(Items).First(i => i.Text == "EA180");
-                manuals.PerformClick();
-            }
-        }
-
-        private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem item)
-        {
-            yield return item;
-            foreach (var child in item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items))
-            {
-                yield return child;
+                Ui.MenuItem(main, i => i.Text == "EA180").PerformClick();
             }
         }
     }

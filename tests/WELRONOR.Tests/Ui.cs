@@ -83,6 +83,21 @@ namespace WELRONOR.Tests
             }
         }
 
+        /// <summary>A menu item, however deep, of the window's menu bar.</summary>
+        public static ToolStripMenuItem MenuItem(Control root, Func<ToolStripMenuItem, bool> match)
+        {
+            return All(root).OfType<MenuStrip>().SelectMany(m => m.Items.OfType<ToolStripMenuItem>()).SelectMany(Items).First(match);
+        }
+
+        private static IEnumerable<ToolStripMenuItem> Items(ToolStripMenuItem item)
+        {
+            yield return item;
+            foreach (var child in item.DropDownItems.OfType<ToolStripMenuItem>().SelectMany(Items))
+            {
+                yield return child;
+            }
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return All(root).OfType<T>().First(c => c.Name == name);

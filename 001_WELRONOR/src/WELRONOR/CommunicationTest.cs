@@ -66,6 +66,13 @@ namespace WELRONOR
             Controls.Add(labelResult);
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+        }
+
         /// <summary>Keeps the chosen settings, runs the guide's handshake with them and shows the result.</summary>
         public bool RunTest()
         {

@@ -130,6 +130,13 @@ namespace WELRONOR
             Hide();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+        }
+
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);

@@ -129,6 +129,8 @@ namespace WELRONOR
             Worker(() => d0DataWorkThreadRunning, ShowMonitor);
             Worker(() => inDataWorkThreadRunning, () => ShowStates(diLamps, "DI", 1));
             Worker(() => outDataWorkThreadRunning, () => ShowStates(doLamps, "DO", 1 + DiCount));
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
         }
 
         /// <summary>A worker that runs its job every 200 ms while its gate is open and the window is.</summary>

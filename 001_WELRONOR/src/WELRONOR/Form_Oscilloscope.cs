@@ -160,6 +160,13 @@ namespace WELRONOR
             new Thread(() => Cscheduler.onCheck2ModbusProtocal()) { IsBackground = true }.Start();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             Form_Main.ToSavOscConfigEvent -= SaveSettings;

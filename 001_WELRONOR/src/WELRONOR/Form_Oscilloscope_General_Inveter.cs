@@ -188,6 +188,13 @@ namespace WELRONOR
             view.RefreshView();
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             StopSampling();

@@ -94,6 +94,8 @@ namespace WELRONOR
             Form_Main.ToUpdateBtnCompareText += UpdateCompareText;
             commonTable.ToUpdateBtnCompareText += UpdateCompareText;
             Form_Main.SendReadAllParametersFinishEvent += CatalogChanged;
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)

@@ -56,6 +56,13 @@ namespace WELRONOR
                 "CPU B: " + Register(CGLOBAL_Constants.CPUBSoftwareSerialNumber1) + " / " + Register(CGLOBAL_Constants.CPUBSoftwareSerialNumber2);
         }
 
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
+            MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+        }
+
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             Form_Main.ToUpdateVersionEvent -= VersionRead;

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using MyNamespace;
 
@@ -7,9 +9,9 @@ namespace WELRONOR
 {
     /// <summary>
     /// The language of the texts: "ZH", "EN" or "RU". The texts of a language are the file
-    /// lang/&lt;code&gt;.ini beside the program (sections TEXT, by key, and COMBOBOX, "/"-separated item
-    /// lists by control name); Chinese falls back to the defaults the code gives. The chosen language
-    /// is kept in lang/default.ini.
+    /// lang/&lt;code&gt;.ini beside the program (sections TEXT, by key; CONTROL, by control name; PHRASE,
+    /// by the Chinese text of a control without one; COMBOBOX, "/"-separated item lists by control
+    /// name); Chinese is the code's own texts. The chosen language is kept in lang/default.ini.
     /// </summary>
     public static class MultiLanguage
     {
@@ -77,6 +79,114 @@ namespace WELRONOR
             {
                 Directory.CreateDirectory(LangFolder);
                 new IniFile().WriteINIValue(Path.Combine(LangFolder, "default.ini"), "Language", "Default", code);
+            }
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+            {
+                Retext(form);
+            }
+        }
+
+        /// <summary>The Chinese text each control, item, node or column first had, and the text last given it here.</summary>
+        private static readonly ConditionalWeakTable<object, string> originals = new ConditionalWeakTable<object, string>();
+        private static readonly ConditionalWeakTable<object, string> given = new ConditionalWeakTable<object, string>();
+        private static readonly ConditionalWeakTable<ComboBox, object[]> originalItems = new ConditionalWeakTable<ComboBox, object[]>();
+
+        /// <summary>
+        /// The text in the current language of a control first showing its Chinese text; a text the
+        /// program has set since (a value, a state) stays as it is.
+        /// </summary>
+        private static string Translate(object owner, string name, string text)
+        {
+            string original = originals.GetValue(owner, o => text);
+            string last;
+            if (text != original && !(given.TryGetValue(owner, out last) && last == text))
+            {
+                return text;
+            }
+            string translated = original;
+            Dictionary<string, string> table = Table(lang);
+            if (lang != "ZH" && !string.IsNullOrEmpty(original)
+                && !(!string.IsNullOrEmpty(name) && table.TryGetValue("CONTROL/" + name, out translated))
+                && !table.TryGetValue("PHRASE/" + original.Trim(), out translated))
+            {
+                translated = original;
+            }
+            given.Remove(owner);
+            given.Add(owner, translated);
+            return translated;
+        }
+
+        /// <summary>Re-texts a form and everything on it from the table of the current language.</summary>
+        private static void Retext(Control control)
+        {
+            if (control is Form || control is Label || control is ButtonBase || control is GroupBox || control is TabPage)
+            {
+                control.Text = Translate(control, control is Form ? null : control.Name, control.Text);
+            }
+            var strip = control as ToolStrip;
+            if (strip != null)
+            {
+                RetextItems(strip.Items);
+            }
+            if (control.ContextMenuStrip != null)
+            {
+                RetextItems(control.ContextMenuStrip.Items);
+            }
+            var grid = control as DataGridView;
+            if (grid != null)
+            {
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    column.HeaderText = Translate(column, column.Name, column.HeaderText);
+                }
+            }
+            var tree = control as TreeView;
+            if (tree != null)
+            {
+                RetextNodes(tree.Nodes);
+            }
+            var combo = control as ComboBox;
+            if (combo != null && combo.DataSource == null && combo.Items.Count > 0 && combo.Items.Cast<object>().All(i => i is string))
+            {
+                object[] items = originalItems.GetValue(combo, c => c.Items.Cast<object>().ToArray());
+                for (int i = 0; i < items.Length && i < combo.Items.Count; i++)
+                {
+                    string text = Translate(items[i], null, (string)combo.Items[i]);
+                    if (text != (string)combo.Items[i])
+                    {
+                        combo.Items[i] = text;
+                    }
+                }
+            }
+            foreach (Control child in control.Controls)
+            {
+                Retext(child);
+            }
+        }
+
+        private static void RetextItems(ToolStripItemCollection items)
+        {
+            foreach (ToolStripItem item in items)
+            {
+                item.Text = Translate(item, item.Name, item.Text);
+                var menu = item as ToolStripDropDownItem;
+                if (menu != null)
+                {
+                    RetextItems(menu.DropDownItems);
+                }
+            }
+        }
+
+        private static void RetextNodes(TreeNodeCollection nodes)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                // the root shows the model
+                if (node.Name != "TreePrj")
+                {
+                    node.Text = Translate(node, node.Name, node.Text);
+                }
+                RetextNodes(node.Nodes);
             }
         }
     }
