@@ -45,7 +45,7 @@ namespace WELRONOR
             form_Oscilloscope = this;
             Text = MultiLanguage.GetText("INF_Oscilloscope", "示波器");
             ClientSize = new Size(1000, 640);
-            var settings = new Panel { Name = "panelSettings", Dock = DockStyle.Left, Width = 240, AutoScroll = true };
+            var settings = new Panel { Name = "panelSettings", Dock = DockStyle.Left, Width = 300, AutoScroll = true };
             for (int c = 1; c <= 8; c++)
             {
                 comboBoxCycles.Items.Add(c + " (" + Resolution(c) + " ms)");

@@ -47,7 +47,7 @@ namespace WELRONOR
             form_Oscilloscope_General = this;
             Text = MultiLanguage.GetText("INF_Oscilloscope", "示波器");
             ClientSize = new Size(1000, 640);
-            var settings = new Panel { Name = "panelSettings", Dock = DockStyle.Left, Width = 240, AutoScroll = true };
+            var settings = new Panel { Name = "panelSettings", Dock = DockStyle.Left, Width = 300, AutoScroll = true };
             comboBoxMode.Items.AddRange(new object[] { "单次", "普通触发", "自动触发", "事件触发" });
             comboBoxMode.SelectedIndex = 0;
             ScopeView.Setting(settings, "模式", comboBoxMode, 0);

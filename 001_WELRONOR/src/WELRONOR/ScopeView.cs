@@ -216,15 +216,15 @@ namespace WELRONOR
                 boxes[i] = new ComboBox { Name = name + i, DropDownStyle = ComboBoxStyle.DropDownList };
                 boxes[i].Items.AddRange(signals.Select(p => (object)(p.ItemName + " " + p.FuncName)).ToArray());
                 boxes[i].SelectedIndex = signals.Length > 0 ? i % signals.Length : -1;
-                Setting(panel, "通道" + (i + 1), boxes[i], firstRow + i);
+                Setting(panel, MultiLanguage.GetText("INF_Channel", "通道") + (i + 1), boxes[i], firstRow + i);
             }
         }
 
         /// <summary>A labelled settings control at the given row of a settings panel.</summary>
         public static T Setting<T>(Control panel, string label, T control, int row) where T : Control
         {
-            panel.Controls.Add(new Label { Text = label, Bounds = new Rectangle(8, 10 + 30 * row, 90, 24) });
-            control.Bounds = new Rectangle(100, 8 + 30 * row, 130, 24);
+            panel.Controls.Add(new Label { Text = label, Bounds = new Rectangle(8, 10 + 30 * row, 130, 24) });
+            control.Bounds = new Rectangle(140, 8 + 30 * row, 140, 24);
             panel.Controls.Add(control);
             return control;
         }
