@@ -33,10 +33,15 @@ namespace WELRONOR.Tests
                         continue;
                     }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
-                    Messages.Add(string.Join(" ", All(f).Where(c => c is Label || c.GetType().Name.Contains("Label")).Select(c => c.Text)) + " " + f.Text);
-                    Button ok = All(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes
-                        || new[] { "OK", "Yes" }.Contains(b.Text.Replace("&", "")));
-                    if (ok != null) ok.PerformClick(); else f.Close();
+                    Messages.Add(f.Text);
+                    // a box the program shows from a worker thread is answered on that thread
+                    Action answer = () =>
+                    {
+                        Button ok = All(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes
+                            || new[] { "OK", "Yes" }.Contains(b.Text.Replace("&", "")));
+                        if (ok != null) ok.PerformClick(); else f.Close();
+                    };
+                    if (f.InvokeRequired) f.BeginInvoke(answer); else answer();
                 }
             };
             boxCloser.Start();
