@@ -57,7 +57,12 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("inverter"))
             {
                 Form_Main main = Editor("通用变频器");
-                Password<Form_FactoryParameterSetting>(main, "厂家参数设定", "2160");
+                var window = Password<Form_FactoryParameterSetting>(main, "厂家参数设定", "2161");
+                Assert.NotEmpty(Ui.Messages);
+                Assert.True(window.Visible);
+                Assert.Equal("0", drive.Get(0x1009));
+                Ui.Find<TextBox>(window, "textBoxPassword").Text = "2160";
+                Ui.Find<Button>(window, "buttonOK").PerformClick();
                 Assert.Equal(DialogResult.OK, Form_FactoryParameterSetting.result);
                 Assert.True(Ui.WaitFor(() => drive.Get(0x1009) == "2160", 10000));
                 Assert.True(Ui.WaitFor(() => Cparameter.getGroupsList()[0x6200].bVisable || GroupInfo.groupParametersMap[0x6200].Value.u16_value != null, 10000));

@@ -119,7 +119,7 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
                 Assert.Equal(123, GroupInfo.groupParametersMap[0x0005].Value.u16_value[0]);
                 Click(main, "tsbtnFactorySet");
-                Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0005].Value.u16_value[0] == 400, 90000));
+                Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0005].Value.u16_value[0] == 400, 45000));
                 Assert.Equal("400", drive.Get(0x0005));
             }
         }

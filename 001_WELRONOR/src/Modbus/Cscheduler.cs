@@ -296,7 +296,8 @@ namespace Modbus
                         // Set to the number of commands still queued, counted before the head is
                         // removed.
                         CGlobal.regs20GroupNum = t.m_cmdList.Count;
-                        timeout = 3;
+                        // Each pass counts its own retries: passes run on several threads at once.
+                        int timeout = 3;
                         // Outside Modbus mode the only command allowed out is the write to P7-16 +
                         // 0x8000 built by task_oscModbusEnable. Any other head command leaves the
                         // queue as it is, and the pass ends without re-arming the timer. The queue

@@ -1738,9 +1738,23 @@ namespace WELRONOR
             }
         }
         //
+        private static int restarting;
         private static void onRestart(Object sender, EventArgs e)
         {
-            initialSerialPort();
+            // One attempt at a time: attempts that overlap switch the port's baud rate under each
+            // other, and a late failure clears the link another attempt has just made.
+            if (Interlocked.Exchange(ref restarting, 1) == 1)
+            {
+                return;
+            }
+            try
+            {
+                initialSerialPort();
+            }
+            finally
+            {
+                restarting = 0;
+            }
             System.Console.WriteLine(" glb communication: " + CGlobal.getCommFlag().ToString());
         }
 
