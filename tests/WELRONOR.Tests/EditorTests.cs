@@ -11,12 +11,7 @@ namespace WELRONOR.Tests
     {
         private static Form_ParaEditor OpenEditor(StandInDrive drive)
         {
-            Ui.Finish(Ui.GuideAtPage4());
-            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
-            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
-            main.ShowContent("参数编辑器");
-            Application.DoEvents();
-            return Ui.All(main).OfType<Form_ParaEditor>().Single();
+            return Ui.Document<Form_ParaEditor>(Ui.Connected(), "参数编辑器");
         }
 
         private static DataGridView Grid(Form_ParaEditor editor)

@@ -9,11 +9,8 @@ namespace WELRONOR.Tests
     {
         private static Form_Main Editor(string family)
         {
-            Ui.Finish(Ui.GuideAtPage4(family));
-            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
-            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
-            main.ShowContent("参数编辑器");
-            Application.DoEvents();
+            Form_Main main = Ui.Connected(family);
+            Ui.Document<Form_ParaEditor>(main, "参数编辑器");
             return main;
         }
 

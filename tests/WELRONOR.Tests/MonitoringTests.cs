@@ -12,12 +12,7 @@ namespace WELRONOR.Tests
     {
         private static T Open<T>(string caption) where T : Form
         {
-            Ui.Finish(Ui.GuideAtPage4());
-            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
-            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
-            main.ShowContent(caption);
-            Application.DoEvents();
-            return Ui.All(main).OfType<T>().Single();
+            return Ui.Document<T>(Ui.Connected(), caption);
         }
 
         private static DataTable Query(string file, string sql)

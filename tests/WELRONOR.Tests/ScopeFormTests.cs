@@ -8,25 +8,13 @@ namespace WELRONOR.Tests
     /// <summary>Captures from the stand-in drive through the oscilloscope windows, opened from the menu.</summary>
     public class ScopeFormTests
     {
-        private static Form_Main Connect(string family)
-        {
-            Ui.Finish(Ui.GuideAtPage4(family));
-            Assert.True(CGlobal.getCommFlag());
-            Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
-            Form_Main main = Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
-            main.ShowContent("示波器");
-            Application.DoEvents();
-            return main;
-        }
-
         [Fact, Trait("Run", "Alone")]
         public void AServoCaptureOfTwoSignalsFillsTheChannels()
         {
             using (var drive = new StandInDrive("servo"))
             {
                 drive.Set(0x2000, 1500);
-                Form_Main main = Connect("伺服系统");
-                Form_Oscilloscope scope = Ui.All(main).OfType<Form_Oscilloscope>().Single();
+                Form_Oscilloscope scope = Ui.Document<Form_Oscilloscope>(Ui.Connected("伺服系统"), "示波器");
                 Ui.Find<ComboBox>(scope, "comboBoxSignal1").SelectedIndex = 3;
                 Ui.Find<Button>(scope, "buttonStart").PerformClick();
 
@@ -45,8 +33,7 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("inverter"))
             {
                 drive.Set(0x1200, 2500);
-                Form_Main main = Connect("通用变频器");
-                Form_Oscilloscope_General_Inveter scope = Ui.All(main).OfType<Form_Oscilloscope_General_Inveter>().Single();
+                var scope = Ui.Document<Form_Oscilloscope_General_Inveter>(Ui.Connected("通用变频器"), "示波器");
                 Ui.Find<ComboBox>(scope, "comboBoxSource1").SelectedIndex = 4;
                 Ui.Find<Button>(scope, "buttonStart").PerformClick();
 

@@ -68,6 +68,22 @@ namespace WELRONOR.Tests
             return guide;
         }
 
+        /// <summary>Walks the guide to Finish with the drive answering; the main window, its first full read done.</summary>
+        public static Form_Main Connected(string family = "伺服系统")
+        {
+            Finish(GuideAtPage4(family));
+            Xunit.Assert.True(WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
+            return Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
+        }
+
+        /// <summary>Opens a document as the menu and the tree do, and finds it in the main window.</summary>
+        public static T Document<T>(Form_Main main, string caption) where T : Form
+        {
+            main.ShowContent(caption);
+            Application.DoEvents();
+            return All(main).OfType<T>().Single();
+        }
+
         public static bool MainWindowShown()
         {
             return Application.OpenForms.OfType<Form_Main>().Any(f => f.Visible);
