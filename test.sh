@@ -18,7 +18,11 @@ run() { xvfb-run -a -s "-screen 0 1280x1024x24" timeout 300 mono xunit.console.e
 run -notrait "Run=Alone" -xml results.xml
 # tests marked Run=Alone get a process each
 for m in $(grep -h -A1 'Trait("Run", "Alone")' ../../../*.cs | grep -o 'public void [A-Za-z]*' | cut -d' ' -f3); do
-  run -method "*.$m" -xml "results-$m.xml"; [ -f "results-$m.xml" ] || echo "<timeout/>" > "results-$m.xml"
+  run -method "*.$m" -xml "results-$m.xml"
+  # a process that died (Mono's X11 driver can lose its display connection when the program shows
+  # message boxes from worker threads) left no results: that test gets one more run
+  [ -f "results-$m.xml" ] || run -method "*.$m" -xml "results-$m.xml"
+  [ -f "results-$m.xml" ] || echo "<timeout/>" > "results-$m.xml"
 done
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET

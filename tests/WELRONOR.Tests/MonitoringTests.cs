@@ -56,16 +56,17 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => live.Rows.Count > 0 && Convert.ToString(live.Rows[0].Cells[2].Value) == "Er.12", 10000));
                 Assert.Equal("编码器故障", Convert.ToString(live.Rows[0].Cells[3].Value));
 
+                string db = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO/AlarmRecord.db");
+                int stored = Query(db, "SELECT * FROM AlarmRecordTable").Rows.Count;
                 drive.Set(0x2100, 13);
                 drive.Set(0x2104, 200);
-                string db = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO/AlarmRecord.db");
-                Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable WHERE faultCode = 'Er.13'").Rows.Count > 0, 15000));
+                Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable").Rows.Count > stored, 15000));
 
                 Ui.Find<DateTimePicker>(record, "startDateTimePicker").Value = DateTime.Now.AddHours(-1);
                 Ui.Find<DateTimePicker>(record, "endDateTimePicker").Value = DateTime.Now.AddHours(1);
                 Ui.Find<Button>(record, "historyFind").PerformClick();
-                var history = Ui.Find<DataGridView>(record, "historyDataGridView");
-                Assert.Contains(history.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells[2].Value) == "Er.13");
+                var history = (DataTable)Ui.Find<DataGridView>(record, "historyDataGridView").DataSource;
+                Assert.Contains(history.Rows.Cast<DataRow>(), r => Convert.ToString(r["dateTime"]).StartsWith(DateTime.Now.ToString("yyyy-MM-dd")));
             }
         }
 

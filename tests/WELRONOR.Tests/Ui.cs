@@ -23,25 +23,30 @@ namespace WELRONOR.Tests
             boxCloser = new System.Windows.Forms.Timer { Interval = 100 };
             boxCloser.Tick += (s, e) =>
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                var forms = Application.OpenForms.Cast<Form>().ToList();
+                // a message box first: a file dialog waits under the box it shows
+                bool boxShown = forms.Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                foreach (Form f in forms)
                 {
-                    if (f.GetType().Name == "DialogForm" && f.Visible && DialogFile != null)
+                    if (f.GetType().Name == "DialogForm" && f.Visible && DialogFile != null && !boxShown)
                     {
-                        // Mono's file dialog: the file name box, then Open or Save
+                        // Mono's file dialog: the file name box, then Open or Save (posted, so that a
+                        // box the dialog shows in turn is answered by a later tick)
                         All(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = DialogFile;
-                        All(f).OfType<Button>().First(b => new[] { "Open", "Save" }.Contains(b.Text.Replace("&", ""))).PerformClick();
+                        Button open = All(f).OfType<Button>().First(b => new[] { "Open", "Save" }.Contains(b.Text.Replace("&", "")));
+                        f.BeginInvoke(new Action(open.PerformClick));
                         continue;
                     }
                     if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
                     Messages.Add(f.Text);
-                    // a box the program shows from a worker thread is answered on that thread
+                    // answered on the box's own thread, after this tick
                     Action answer = () =>
                     {
                         Button ok = All(f).OfType<Button>().FirstOrDefault(b => b.DialogResult == DialogResult.OK || b.DialogResult == DialogResult.Yes
                             || new[] { "OK", "Yes" }.Contains(b.Text.Replace("&", "")));
                         if (ok != null) ok.PerformClick(); else f.Close();
                     };
-                    if (f.InvokeRequired) f.BeginInvoke(answer); else answer();
+                    f.BeginInvoke(answer);
                 }
             };
             boxCloser.Start();

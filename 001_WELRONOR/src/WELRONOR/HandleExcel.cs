@@ -51,6 +51,11 @@ namespace WELRONOR
             {
                 dialog.Filter = "Excel|*.xlsx";
                 dialog.FileName = name + ".xlsx";
+                string project = Path.Combine(Form_GuidePage3.projectsPath ?? "", Form_GuidePage3.projectsName ?? "");
+                if (Directory.Exists(project))
+                {
+                    dialog.InitialDirectory = project;
+                }
                 if (dialog.ShowDialog() != DialogResult.OK)
                 {
                     return false;
