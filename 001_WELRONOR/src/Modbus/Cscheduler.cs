@@ -46,7 +46,6 @@ namespace Modbus
         /// Retry budget for the command being sent. StartScheldule resets it to 3 before each
         /// command and counts it down in its retry loop.
         /// </summary>
-        public static int timeout = 3;
         internal static TaskManager tManager = new TaskManager();
 
         public static Cparameter.ParameterItem item = new Cparameter.ParameterItem();

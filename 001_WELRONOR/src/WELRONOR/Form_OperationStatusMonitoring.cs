@@ -206,7 +206,7 @@ namespace WELRONOR
                 return 0;
             }
             double raw = item.Attribution.s_attr.sign == 1 ? item.Value.i16_value[0] : item.Value.u16_value[0];
-            return raw / Form_Oscilloscope_General_Inveter.Accuracy(item);
+            return raw / ScopeView.Accuracy(item);
         }
 
         /// <summary>Draws the last 200 logged values of the chart's column (raised on the UI context).</summary>

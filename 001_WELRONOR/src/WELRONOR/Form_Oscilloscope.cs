@@ -119,7 +119,7 @@ namespace WELRONOR
             for (int i = 0; i < channels && signals.Length > 0; i++)
             {
                 Cparameter.ParameterItem item = signals[COscDataStructure.m_channelSelections[i] % signals.Length];
-                Scp.InitScopeChanleName(i, item.Addr, item.FuncName, item.Units, Form_Oscilloscope_General_Inveter.Accuracy(item));
+                Scp.InitScopeChanleName(i, item.Addr, item.FuncName, item.Units, ScopeView.Accuracy(item));
             }
             Scp.SetSampingStatus(true);
             view.ToolBar.SetScopeRunState(run_state.Run);

@@ -120,7 +120,7 @@ namespace WELRONOR
                 Cparameter.ParameterItem item = signals.Length > 0 ? signals[Math.Max(0, comboBoxSources[i].SelectedIndex)] : null;
                 if (item != null)
                 {
-                    Scp.InitScopeChanleName(i, item.Addr, item.FuncName, item.Units, Accuracy(item));
+                    Scp.InitScopeChanleName(i, item.Addr, item.FuncName, item.Units, ScopeView.Accuracy(item));
                 }
             }
             drawisOkFlag = false;
@@ -144,13 +144,6 @@ namespace WELRONOR
             Scp.SetSampingStatus(false);
             view.ToolBar.SetScopeRunState(run_state.Stop);
             new Thread(() => Cscheduler.task_oscEnableCmd_General_Inveter(false)) { IsBackground = true }.Start();
-        }
-
-        /// <summary>10^decimals of the parameter: the divisor of its labels.</summary>
-        internal static short Accuracy(Cparameter.ParameterItem item)
-        {
-            uint dots = item.Attribution.s_attr.dots;
-            return (short)(dots >= 1 && dots <= 4 ? Math.Pow(10, dots) : 1);
         }
 
         /// <summary>

@@ -208,6 +208,13 @@ namespace WELRONOR
                 .OrderBy(p => p.Key).Select(p => p.Value).ToArray();
         }
 
+        /// <summary>10^decimals of the parameter: the divisor of its labels.</summary>
+        internal static short Accuracy(Cparameter.ParameterItem item)
+        {
+            uint dots = item.Attribution.s_attr.dots;
+            return (short)(dots >= 1 && dots <= 4 ? Math.Pow(10, dots) : 1);
+        }
+
         /// <summary>One combo box a channel, listing the signals, from the given row of a settings panel on.</summary>
         internal static void SignalBoxes(Control panel, string name, Cparameter.ParameterItem[] signals, ComboBox[] boxes, int firstRow)
         {
