@@ -57,16 +57,17 @@ namespace WELRONOR.Tests
                 Assert.Equal("编码器故障", Convert.ToString(live.Rows[0].Cells[3].Value));
 
                 string db = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO/AlarmRecord.db");
-                int stored = Query(db, "SELECT * FROM AlarmRecordTable").Rows.Count;
                 drive.Set(0x2100, 13);
-                drive.Set(0x2104, 200);
-                Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable").Rows.Count > stored, 15000));
+                // a run time no earlier run stored, since the database outlives the test
+                int runTime = new Random().Next(300, 60000);
+                drive.Set(0x2104, runTime);
+                Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable WHERE faultCode = 'Er.13' AND runTime = '" + runTime + "'").Rows.Count > 0, 15000));
 
                 Ui.Find<DateTimePicker>(record, "startDateTimePicker").Value = DateTime.Now.AddHours(-1);
                 Ui.Find<DateTimePicker>(record, "endDateTimePicker").Value = DateTime.Now.AddHours(1);
                 Ui.Find<Button>(record, "historyFind").PerformClick();
-                var history = (DataTable)Ui.Find<DataGridView>(record, "historyDataGridView").DataSource;
-                Assert.Contains(history.Rows.Cast<DataRow>(), r => Convert.ToString(r["dateTime"]).StartsWith(DateTime.Now.ToString("yyyy-MM-dd")));
+                var history = Ui.Find<DataGridView>(record, "historyDataGridView");
+                Assert.Contains(history.Rows.Cast<DataGridViewRow>(), r => Convert.ToString(r.Cells["historyfaultCode"].Value) == "Er.13");
             }
         }
 
@@ -86,6 +87,18 @@ namespace WELRONOR.Tests
                 filter.Text = "9";
                 Ui.Find<Button>(io, "button_Write").PerformClick();
                 Assert.True(Ui.WaitFor(() => drive.Get(0x0600) == "9", 10000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void InRussianTheIoPageNamesTheDrivesFunctionsInEnglish()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                drive.Set(0x0602, 2);
+                var io = Ui.Document<Form_IOSetting>(Ui.Connected(null, "RU"), MultiLanguage.GetText("INF_IoSetting", "IO 设定"));
+                var di = Ui.Find<DataGridView>(io, "dataGridViewDI");
+                Assert.True(Ui.WaitFor(() => Convert.ToString(di.Rows[0].Cells[2].Value) == "ALM-RST", 10000));
             }
         }
     }

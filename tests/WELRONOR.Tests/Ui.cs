@@ -52,7 +52,8 @@ namespace WELRONOR.Tests
             boxCloser.Start();
         }
 
-        public static Form_GuideMain GuideAtPage4(string family = "伺服系统")
+        /// <summary>A null family keeps the guide's first device (servo).</summary>
+        public static Form_GuideMain GuideAtPage4(string family = "伺服系统", string language = "ZH")
         {
             AnswerMessageBoxes();
             Messages.Clear();
@@ -64,8 +65,9 @@ namespace WELRONOR.Tests
             Form_GuideMain.form_list.Clear();
             var guide = new Form_GuideMain();
             guide.Show();
+            Find<RadioButton>(guide, "radioButton" + language).Checked = true;
             Find<Button>(guide, "buttonNext").PerformClick();
-            Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = family;
+            if (family != null) Find<ComboBox>(guide, "comboBoxDevice").SelectedItem = family;
             Find<Button>(guide, "buttonNext").PerformClick();
             Find<Button>(guide, "buttonNext").PerformClick();
             Application.DoEvents();
@@ -74,9 +76,9 @@ namespace WELRONOR.Tests
         }
 
         /// <summary>Walks the guide to Finish with the drive answering; the main window, its first full read done.</summary>
-        public static Form_Main Connected(string family = "伺服系统")
+        public static Form_Main Connected(string family = "伺服系统", string language = "ZH")
         {
-            Finish(GuideAtPage4(family));
+            Finish(GuideAtPage4(family, language));
             Xunit.Assert.True(WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
             return Application.OpenForms.OfType<Form_Main>().Last(f => f.Visible);
         }

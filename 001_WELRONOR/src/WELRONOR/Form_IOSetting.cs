@@ -173,15 +173,14 @@ namespace WELRONOR
                 // form holds only while i + 2 stays below 10.
                 ushort addrFunction = Cparameter.GetAddress("P6-0" + (i + 2).ToString());
                 int functionIndex = GroupInfo.groupParametersMap[addrFunction].Value.u16_value[0];
-                // Map values hold two names separated by spaces. Token 0 is shown for EN and token
-                // 1 for ZH. Any other language, or a code missing from the map, leaves the cell as
-                // it was.
+                // Map values hold two names separated by spaces. Token 0 is shown for EN and RU
+                // (the file has no Russian names) and token 1 for ZH.
                 string key = "DI_ChannelSel/ITEM" + functionIndex.ToString();
                 // When the function code has no entry in the map, the cell keeps its previous
                 // value.
                 if (m_DINamemap.ContainsKey(key))
                 {
-                    if (MultiLanguage.lang == "EN")
+                    if (MultiLanguage.lang == "EN" || MultiLanguage.lang == "RU")
                     {
                         ((DataGridViewComboBoxCell)dataGridViewDI.Rows[i].Cells[2]).Value = m_DINamemap[key].Split(' ')[0];
                     }
@@ -237,7 +236,7 @@ namespace WELRONOR
                 string key = "DO_ChannelSel/ITEM" + functionIndex.ToString();
                 if (m_DONamemap.ContainsKey(key))
                 {
-                    if (MultiLanguage.lang == "EN")
+                    if (MultiLanguage.lang == "EN" || MultiLanguage.lang == "RU")
                     {
                         ((DataGridViewComboBoxCell)dataGridViewDO.Rows[i].Cells[2]).Value = m_DONamemap[key].Split(' ')[0];
                     }
@@ -382,7 +381,7 @@ namespace WELRONOR
             {
                 string key = "DI_ChannelSel/ITEM" + i.ToString();
                 string item = namemap[key];
-                if (MultiLanguage.lang == "EN")
+                if (MultiLanguage.lang == "EN" || MultiLanguage.lang == "RU")
                 {
                     item = item.Split(' ')[0];
                 }
@@ -408,7 +407,7 @@ namespace WELRONOR
             {
                 string key = "DO_ChannelSel/ITEM" + i.ToString();
                 string item = namemap[key];
-                if (MultiLanguage.lang == "EN")
+                if (MultiLanguage.lang == "EN" || MultiLanguage.lang == "RU")
                 {
                     item = item.Split(' ')[0];
                 }
