@@ -1,7 +1,8 @@
 // Stand-in for the docking library (WeifenLuo.WinFormsUI.Docking). The only served version, 3.1.1,
 // cannot show a document without a theme package that is not served, and the designer code sets Skin,
 // which only 2.x allows. This small replacement offers just the members the program calls: documents
-// are shown as tabs of one TabControl that fills the panel; a document's caption is its Text.
+// are shown as tabs of one TabControl that fills the panel; a document's caption is its Text, and the
+// button at the right end of the tab strip closes the active document, as the library's does.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -84,6 +85,7 @@ namespace WeifenLuo.WinFormsUI.Docking
         private readonly TabControl tabs = new TabControl();
         private readonly List<IDockContent> contents = new List<IDockContent>();
         private readonly DockPane documentPane;
+        private readonly Button closeButton = new Button { Text = "×", Size = new Size(22, 20), Visible = false, TabStop = false };
 
         public DockPanel()
         {
@@ -91,6 +93,9 @@ namespace WeifenLuo.WinFormsUI.Docking
             tabs.Dock = DockStyle.Fill;
             tabs.Visible = false;
             Controls.Add(tabs);
+            closeButton.Click += (s, e) => { IDockContent active = ActiveDocument; if (active != null) active.DockHandler.Close(); };
+            Controls.Add(closeButton);
+            closeButton.BringToFront();
             Skin = new DockPanelSkin();
         }
 
@@ -100,8 +105,9 @@ namespace WeifenLuo.WinFormsUI.Docking
         {
             get
             {
-                TabPage page = tabs.SelectedTab;
-                return page == null ? null : page.Tag as IDockContent;
+                // Mono's TabControl keeps a selected index past its last page while one is removed.
+                int index = tabs.SelectedIndex;
+                return index < 0 || index >= tabs.TabPages.Count ? null : tabs.TabPages[index].Tag as IDockContent;
             }
         }
 
@@ -113,6 +119,12 @@ namespace WeifenLuo.WinFormsUI.Docking
         public Color DockBackColor { get { return BackColor; } set { BackColor = value; } }
 
         public DockPanelSkin Skin { get; set; }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            closeButton.Location = new Point(ClientSize.Width - closeButton.Width - 2, 1);
+        }
 
         internal void AddContent(DockContent content)
         {
@@ -135,7 +147,7 @@ namespace WeifenLuo.WinFormsUI.Docking
             contents.Add(content);
             content.DockHandler.DockPanel = this;
             tabs.TabPages.Add(page);
-            tabs.Visible = true;
+            tabs.Visible = closeButton.Visible = true;
             tabs.SelectedTab = page;
             content.Show();
         }
@@ -146,8 +158,10 @@ namespace WeifenLuo.WinFormsUI.Docking
             content.DockHandler.DockPanel = null;
             if (!IsDisposed && tabs.TabPages.Contains(page))
             {
+                // the selection leaves the page first: Mono's TabControl reads its selected tab while removing it
+                if (tabs.SelectedTab == page) tabs.SelectedIndex = tabs.TabPages.Count == 1 ? -1 : tabs.TabPages.IndexOf(page) == 0 ? 1 : tabs.TabPages.IndexOf(page) - 1;
                 tabs.TabPages.Remove(page);
-                tabs.Visible = tabs.TabPages.Count > 0;
+                tabs.Visible = closeButton.Visible = tabs.TabPages.Count > 0;
             }
         }
     }

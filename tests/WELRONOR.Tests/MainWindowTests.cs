@@ -110,7 +110,7 @@ namespace WELRONOR.Tests
         }
 
         [Fact, Trait("Run", "Alone")]
-        public void FactoryRestoreReloadsTheDefaults()
+        public void FactoryRestoreReloadsTheDefaultsWhenTheLinkLostBoxIsAnsweredLate()
         {
             using (var drive = new StandInDrive("servo"))
             {
@@ -119,8 +119,34 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Form_Main.FullReadParaFinishFlag, 20000));
                 Assert.Equal(123, GroupInfo.groupParametersMap[0x0005].Value.u16_value[0]);
                 Click(main, "tsbtnFactorySet");
-                Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0005].Value.u16_value[0] == 400, 45000));
+                // the drive reboots; 通讯断开!! is answered only once it has been back a while
+                bool away = true;
+                Ui.HoldBoxes = () => away;
+                Assert.True(Ui.WaitFor(() => !CGlobal.getCommFlag(), 20000));
+                Assert.True(Ui.WaitFor(() => CGlobal.getCommFlag(), 30000));
+                Ui.WaitFor(() => false, 4000);
+                away = false;
+                Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0005].Value.u16_value[0] == 400 && main.Enabled, 45000));
                 Assert.Equal("400", drive.Get(0x0005));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
+        public void ADocumentClosesFromItsTabAndReopensAndQuitClosesEveryDocument()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                Form_Main main = Ui.Connected();
+                Ui.Document<Form_ParaEditor>(main, "参数编辑器");
+                Ui.Document<Form_IOSetting>(main, "IO 设定");
+                var panel = Ui.All(main).OfType<WeifenLuo.WinFormsUI.Docking.DockPanel>().Single();
+                Ui.All(panel).OfType<Button>().Single(b => b.Text == "×").PerformClick();
+                Assert.IsType<Form_ParaEditor>(panel.Contents.Single());
+                Ui.Document<Form_IOSetting>(main, "IO 设定");
+
+                Ui.MenuItem(main, i => i.Name == "tsmiQuit").PerformClick();
+                Assert.False(main.Visible);
+                Assert.Null(panel.ActiveDocument);
             }
         }
 

@@ -91,6 +91,27 @@ namespace WELRONOR.Tests
         }
 
         [Fact, Trait("Run", "Alone")]
+        public void AFunctionChosenInTheIoGridIsWrittenAndReadBack()
+        {
+            using (var drive = new StandInDrive("servo"))
+            {
+                var io = Open<Form_IOSetting>("IO 设定");
+                var di = Ui.Find<DataGridView>(io, "dataGridViewDI");
+                Assert.True(Ui.WaitFor(() => Convert.ToString(di.Rows[3].Cells[2].Value) == "无功能", 10000));
+                // DI-4's function cell: the first click enters it, the second opens its list
+                Ui.Click(di, di.GetCellDisplayRectangle(2, 3, false));
+                Ui.Click(di, di.GetCellDisplayRectangle(2, 3, false));
+                ((ComboBox)di.EditingControl).SelectedItem = "伺服使能";
+                Ui.Find<Button>(io, "button_Write").PerformClick();
+                Assert.True(Ui.WaitFor(() => drive.Get(0x0605) == "1", 10000));
+
+                drive.Set(0x0605, 2);
+                Ui.Find<Button>(io, "button_Read").PerformClick();
+                Assert.True(Ui.WaitFor(() => Convert.ToString(di.Rows[3].Cells[2].Value) == "报警复位", 10000));
+            }
+        }
+
+        [Fact, Trait("Run", "Alone")]
         public void InRussianTheIoPageNamesTheDrivesFunctionsInEnglish()
         {
             using (var drive = new StandInDrive("servo"))

@@ -14,6 +14,8 @@ namespace WELRONOR.Tests
         public static readonly List<string> Messages = new List<string>();
         /// <summary>The file the next open or save dialog answers with.</summary>
         public static string DialogFile;
+        /// <summary>While this holds, message boxes wait unanswered, as for a user who is away.</summary>
+        public static Func<bool> HoldBoxes = () => false;
         private static System.Windows.Forms.Timer boxCloser;
 
         /// <summary>From now on every message box is answered with OK (or closed) and its text kept.</summary>
@@ -26,6 +28,7 @@ namespace WELRONOR.Tests
                 var forms = Application.OpenForms.Cast<Form>().ToList();
                 // a message box first: a file dialog waits under the box it shows
                 bool boxShown = forms.Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                if (HoldBoxes()) return;
                 foreach (Form f in forms)
                 {
                     if (f.GetType().Name == "DialogForm" && f.Visible && DialogFile != null && !boxShown)
@@ -124,6 +127,17 @@ namespace WELRONOR.Tests
             {
                 yield return child;
             }
+        }
+
+        /// <summary>A left click in the middle of the bounds, as the mouse gives it to the control.</summary>
+        public static void Click(Control control, System.Drawing.Rectangle bounds)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+            {
+                typeof(Control).GetMethod(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(control, new object[] { e });
+            }
+            Application.DoEvents();
         }
 
         public static T Find<T>(Control root, string name) where T : Control

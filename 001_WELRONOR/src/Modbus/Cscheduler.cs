@@ -431,11 +431,6 @@ namespace Modbus
                         {
                             if (CommunicationTest.IsShowDisconnect)
                             {
-                                Form_Main.form_main.communicationFlagChanged(false);
-                                // DoEvents and the 20 ms sleep let the form process the link-state
-                                // change before the code below runs.
-                                Application.DoEvents();
-                                Thread.Sleep(20);
                                 // This runs on the timer thread, so the form is disabled through
                                 // Invoke when required. The delegate is only called for the reset
                                 // addresses below.
@@ -492,6 +487,12 @@ namespace Modbus
                                     CGlobal.isMessageBoxNeedShown = true;
                                     disableMainForm();
                                 }
+                                // The link is marked down and its modal box shown only after the
+                                // reset flags are set: a drive that is back before the box is
+                                // answered is then reloaded by the reconnect.
+                                Form_Main.form_main.communicationFlagChanged(false);
+                                Application.DoEvents();
+                                Thread.Sleep(20);
 
                             }
 

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using Modbus;
 
@@ -6,7 +7,8 @@ namespace WELRONOR
     /// <summary>
     /// 厂家参数设定: with the model's password the factory groups are unlocked (PF for a servo, F98 / F99
     /// for an inverter) and shown; where the model has an F9 password, that unlocks F9. An inverter's
-    /// password state is read first.
+    /// password state is read first. The scheduler is called from a worker thread: a pass holds its
+    /// lock while it waits for the window thread.
     /// </summary>
     public class Form_FactoryParameterSetting : PasswordForm
     {
@@ -30,7 +32,7 @@ namespace WELRONOR
             Cscheduler.UnlockEvent += StateRead;
             if (IsInverter && CGlobal.getCommFlag())
             {
-                Cscheduler.task_READ_General_Inveter_FactoryPassWordState();
+                new Thread(() => Cscheduler.task_READ_General_Inveter_FactoryPassWordState()) { IsBackground = true }.Start();
             }
         }
 
@@ -43,14 +45,14 @@ namespace WELRONOR
         {
             if (password == CGLOBAL_Constants.F9PARAMETERPASSWORD)
             {
-                Cscheduler.task_F9ParameterSetting();
+                new Thread(() => Cscheduler.task_F9ParameterSetting()) { IsBackground = true }.Start();
                 return true;
             }
             if (password != CGLOBAL_Constants.FACTORYPARAMETERPASSWORD)
             {
                 return false;
             }
-            Cscheduler.task_FactoryParameterSetting();
+            new Thread(() => Cscheduler.task_FactoryParameterSetting()) { IsBackground = true }.Start();
             if (SendTabPageIndexEvent != null)
             {
                 SendTabPageIndexEvent(IsInverter ? Form_ParaEditor.F98Index : Form_ParaEditor.PFIndex);

@@ -488,7 +488,7 @@ namespace WELRONOR
 
             if (dataGridViewDI.CurrentCell != null)
             {
-                if (e.Control.GetType() == typeof(DataGridViewComboBoxEditingControl))
+                if (e.Control is DataGridViewComboBoxEditingControl)
                 {
                     tempComboBoxNameDI = e.Control as ComboBox;
 
@@ -680,7 +680,7 @@ namespace WELRONOR
         {
             if (dataGridViewDO.CurrentCell != null)
             {
-                if (e.Control.GetType() == typeof(DataGridViewComboBoxEditingControl))
+                if (e.Control is DataGridViewComboBoxEditingControl)
                 {
                     tempComboBoxNameDO = e.Control as ComboBox;
 

@@ -914,7 +914,7 @@ namespace WELRONOR
                 if (CGlobal.DriverparameterresetFlag)
                 {
                     CGlobal.DriverparameterresetFlag = false;
-                    SendReadAllParametersFinishEvent(true); //判断为（还原出厂设置）发过来的完成信号
+                    SendReadAllParametersFinishEvent?.Invoke(true); //判断为（还原出厂设置）发过来的完成信号
 
                     FullReadParaFinishFlag = false;
                     MessageBoxTimeOut.Show(MultiLanguage.GetText("INF_LoadingCompleted", "加载完成"), MultiLanguage.GetText("INF_Information", "提示"), 1000);

@@ -33,7 +33,7 @@ namespace WELRONOR
             {
                 return false;
             }
-            Cscheduler.task_MotorParameterSelflearning();
+            new Thread(() => Cscheduler.task_MotorParameterSelflearning()) { IsBackground = true }.Start();
             if (SendTabPageIndexEvent != null)
             {
                 SendTabPageIndexEvent(Form_ParaEditor.PDIndex);

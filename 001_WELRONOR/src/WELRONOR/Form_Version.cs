@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using Modbus;
 
@@ -18,10 +19,6 @@ namespace WELRONOR
             Controls.Add(labelVersion);
             ShowVersions();
             Form_Main.ToUpdateVersionEvent += VersionRead;
-            if (CGlobal.getCommFlag())
-            {
-                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.ADDR_VERSION_GROUP, Constants.MSIC_READ_VERSION);
-            }
         }
 
         /// <summary>Raised off the UI thread once the version group is read.</summary>
@@ -56,11 +53,16 @@ namespace WELRONOR
                 "CPU B: " + Register(CGLOBAL_Constants.CPUBSoftwareSerialNumber1) + " / " + Register(CGLOBAL_Constants.CPUBSoftwareSerialNumber2);
         }
 
+        /// <summary>The drive's versions are read once the window has its handle, so the update is shown.</summary>
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
             MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
             MultiLanguage.ChangeLanguage(MultiLanguage.lang);
+            if (CGlobal.getCommFlag())
+            {
+                new Thread(() => Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.ADDR_VERSION_GROUP, Constants.MSIC_READ_VERSION)) { IsBackground = true }.Start();
+            }
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
