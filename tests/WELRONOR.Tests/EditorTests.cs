@@ -97,10 +97,14 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("servo"))
             {
                 Form_ParaEditor editor = OpenEditor(drive);
-                Ui.Find<TextBox>(editor, "textBoxFind").Text = "P7-01";
+                Ui.Find<TextBox>(editor, "textBoxFind").Text = "P6-12";
                 Ui.Find<Button>(editor, "buttonFind").PerformClick();
                 DataGridView grid = Grid(editor);
-                Assert.Equal("P7-01", grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["groupNumber"].Value);
+                Assert.Equal("P6-12", grid.SelectedRows.Cast<DataGridViewRow>().Single().Cells["groupNumber"].Value);
+                // the hit's group is chosen as in the list: a refill stays on it
+                Assert.StartsWith("P6", (string)Ui.Find<ListBox>(editor, "listBoxGroups").SelectedItem);
+                Ui.Find<Button>(editor, "buttonReload").PerformClick();
+                Assert.Equal("P6-00", grid.Rows[0].Cells["groupNumber"].Value);
 
                 Ui.Messages.Clear();
                 Ui.Find<TextBox>(editor, "textBoxFind").Text = "P7-99";

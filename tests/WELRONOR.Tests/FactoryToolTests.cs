@@ -1,4 +1,8 @@
+using System;
+using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -14,6 +18,16 @@ namespace WELRONOR.Tests
             return main;
         }
 
+        /// <summary>The editor shows the group: chosen in its list, named in its label, its rows in the grid.</summary>
+        private static bool EditorShows(Form_Main main, string group)
+        {
+            Form_ParaEditor editor = Ui.All(main).OfType<Form_ParaEditor>().Single();
+            var list = Ui.Find<ListBox>(editor, "listBoxGroups");
+            DataGridView grid = Ui.Find<DataGridView>(editor, "dataGridView1");
+            return list.SelectedItem is string item && item.StartsWith(group) && Ui.Find<Label>(editor, "labelGroup").Text == item
+                && grid.Rows.Count > 0 && ((string)grid.Rows[0].Cells["groupNumber"].Value).StartsWith(group);
+        }
+
         private static T Password<T>(Form_Main main, string caption, string password) where T : PasswordForm
         {
             main.ShowSpringframe(caption);
@@ -23,6 +37,24 @@ namespace WELRONOR.Tests
             Ui.Find<Button>(window, "buttonOK").PerformClick();
             Application.DoEvents();
             return window;
+        }
+
+        /// <summary>
+        /// Runs a step on the window thread while a scheduler pass holds the scheduler's lock, as a
+        /// pass does while it waits for the window thread: the step must not wait for that lock.
+        /// </summary>
+        private static T WhileAPassHoldsTheLock<T>(Func<T> step)
+        {
+            object o = typeof(Modbus.Cscheduler).GetField("o", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var held = new ManualResetEvent(false);
+            var pass = new Thread(() => { lock (o) { held.Set(); Thread.Sleep(3000); } });
+            pass.Start();
+            held.WaitOne();
+            var watch = Stopwatch.StartNew();
+            T result = step();
+            Assert.True(watch.ElapsedMilliseconds < 2000, "the window thread waited for the scheduler");
+            pass.Join();
+            return result;
         }
 
         [Fact, Trait("Run", "Alone")]
@@ -41,6 +73,7 @@ namespace WELRONOR.Tests
                 Assert.Equal(DialogResult.OK, Form_MotorParameterSelflearning.MotorParameterDialogresult);
                 Assert.True(Ui.WaitFor(() => drive.Get(0x3F0A) == "1" && Cparameter.getGroupsList()[0x0D00].bVisable, 10000));
                 Assert.True(Ui.WaitFor(() => GroupInfo.groupParametersMap[0x0D00].Value.u16_value != null, 10000));
+                Assert.True(Ui.WaitFor(() => EditorShows(main, "PD"), 10000));
 
                 Form_MotorParameterSelflearning.MotorParameterDialogresult = DialogResult.Cancel;
                 main.ShowSpringframe("电机参数自学习");
@@ -54,12 +87,12 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("inverter"))
             {
                 Form_Main main = Editor("通用变频器");
-                var window = Password<Form_FactoryParameterSetting>(main, "厂家参数设定", "2161");
+                var window = WhileAPassHoldsTheLock(() => Password<Form_FactoryParameterSetting>(main, "厂家参数设定", "2161"));
                 Assert.NotEmpty(Ui.Messages);
                 Assert.True(window.Visible);
                 Assert.Equal("0", drive.Get(0x1009));
                 Ui.Find<TextBox>(window, "textBoxPassword").Text = "2160";
-                Ui.Find<Button>(window, "buttonOK").PerformClick();
+                WhileAPassHoldsTheLock(() => { Ui.Find<Button>(window, "buttonOK").PerformClick(); return window; });
                 Assert.Equal(DialogResult.OK, Form_FactoryParameterSetting.result);
                 Assert.True(Ui.WaitFor(() => drive.Get(0x1009) == "2160", 10000));
                 Assert.True(Ui.WaitFor(() => Cparameter.getGroupsList()[0x6200].bVisable || GroupInfo.groupParametersMap[0x6200].Value.u16_value != null, 10000));
@@ -71,9 +104,10 @@ namespace WELRONOR.Tests
         {
             using (var drive = new StandInDrive("servo"))
             {
-                drive.Set(0x2205, 4321);
                 Form_Main main = Editor("伺服系统");
-                main.ShowSpringframe("版本");
+                // changed after the connect's read: the first opening shows the drive's current value
+                drive.Set(0x2205, 4321);
+                WhileAPassHoldsTheLock(() => { main.ShowSpringframe("版本"); return main; });
                 var version = Application.OpenForms.OfType<Form_Version>().Single();
                 Assert.True(Ui.WaitFor(() => Ui.Find<Label>(version, "labelVersion").Text.Contains("4321"), 10000));
                 Assert.Contains("V105B03", Ui.Find<Label>(version, "labelVersion").Text);

@@ -44,6 +44,8 @@ namespace WELRONOR
         private commonTable table;
         /// <summary>Table index of each entry of the group list; -1 is the difference list.</summary>
         private readonly List<int> listIndex = new List<int>();
+        /// <summary>The group an accepted password jumps to, until it is in the list; -1 when none.</summary>
+        private int jump = -1;
 
         /// <summary>Builds no table: GroupInfo builds a hidden instance while the catalog loads.</summary>
         public Form_ParaEditor()
@@ -94,6 +96,8 @@ namespace WELRONOR
             Form_Main.ToUpdateBtnCompareText += UpdateCompareText;
             commonTable.ToUpdateBtnCompareText += UpdateCompareText;
             Form_Main.SendReadAllParametersFinishEvent += CatalogChanged;
+            Form_FactoryParameterSetting.SendTabPageIndexEvent += Jump;
+            Form_MotorParameterSelflearning.SendTabPageIndexEvent += Jump;
             MultiLanguage.lang = MultiLanguage.ReadDefaultLanguage();
             MultiLanguage.ChangeLanguage(MultiLanguage.lang);
         }
@@ -106,6 +110,8 @@ namespace WELRONOR
             Form_Main.ToUpdateBtnCompareText -= UpdateCompareText;
             commonTable.ToUpdateBtnCompareText -= UpdateCompareText;
             Form_Main.SendReadAllParametersFinishEvent -= CatalogChanged;
+            Form_FactoryParameterSetting.SendTabPageIndexEvent -= Jump;
+            Form_MotorParameterSelflearning.SendTabPageIndexEvent -= Jump;
             if (current == this)
             {
                 current = null;
@@ -158,7 +164,9 @@ namespace WELRONOR
             }
             listIndex.Add(-1);
             listBoxGroups.Items.Add(MultiLanguage.GetText("INF_DifferenceList", "差异列表"));
-            int position = listIndex.IndexOf(selected);
+            // an unlocked group is selected once its read has made it visible
+            int position = jump >= 0 ? listIndex.IndexOf(jump) : -1;
+            if (position >= 0) jump = -1; else position = listIndex.IndexOf(selected);
             if (position >= 0)
             {
                 listBoxGroups.SelectedIndex = position;
@@ -220,6 +228,12 @@ namespace WELRONOR
         private void UpdateCompareText()
         {
             OnUi(() => buttonCompare.Text = MultiLanguage.GetText("INF_Compare", "比较"));
+        }
+
+        /// <summary>An accepted password: the editor goes to the unlocked group, as choosing it in the list does.</summary>
+        private void Jump(int index)
+        {
+            OnUi(() => { jump = index; FillGroups(); });
         }
 
         /// <summary>A read of all or of one group ended: groups may have become visible.</summary>
@@ -284,7 +298,7 @@ namespace WELRONOR
             int position = listIndex.IndexOf(k);
             if (position >= 0)
             {
-                labelGroup.Text = listBoxGroups.Items[position].ToString();
+                listBoxGroups.SelectedIndex = position;
             }
             if (SendFindTabPageIndexToChildFormsEvent != null)
             {
