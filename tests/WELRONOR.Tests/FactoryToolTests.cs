@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -112,7 +113,15 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Ui.Find<Label>(version, "labelVersion").Text.Contains("4321"), 10000));
                 Assert.Contains("V105B03", Ui.Find<Label>(version, "labelVersion").Text);
 
+                // the manual goes to the desktop's opener: one of the test's own, first on the PATH
+                string bin = Path.Combine(Path.GetTempPath(), "opener"), opened = Path.Combine(bin, "opened");
+                Directory.CreateDirectory(bin);
+                File.Delete(opened);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
+                Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
                 Ui.MenuItem(main, i => i.Text == "EA180").PerformClick();
+                Assert.True(Ui.WaitFor(() => File.Exists(opened) && File.ReadAllText(opened).Trim().EndsWith("/products/EA180系列模拟量脉冲型伺服驱动器技术手册 V111.pdf"), 10000));
             }
         }
     }

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,6 +78,8 @@ namespace WELRONOR.Tests
                 Form_Main main = Connect();
                 drive.Set(0x2108, 12);
                 Assert.True(Ui.WaitFor(() => StatusText(main, "m_errCodeLable") == "编码器故障", 10000));
+                // the fault text is black: under Mono a Transparent strip is drawn black
+                Assert.NotEqual(Color.Transparent, Ui.All(main).OfType<StatusStrip>().Single().BackColor);
                 drive.Set(0x2108, 0);
                 Assert.True(Ui.WaitFor(() => string.IsNullOrEmpty(StatusText(main, "m_errCodeLable")), 10000));
             }

@@ -120,6 +120,8 @@ namespace WELRONOR.Tests
                 var io = Ui.Document<Form_IOSetting>(Ui.Connected(null, "RU"), MultiLanguage.GetText("INF_IoSetting", "IO 设定"));
                 var di = Ui.Find<DataGridView>(io, "dataGridViewDI");
                 Assert.True(Ui.WaitFor(() => Convert.ToString(di.Rows[0].Cells[2].Value) == "ALM-RST", 10000));
+                // guide page 4's texts for its own label2..label9 stay on that page
+                Assert.Equal("DI1", Ui.Find<Label>(io, "label2").Text);
             }
         }
     }

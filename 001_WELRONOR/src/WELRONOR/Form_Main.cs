@@ -125,6 +125,8 @@ namespace WELRONOR
         public Form_Main()
         {
             InitializeComponent();
+            // Mono draws a Transparent status strip black, hiding its black texts.
+            if (Type.GetType("Mono.Runtime") != null) statusStrip1.BackColor = SystemColors.Control;
             CommunicationTest.UpdateLableCommStatusEvent += new CommunicationTest.UpdateLableCommStatusDelegete(UpdateLableCommStatus);
             // form_main always points at the most recently constructed instance.
             form_main = this;
@@ -1825,53 +1827,63 @@ namespace WELRONOR
             Application.Exit();
         }
         //
+        /// <summary>
+        /// Opens a manual. Mono would start the document itself rather than its viewer, so there it is
+        /// handed to the desktop's opener.
+        /// </summary>
+        private static void OpenManual(string path)
+        {
+            if (Type.GetType("Mono.Runtime") != null) Process.Start("xdg-open", "\"" + path + "\"");
+            else Process.Start(path);
+        }
+
         private void eA180ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Manual paths are relative to Environment.CurrentDirectory, which can differ from the
             // Application.StartupPath used elsewhere. Designer items reach these handlers by
             // event, not by matching name; eA300EToolStripMenuItem1, for one, calls
             // eA180ToolStripMenuItem_Click.
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA180系列模拟量脉冲型伺服驱动器技术手册 V111.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA180系列模拟量脉冲型伺服驱动器技术手册 V111.pdf");
         }
 
         private void eA190EToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA190E伺服驱动器技术手册V100.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA190E伺服驱动器技术手册V100.pdf");
         }
 
         private void eA190ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA190系列脉冲型伺服驱动器技术手册 V101.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA190系列脉冲型伺服驱动器技术手册 V101.pdf");
         }
 
         private void eA196ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA196系列伺服驱动器技术手册 V102.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA196系列伺服驱动器技术手册 V102.pdf");
         }
 
         private void eA300EToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA300E伺服驱动器技术手册100版本.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA300E伺服驱动器技术手册100版本.pdf");
         }
 
         private void eA350ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA350系列模拟量脉冲型伺服系统技术手册 V101.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA350系列模拟量脉冲型伺服系统技术手册 V101.pdf");
         }
         private void tsmiSoftwareManual_Click(object sender, EventArgs e)
         {
             // EN and RU share one file; any other language opens nothing.
             if (MultiLanguage.lang == "ZH") 
             {
-                System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/伺服后台软件简易操作手册.pdf");
+                OpenManual(Environment.CurrentDirectory + "/伺服后台软件简易操作手册.pdf");
             }
             else if (MultiLanguage.lang == "EN")
             {
-                System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/Easy to use instructions for debugging tools.pdf");
+                OpenManual(Environment.CurrentDirectory + "/Easy to use instructions for debugging tools.pdf");
             }
             else if (MultiLanguage.lang == "RU")
             {
-                System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/Easy to use instructions for debugging tools.pdf");
+                OpenManual(Environment.CurrentDirectory + "/Easy to use instructions for debugging tools.pdf");
             }
         }
 
@@ -1997,37 +2009,37 @@ namespace WELRONOR
 
         private void eA730ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/31010183_EM730-0R4-2B_SC（1.8）.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/31010183_EM730-0R4-2B_SC（1.8）.pdf");
         }
 
         private void eA760ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/31010243-SC EM760高性能变频器用户手册V102.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/31010243-SC EM760高性能变频器用户手册V102.pdf");
         }
 
         private void eA230ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/31020014_EA230-5R0-3A_SC(1.0).pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/31020014_EA230-5R0-3A_SC(1.0).pdf");
         }
 
         private void eA350CToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA350C CANopen总线型伺服驱动器技术手册V100.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA350C CANopen总线型伺服驱动器技术手册V100.pdf");
         }
 
         private void eA180PToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/31020007-SC EA180P伺服驱动器技术手册V100.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/31020007-SC EA180P伺服驱动器技术手册V100.pdf");
         }
 
         private void eA233ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA233系列伺服技术手册-V100.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA233系列伺服技术手册-V100.pdf");
         }
 
         private void eA233EToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EA233E伺服驱动器技术手册100版本.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EA233E伺服驱动器技术手册100版本.pdf");
         }
 
         private void eF160EToolStripMenuItem_Click(object sender, EventArgs e)
@@ -2129,12 +2141,12 @@ namespace WELRONOR
 
         private void tC760ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/31010238 - SC TC760起重专用变频器用户手册V200.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/31010238 - SC TC760起重专用变频器用户手册V200.pdf");
         }
 
         private void eM700ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(Environment.CurrentDirectory + "/products/EM700-0R4-2B_SC.pdf");
+            OpenManual(Environment.CurrentDirectory + "/products/EM700-0R4-2B_SC.pdf");
         }
     }
 }

@@ -105,8 +105,10 @@ namespace WELRONOR
             }
             string translated = original;
             Dictionary<string, string> table = Table(lang);
+            // an entry named for its form ("Form_GuidePage4.label2") reaches that form's control only
+            Form form = owner is Control ? ((Control)owner).FindForm() : null;
             if (lang != "ZH" && !string.IsNullOrEmpty(original)
-                && !(!string.IsNullOrEmpty(name) && table.TryGetValue("CONTROL/" + name, out translated))
+                && !(!string.IsNullOrEmpty(name) && (form != null && table.TryGetValue("CONTROL/" + form.GetType().Name + "." + name, out translated) || table.TryGetValue("CONTROL/" + name, out translated)))
                 && !table.TryGetValue("PHRASE/" + original.Trim(), out translated))
             {
                 translated = original;
