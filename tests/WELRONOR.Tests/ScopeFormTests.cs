@@ -45,6 +45,16 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => drive.Get(0x0A39) == "1", 10000));
 
                 var view = Ui.All(scope).OfType<ScopeView>().Single();
+                ToolStrip tools = Ui.All(view).OfType<ToolStrip>().Single();
+                // the cursor's max and min carry the channel's decimals and unit
+                tools.Items["tsbCursor"].PerformClick();
+                var channel = scp.ChanleList[0];
+                Assert.True(channel.Chanles.Accuracy > 1);
+                Assert.True(Ui.WaitFor(() => channel.CursorMaxStr == (2500 / channel.Chanles.Accuracy) + channel.Chanles.Unit, 5000));
+                // 上移 moves the selected trace up the screen
+                double y = scp.ChanleList[scp.GetSlectedChanleIndex()].ScreenData[0].y;
+                tools.Items["tsbUp"].PerformClick();
+                Assert.True(Ui.WaitFor(() => scp.ChanleList[scp.GetSlectedChanleIndex()].ScreenData[0].y < y, 5000));
                 Ui.DialogFile = Path.Combine(Path.GetTempPath(), "wave_" + Path.GetRandomFileName() + ".xscp");
                 Ui.All(view).OfType<ToolStrip>().Single().Items["tsbSave"].PerformClick();
                 scp.Clear();

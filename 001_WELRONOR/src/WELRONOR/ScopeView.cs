@@ -47,8 +47,8 @@ namespace WELRONOR
             AddTool(tools, "tsbEnds", "端点", () => Scp.ShowEnd = !Scp.ShowEnd);
             AddTool(tools, "tsbCursor", "游标", () => Scp.ShowCursor = !Scp.ShowCursor);
             AddTool(tools, "tsbNext", "下一通道", () => Scp.SelctNextChanle());
-            AddTool(tools, "tsbUp", "上移", () => Offset(-10));
-            AddTool(tools, "tsbDown", "下移", () => Offset(10));
+            AddTool(tools, "tsbUp", "上移", () => Offset(10));
+            AddTool(tools, "tsbDown", "下移", () => Offset(-10));
             AddTool(tools, "tsbZoomIn", "放大", () => Scp.SetCurDataScale(0.1));
             AddTool(tools, "tsbZoomOut", "缩小", () => Scp.SetCurDataScale(-0.1));
             Controls.Add(canvas);

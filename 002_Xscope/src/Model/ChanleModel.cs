@@ -300,8 +300,8 @@ namespace Xscope.Model
             // shown.
             this.CursorTimeSpanStr = tmp.Last().t.Subtract(tmp.First().t).ToString(@"hh\:mm\:ss\.fff");
             this.CursorTimeMeasurementStr = tmp.First().t.ToString();
-            this.CursorMaxStr = tmp.Max(x => x.v).ToString();
-            this.CursorMinStr = tmp.Min(x => x.v).ToString();
+            this.CursorMaxStr = (tmp.Max(x => x.v) / Chanles.Accuracy).ToString() + Chanles.Unit;
+            this.CursorMinStr = (tmp.Min(x => x.v) / Chanles.Accuracy).ToString() + Chanles.Unit;
         }
         public void ClearCursorData()
         {
