@@ -17,6 +17,10 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("servo"))
             {
                 var guide = Ui.GuideAtPage4();
+                // page 4 names its step, and its labels have room for their line (Mono draws no other)
+                Assert.Contains(Ui.All(guide).OfType<Label>(), l => l.Text.StartsWith("步骤 4 / 4") && l.Text.EndsWith("通讯设置"));
+                Label baud = Ui.Find<Label>(guide, "label2");
+                Assert.True(baud.Height >= baud.PreferredHeight && baud.Width >= baud.PreferredWidth);
                 Ui.Finish(guide);
 
                 Assert.True(CGlobal.getCommFlag());
