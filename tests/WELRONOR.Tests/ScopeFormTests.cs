@@ -9,20 +9,31 @@ namespace WELRONOR.Tests
     public class ScopeFormTests
     {
         [Fact, Trait("Run", "Alone")]
-        public void AServoCaptureOfTwoSignalsFillsTheChannels()
+        public void AServoCaptureOfFourSignalsFillsTheChannelsAndStops()
         {
             using (var drive = new StandInDrive("servo"))
             {
                 drive.Set(0x2000, 1500);
                 Form_Oscilloscope scope = Ui.Document<Form_Oscilloscope>(Ui.Connected("伺服系统"), "示波器");
+                Ui.Find<ComboBox>(scope, "comboBoxChannels").SelectedIndex = 2;
                 Ui.Find<ComboBox>(scope, "comboBoxSignal1").SelectedIndex = 3;
                 Ui.Find<Button>(scope, "buttonStart").PerformClick();
 
                 var view = Ui.All(scope).OfType<ScopeView>().Single();
-                Assert.True(Ui.WaitFor(() => view.Scp.ChannelCount == 2 && view.Scp.GetChanleDataLenght(1) == 1600, 20000));
+                Assert.True(Ui.WaitFor(() => view.Scp.ChannelCount == 4 && view.Scp.GetChanleDataLenght(1) == 800, 20000));
                 Assert.All(view.Scp.ChanleList[0].Chanles.mData, p => Assert.Equal(1500, p.v));
                 Assert.All(view.Scp.ChanleList[1].Chanles.mData, p => Assert.Equal(3100, p.v));
                 Assert.Equal("母线电压", view.Scp.ChanleList[1].Name);
+                // the capture leaves the view stopped: 上移 moves the trace up and a redraw keeps it there
+                var trace = view.Scp.ChanleList[view.Scp.GetSlectedChanleIndex()];
+                Ui.WaitFor(() => false, 600);
+                double y = trace.ScreenData[0].y;
+                Ui.All(view).OfType<ToolStrip>().Single().Items["tsbUp"].PerformClick();
+                Ui.WaitFor(() => false, 600);
+                Assert.True(trace.ScreenData[0].y < y);
+                // every channel's readout shows
+                var readout = Ui.Find<Label>(view, "labelReadout");
+                Assert.True(TextRenderer.MeasureText(readout.Text, readout.Font).Height <= readout.Height);
                 Assert.True(Ui.WaitFor(() => CGlobal.GetProtocalComm() == CGlobal.PROTOCOL.MODBUS, 5000));
             }
         }

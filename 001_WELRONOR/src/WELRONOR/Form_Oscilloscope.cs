@@ -156,6 +156,8 @@ namespace WELRONOR
             Scp.Y_ShowAll();
             Scp.UpdataScreenData();
             Scp.SetSampingStatus(false);
+            // a capture is done: the view stops, as the inverter's single capture does, so zoom and offset hold
+            Scp.RunState = run_state.Stop;
             view.RefreshView();
             new Thread(() => Cscheduler.onCheck2ModbusProtocal()) { IsBackground = true }.Start();
         }

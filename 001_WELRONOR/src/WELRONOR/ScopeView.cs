@@ -141,6 +141,8 @@ namespace WELRONOR
                 Console.WriteLine("scope: " + ex.Message);
             }
             labelReadout.Text = Readout();
+            // a line a channel: the readout grows with the channels shown
+            labelReadout.Height = Math.Max(54, TextRenderer.MeasureText(labelReadout.Text, labelReadout.Font).Height + 6);
         }
 
         /// <summary>Each channel's value under the mouse and, with the cursors shown, their span, max and min.</summary>
