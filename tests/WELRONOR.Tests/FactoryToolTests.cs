@@ -88,15 +88,19 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("inverter"))
             {
                 Form_Main main = Editor("通用变频器");
+                // changed after the connect's read: F98 shows what the unlock reads
+                drive.Set(0x6200, 77);
                 var window = WhileAPassHoldsTheLock(() => Password<Form_FactoryParameterSetting>(main, "厂家参数设定", "2161"));
                 Assert.NotEmpty(Ui.Messages);
                 Assert.True(window.Visible);
                 Assert.Equal("0", drive.Get(0x1009));
+                // the password is typed again, as a user does, after the window's state read
+                Ui.WaitFor(() => false, 2000);
                 Ui.Find<TextBox>(window, "textBoxPassword").Text = "2160";
-                WhileAPassHoldsTheLock(() => { Ui.Find<Button>(window, "buttonOK").PerformClick(); return window; });
+                Ui.Find<Button>(window, "buttonOK").PerformClick();
                 Assert.Equal(DialogResult.OK, Form_FactoryParameterSetting.result);
                 Assert.True(Ui.WaitFor(() => drive.Get(0x1009) == "2160", 10000));
-                Assert.True(Ui.WaitFor(() => Cparameter.getGroupsList()[0x6200].bVisable || GroupInfo.groupParametersMap[0x6200].Value.u16_value != null, 10000));
+                Assert.True(Ui.WaitFor(() => EditorShows(main, "F98") && GroupInfo.groupParametersMap[0x6200].Value.u16_value[0] == 77, 10000));
             }
         }
 

@@ -897,6 +897,8 @@ namespace WELRONOR
                     // Id 36 reads one parameter group and names the follow-up id. Inverter types
                     // get 80, which reads a second group reporting 81; servo types get 82. Ids 81,
                     // 82, 83 and 84 all end in SendReadAllParametersFinishEvent.
+                    // The unlocked F98 group, hidden in the workbook, is shown with its values read.
+                    Cparameter.getGroupInfo((ushort)CGLOBAL_Constants.F98HexAddress).bVisable = true;
                     Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F98HexAddress, 80);
                 }
                 else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
