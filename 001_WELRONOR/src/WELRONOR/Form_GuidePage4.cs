@@ -39,7 +39,7 @@ namespace WELRONOR
             InitializeComponent();
             Text = MultiLanguage.GetText("INF_CommunicationSetting", "通讯设置");
             // Mono draws no line that its label cannot hold whole: the labels take the size of their text.
-            if (Type.GetType("Mono.Runtime") != null) foreach (Label label in new[] { label1, label2, label3, label4, label5, label6, label7 }) label.AutoSize = true;
+            if (Type.GetType("Mono.Runtime") != null) foreach (Label label in new[] { label1, label2, label3, label4, label5, stationNumber, label6, label7 }) label.AutoSize = true;
             Form_GuidePage2.DeviceNameEvent += new Form_GuidePage2.DeviceNameDelegete(DeviceNameUpdata);
             Form_GuideMain.GuidePage4HideEvent += new Form_GuideMain.GuidePage4HideDelegete(Form_GuidePage4Hide);
             Form_GuideMain.ComboBoxUpdataEvent += new Form_GuideMain.ComboBoxUpdataDelegete(ComboBoxUpdataItems);
