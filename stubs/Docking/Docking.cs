@@ -159,7 +159,8 @@ namespace WeifenLuo.WinFormsUI.Docking
             if (!IsDisposed && tabs.TabPages.Contains(page))
             {
                 // the selection leaves the page first: Mono's TabControl reads its selected tab while removing it
-                if (tabs.SelectedTab == page) tabs.SelectedIndex = tabs.TabPages.Count == 1 ? -1 : tabs.TabPages.IndexOf(page) == 0 ? 1 : tabs.TabPages.IndexOf(page) - 1;
+                int index = tabs.TabPages.IndexOf(page);
+                if (tabs.SelectedIndex == index) tabs.SelectedIndex = tabs.TabPages.Count == 1 ? -1 : index == 0 ? 1 : index - 1;
                 tabs.TabPages.Remove(page);
                 tabs.Visible = closeButton.Visible = tabs.TabPages.Count > 0;
             }

@@ -25,10 +25,10 @@ namespace WELRONOR.Tests
             boxCloser = new System.Windows.Forms.Timer { Interval = 100 };
             boxCloser.Tick += (s, e) =>
             {
+                if (HoldBoxes()) return;
                 var forms = Application.OpenForms.Cast<Form>().ToList();
                 // a message box first: a file dialog waits under the box it shows
                 bool boxShown = forms.Any(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                if (HoldBoxes()) return;
                 foreach (Form f in forms)
                 {
                     if (f.GetType().Name == "DialogForm" && f.Visible && DialogFile != null && !boxShown)
