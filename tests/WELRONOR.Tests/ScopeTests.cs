@@ -64,11 +64,49 @@ namespace WELRONOR.Tests
         }
 
         [Fact]
+        public void PointsHeldWhileSuspendedJoinTheChannelInOrderOnResume()
+        {
+            var scope = new ScopeModel(1);
+            var toolBar = new ToolBarModel(scope);
+            toolBar.SetScopeRunState(run_state.Suspend);
+            scope.Add(0, new ChanlePoint { v = 1 });
+            scope.Add(0, new ChanlePoint { v = 2 });
+            Assert.Equal(0, scope.GetChanleDataLenght(0));
+            toolBar.SetScopeRunState(run_state.Run);
+            scope.Add(0, new ChanlePoint { v = 3 });
+
+            var data = scope.ChanleList[0].Chanles.mData;
+            Assert.Equal(new[] { 0, 1, 2 }, data.Select(p => p.Index));
+            Assert.Equal(new[] { "1", "2", "3" }, data.Select(p => p.vStr));
+        }
+
+        [Fact]
+        public void ChoosingARunStateTellsTheBindingsOfAllThree()
+        {
+            var toolBar = new Xscope.ViewModel.ToolBarViewModel(new ScopeModel(1));
+            toolBar.Stop = true;
+            var raised = new System.Collections.Generic.List<string>();
+            toolBar.PropertyChanged += (s, e) => raised.Add(e.PropertyName);
+            toolBar.Run = true;
+
+            Assert.True(toolBar.Run);
+            Assert.False(toolBar.Stop);
+            Assert.Equal(new[] { "Run", "Stop", "Suspend" }, raised.OrderBy(n => n));
+        }
+
+        [Fact]
         public void TheCursorReadoutOfAChannelWithAUnitIsScaled()
         {
             var scope = new ScopeModel(1);
             scope.InitScopeChanleName(0, 0x2000, "speed", "rpm", 10);
             scope.RenderSize = new Size(300, 200);
+            // the mouse over a scope with no samples yet draws no readout
+            scope.mousePointCur = new Point(50, 10);
+            using (var bitmap = new System.Drawing.Bitmap(300, 200))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                scope.DrawCursor(g);
+            }
             foreach (float v in new[] { 10f, 20f, 30f })
             {
                 scope.Add(0, new ChanlePoint { v = v, t = System.DateTime.Now });

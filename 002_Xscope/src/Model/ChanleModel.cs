@@ -324,11 +324,15 @@ namespace Xscope.Model
                 // Each marker is a short 4 px wide slanted stroke centred on the point.
                 gr.DrawLine(penPoint, (float)p.x - 1, (float)p.y - 2, (float)p.x + 1, (float)p.y + 2);
             });
+            penPoint.Dispose();
+            drawFormat.Dispose();
+            drawBrush.Dispose();
+            drawFont.Dispose();
         }
         //绘制折线
         private void ShowDataLine(Graphics gr)
         {
-            System.Drawing.Pen lineEnd = new System.Drawing.Pen(ChColor, 1f);
+            System.Drawing.Pen lineEnd;
             // The selected channel is drawn 3 px wide; the others are drawn 1 px wide.
             if (IsSlect)
             {
@@ -348,6 +352,7 @@ namespace Xscope.Model
             PointF[] pValue = new PointF[listTmp.Count];
             Array.Copy(listTmp.ToArray(), pValue, listTmp.Count);
             gr.DrawLines(lineEnd, pValue);
+            lineEnd.Dispose();
         }
         /// <summary>
         /// When count is below the sample total, exactly count samples are returned. If index +
@@ -517,7 +522,14 @@ namespace Xscope.Model
             // The line starts at the handle tip. The name is drawn 9 px left of X at y 4.
             g.DrawLine(pen, (float)X, 30f, (float)X,(float) Height);
             g.DrawPolygon(pen, points.ToArray());
-            g.DrawString(Name, drawFont, new System.Drawing.SolidBrush(System.Drawing.Color.Yellow), (float)X - 9, 4, drawFormat);
+            using (System.Drawing.Brush nameBrush = new System.Drawing.SolidBrush(System.Drawing.Color.Yellow))
+            {
+                g.DrawString(Name, drawFont, nameBrush, (float)X - 9, 4, drawFormat);
+            }
+            drawFormat.Dispose();
+            drawFont.Dispose();
+            pen.Dispose();
+            brush.Dispose();
         }
     }
 }

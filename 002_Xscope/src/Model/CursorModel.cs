@@ -82,8 +82,8 @@ namespace Xscope.Model
             Brush drawWhite = new SolidBrush(Color.White);
             StringFormat drawformat = new StringFormat();
 
-            //获取鼠标
-            if (obj.mousePointCur.X > 0 && obj.mousePointCur.Y > 0)
+            //获取鼠标 (nothing is drawn until channel 1 has screen data)
+            if (obj.mousePointCur.X > 0 && obj.mousePointCur.Y > 0 && obj.ChanleList[0].ScreenData.Count > 0)
             {
                 //根据屏幕坐标，绘制鼠标
                 int index = (int)(float)System.Math.Round((double)(obj.mousePointCur.X) / obj.ScaleGain.Width);
@@ -116,11 +116,12 @@ namespace Xscope.Model
                 }
                 gr.DrawLine(p, CursorHLine[0], CursorHLine[1]);
                 gr.DrawLine(p, CursorVLine[0], CursorVLine[1]);
+                p.Dispose();
 
                 TimeSpan ts = sp.t - (obj.ChanleList[0].Chanles.mData.First().t);
                 float bottom = (float)sp.x;
                 string time = string.Format("dT={0}  [ {1} ]", ts.ToString(@"hh\:mm\:ss\.fff"), sp.Index);
-                gr.DrawString(time, font, new SolidBrush(System.Drawing.Color.White), (float)bottom, (float)obj.RenderSize.Height - 20,
+                gr.DrawString(time, font, drawWhite, (float)bottom, (float)obj.RenderSize.Height - 20,
                   drawformat);
 
 
@@ -152,11 +153,10 @@ namespace Xscope.Model
                                 PointF d1 = new PointF((float)(sp.x + 20), (float)p2.y - 25);
                                 gr.DrawString(p2.vStr, font, DrawBrush, d1.X, d1.Y, drawformat);
 
-                                Font tmpfont = new Font("Arial", 12);
+                                Font tmpfont = ch.IsSlect ? new Font("Arial", 13, FontStyle.Bold) : new Font("Arial", 12);
                                 ch.LegendPont = new PointF(25, (float)(++linenum) * 25 + 5);
                                 if (ch.IsSlect)//被选中的通道显示尖头标识
                                 {
-                                    tmpfont = new Font("Arial", 13, FontStyle.Bold);
                                     PointF LegendPont1 = new PointF(0f, ch.LegendPont.Y);
                                     gr.DrawString("☛", tmpfont, DrawBrush, LegendPont1, drawformat);
                                 }
@@ -165,6 +165,9 @@ namespace Xscope.Model
                                 //鼠标位置画一个圈圈
                                 Pen drawPen = new Pen(ch.ChColor, 2);
                                 gr.DrawArc(drawPen, (float)p2.x - 4, (float)p2.y - 4, 8, 8, 0f, 360f);
+                                drawPen.Dispose();
+                                tmpfont.Dispose();
+                                DrawBrush.Dispose();
                             }
                             else
                             {
@@ -177,6 +180,9 @@ namespace Xscope.Model
 
                 }//end if
             }
+            font.Dispose();
+            drawWhite.Dispose();
+            drawformat.Dispose();
         }
     }
 }

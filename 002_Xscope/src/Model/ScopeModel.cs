@@ -303,38 +303,39 @@ namespace Xscope.Model
             }
         }
 
+        // The lock is taken on the UI thread only, so a caller waiting for the UI thread holds no
+        // lock that the UI thread (drawing, say) may be waiting for.
         public bool AddChanle(ChanleModelHelp chanleModel)
         {
-            lock (_ScopeLock)
-            {
-                chanleModel.Index = ChanleList.Count();
-
-                if(Application.Current == null)
-                { 
-                    new Application(); 
-                }
-                Application.Current.Dispatcher.Invoke(delegate
-                {
-                    this.ChanleList.Add(chanleModel);
-                });
-
-                return true;
+            if(Application.Current == null)
+            { 
+                new Application(); 
             }
+            Application.Current.Dispatcher.Invoke(delegate
+            {
+                lock (_ScopeLock)
+                {
+                    chanleModel.Index = ChanleList.Count();
+                    this.ChanleList.Add(chanleModel);
+                }
+            });
+
+            return true;
         }
 
         public void ClearChanle()
         {
-            lock (_ScopeLock)
+            if (Application.Current == null)
             {
-                if (Application.Current == null)
-                {
-                    new Application();
-                }
-                Application.Current.Dispatcher.Invoke(delegate
+                new Application();
+            }
+            Application.Current.Dispatcher.Invoke(delegate
+            {
+                lock (_ScopeLock)
                 {
                     this.ChanleList.Clear();
-                });
-            }
+                }
+            });
         }
 
         public void InitScopeChanleName(int index,int DeviceAdr,string Name, string Unit, short Accuracy)
@@ -742,7 +743,7 @@ namespace Xscope.Model
                 {
                     chanelHelp.SuspandData.ForEach(p => { 
                         p.Index = chanle.mData.Count; 
-                        data.vStr = data.v.ToString(); 
+                        p.vStr = p.v.ToString(); 
                         chanle.mData.Add(p);                       
                     });
                     chanelHelp.SuspandData.Clear();
@@ -774,6 +775,7 @@ namespace Xscope.Model
                 {
                     gr.DrawLine(p, 0, (float)gdHeight * i, (float)RenderSize.Width, (float)gdHeight * i);
                 }
+                p.Dispose();
             }
         }
 

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
+using Xscope.Chanle;
 using Xscope.Com;
 using Xscope.ComData;
 
@@ -61,11 +64,23 @@ namespace Xscope.Model
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                
-                InitialOpneDirectory = openFileDialog1.FileName;
-                FileStream SR = new FileStream(InitialOpneDirectory, FileMode.Open, FileAccess.Read, FileShare.Read);
-                BinaryFormatter bf = new BinaryFormatter();
-                List<ChanleModel> chanles = (List<ChanleModel>)bf.Deserialize(SR);
-                SR.Close();
+                InitialOpneDirectory = Path.GetDirectoryName(openFileDialog1.FileName);
+                List<ChanleModel> chanles = null;
+                try
+                {
+                    using (FileStream SR = new FileStream(openFileDialog1.FileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    {
+                        BinaryFormatter bf = new BinaryFormatter();
+                        bf.Binder = new ScopeFileBinder();
+                        chanles = (List<ChanleModel>)bf.Deserialize(SR);
+                        SR.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // a damaged or foreign file is reported and nothing is loaded
+                    System.Windows.Forms.MessageBox.Show(ex.Message);
+                }
 
                 if (chanles != null)
                 {
@@ -90,7 +105,7 @@ namespace Xscope.Model
             openFileDialog1.Filter = "波形文图片|*.xscp|所有文件|*.*";
             if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                InitialSaveDirectory = openFileDialog1.FileName;
+                InitialSaveDirectory = Path.GetDirectoryName(openFileDialog1.FileName);
                 Scp.SaveToFile(openFileDialog1.FileName);
 
             }
@@ -111,6 +126,24 @@ namespace Xscope.Model
         public void AutoScaleY_RealTime()
         {
             this.Scp.Y_ShowAll();
+        }
+        private sealed class ScopeFileBinder : SerializationBinder
+        {
+            private static readonly Type[] ScopeFileTypes = { typeof(List<ChanleModel>), typeof(ChanleModel), typeof(ChanleModel[]), typeof(List<ChanlePoint>), typeof(ChanlePoint), typeof(ChanlePoint[]), typeof(DateTime) };
+
+            /// <summary>
+            /// Binder for scope files: only the types SaveToFile writes, primitives and string may be
+            /// bound; any other type throws SerializationException and aborts Deserialize.
+            /// </summary>
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type != null && (Array.IndexOf(ScopeFileTypes, type) >= 0 || type.IsPrimitive || type == typeof(string)))
+                {
+                    return type;
+                }
+                throw new SerializationException("Unexpected type in scope file: " + typeName);
+            }
         }
         #endregion
 

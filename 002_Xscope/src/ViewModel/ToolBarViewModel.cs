@@ -38,6 +38,11 @@ namespace Xscope.ViewModel
             this.Scp = scp;
             tbModel = new ToolBarModel(Scp);
         }
+        ~ToolBarViewModel()
+        {
+            // the weak handle behind Group is freed with the instance
+            if (objPtr != IntPtr.Zero) System.Runtime.InteropServices.GCHandle.FromIntPtr(objPtr).Free();
+        }
         /// <summary>
         /// The getter reads tbModel instead of a stored field, so setting another run-state
         /// property can change what this returns.
@@ -48,9 +53,12 @@ namespace Xscope.ViewModel
             set
             {
                 // Setting false leaves the model untouched but still raises the change, so a
-                // binding re-reads the actual state from the getter.
+                // binding re-reads the actual state from the getter. The run states exclude each
+                // other, so the other two are raised as well.
                 if (value) tbModel.SetScopeRunState(run_state.Suspend);
                 RaisPropertyChanged("Suspend");
+                RaisPropertyChanged("Stop");
+                RaisPropertyChanged("Run");
             }
         }
         public bool Stop
@@ -59,7 +67,9 @@ namespace Xscope.ViewModel
             set
             {
                 if (value) tbModel.SetScopeRunState(run_state.Stop);
+                RaisPropertyChanged("Suspend");
                 RaisPropertyChanged("Stop");
+                RaisPropertyChanged("Run");
             }
         }
         public bool Run
@@ -68,6 +78,8 @@ namespace Xscope.ViewModel
             set
             {
                 if (value) tbModel.SetScopeRunState(run_state.Run);
+                RaisPropertyChanged("Suspend");
+                RaisPropertyChanged("Stop");
                 RaisPropertyChanged("Run");
             }
         }
