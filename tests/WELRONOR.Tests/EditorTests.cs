@@ -45,9 +45,23 @@ namespace WELRONOR.Tests
             {
                 Form_ParaEditor editor = OpenEditor(drive);
                 drive.Set(0x0005, 123);
+                // meanwhile the scheduler is started from another thread, as timers and windows do;
+                // the scheduler reports a task it finished twice on its console
+                var log = new StringWriter();
+                var console = System.Console.Out;
+                System.Console.SetOut(TextWriter.Synchronized(log));
+                bool reading = true;
+                var starter = new System.Threading.Thread(() => { while (reading) { Modbus.Cscheduler.StartScheldule(); System.Threading.Thread.Sleep(1); } });
+                starter.Start();
                 Ui.Find<Button>(editor, "buttonReadAll").PerformClick();
-                Assert.True(Ui.WaitFor(() => (string)Row(editor, "P0-05").Cells["Current"].Value == "12.3", 20000));
+                bool shown = Ui.WaitFor(() => (string)Row(editor, "P0-05").Cells["Current"].Value == "12.3", 20000);
+                Ui.WaitFor(() => false, 1000);
+                reading = false;
+                starter.Join();
+                System.Console.SetOut(console);
+                Assert.True(shown);
                 Assert.Equal(123, GroupInfo.groupParametersMap[0x0005].Value.u16_value[0]);
+                Assert.DoesNotContain("err:remove task", log.ToString());
             }
         }
 

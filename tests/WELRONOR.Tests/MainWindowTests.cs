@@ -1,3 +1,4 @@
+using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -80,8 +81,14 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => StatusText(main, "m_errCodeLable") == "编码器故障", 10000));
                 // the fault text is black: under Mono a Transparent strip is drawn black
                 Assert.NotEqual(Color.Transparent, Ui.All(main).OfType<StatusStrip>().Single().BackColor);
+                // the window keeps answering while the fault clears
+                var watch = Stopwatch.StartNew();
+                long last = 0, longest = 0;
+                Func<bool> pumped = () => { longest = Math.Max(longest, watch.ElapsedMilliseconds - last); last = watch.ElapsedMilliseconds; return false; };
                 drive.Set(0x2108, 0);
-                Assert.True(Ui.WaitFor(() => string.IsNullOrEmpty(StatusText(main, "m_errCodeLable")), 10000));
+                Assert.True(Ui.WaitFor(() => pumped() || string.IsNullOrEmpty(StatusText(main, "m_errCodeLable")), 10000));
+                Ui.WaitFor(pumped, 3000);
+                Assert.InRange(longest, 0, 2000);
             }
         }
 
@@ -91,11 +98,21 @@ namespace WELRONOR.Tests
             using (var drive = new StandInDrive("servo"))
             {
                 Form_Main main = Connect();
+                // 通讯断开!! is answered only once the drive has been back a while
+                bool away = true, lost = false;
+                Ui.HoldBoxes = () => (lost |= !CGlobal.getCommFlag()) && away;
                 Click(main, "tsbtnDriverparameterreset");
                 Assert.True(Ui.WaitFor(() => !CGlobal.getCommFlag(), 10000));
                 Assert.Equal("1", drive.Get(0x3F00));
                 Assert.True(Ui.WaitFor(() => CGlobal.getCommFlag(), 20000));
+                Ui.WaitFor(() => false, 4000);
+                away = false;
                 Assert.True(Ui.WaitFor(() => StatusText(main, "communicationState") == "通讯链接正常", 5000));
+                // one status read chain goes on, a read each half second or so: each arms the next
+                Ui.WaitFor(() => false, 3000);
+                var reads = new System.Collections.Generic.HashSet<object>();
+                Ui.WaitFor(() => reads.Add(Form_Main.readMonitorGrouptimer) && false, 5000);
+                Assert.InRange(reads.Count, 2, 14);
             }
         }
 

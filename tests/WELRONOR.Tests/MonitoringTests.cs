@@ -41,6 +41,12 @@ namespace WELRONOR.Tests
                 Assert.Equal(new long[] { 1, 0, 1 }, row.ItemArray.Select(Convert.ToInt64));
                 Assert.Equal("LimeGreen", Ui.Find<Label>(monitor, "lampDI3").BackColor.Name);
                 Assert.True(Ui.WaitFor(() => Ui.Find<Panel>(monitor, "chart2").GetType().GetField("Values").GetValue(Ui.Find<Panel>(monitor, "chart2")) is double[] v && v.Length > 0, 10000));
+
+                // a database lost while logging is made again, and the logging goes on
+                Ui.Find<ComboBox>(monitor, "comboBoxDI").SelectedIndex = 0;
+                Ui.WaitFor(() => false, 500);
+                System.IO.File.Delete(SaveSQLiteDB.SaveEleFilePath);
+                Assert.True(Ui.WaitFor(() => { try { return System.IO.File.Exists(SaveSQLiteDB.SaveEleFilePath) && Query(SaveSQLiteDB.SaveEleFilePath, "SELECT DI1 FROM 电参数 WHERE DI1 = 1").Rows.Count > 0; } catch (SQLiteException) { return false; } }, 10000));
             }
         }
 
@@ -51,14 +57,17 @@ namespace WELRONOR.Tests
             {
                 drive.Set(0x2100, 12);
                 drive.Set(0x2104, 100);
-                var record = Open<Form_AlarmRecord>("警报记录");
+                // a first run: the servo's database folder is not there yet; and in English
+                string folder = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO");
+                if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
+                var record = Ui.Document<Form_AlarmRecord>(Ui.Connected(null, "EN"), "Alarm record");
                 var live = Ui.Find<DataGridView>(record, "realTimeDataGridView");
                 Assert.True(Ui.WaitFor(() => live.Rows.Count > 0 && Convert.ToString(live.Rows[0].Cells[2].Value) == "Er.12", 10000));
-                Assert.Equal("编码器故障", Convert.ToString(live.Rows[0].Cells[3].Value));
+                Assert.Equal("Encoder fault", Convert.ToString(live.Rows[0].Cells[3].Value));
 
                 string db = System.IO.Path.Combine(Application.StartupPath, "SQLiteDB/SERVO/AlarmRecord.db");
                 drive.Set(0x2100, 13);
-                // a run time no earlier run stored, since the database outlives the test
+                // a run time the window's opening did not store
                 int runTime = new Random().Next(300, 60000);
                 drive.Set(0x2104, runTime);
                 Assert.True(Ui.WaitFor(() => Query(db, "SELECT * FROM AlarmRecordTable WHERE faultCode = 'Er.13' AND runTime = '" + runTime + "'").Rows.Count > 0, 15000));

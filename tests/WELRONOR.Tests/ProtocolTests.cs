@@ -26,6 +26,14 @@ namespace WELRONOR.Tests
             Assert.Equal(CGlobal.Exception.ERR_ADDR, CGlobal.crcCheck(exception, request));
         }
 
+        [Fact]
+        public void APackedDecimalReadingKeepsItsSign()
+        {
+            // differences 0x78, 0x56, 0x12 (each byte carries 0x33 more), then the top one with its sign bit
+            Assert.Equal(12.5678m, FormatConvert.BCDToFloat_P(new byte[] { 0xAB, 0x89, 0x45 }, 0, 1));
+            Assert.Equal(-12.5678m, FormatConvert.BCDToFloat_P(new byte[] { 0xAB, 0x89, 0xC5 }, 0, 1));
+        }
+
         internal static byte[] WithCrc(params byte[] body)
         {
             ushort crc = CRC.ToModbusCRC16(body);

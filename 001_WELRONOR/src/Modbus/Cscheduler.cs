@@ -63,6 +63,16 @@ namespace Modbus
 
         private static System.Timers.Timer executeResiduetimer = new System.Timers.Timer();
 
+        /// <summary>
+        /// Held by the thread whose pass is running, so passes run one at a time. A call from
+        /// another thread meanwhile only sets passWanted and returns; the running pass goes on
+        /// with the queue when it ends. residueArmed: a residue timer is armed, so no second
+        /// chain of passes is started beside it.
+        /// </summary>
+        private static readonly object passLock = new object();
+        private static volatile bool passWanted;
+        private static volatile bool residueArmed;
+
         private static Dictionary<ushort, Cparameter.ParameterItem> importFunctionCodeItemSource = new Dictionary<ushort, Cparameter.ParameterItem>();
         private static Dictionary<ushort, Cparameter.ParameterItem> importFunctionCodeItemTarge = new Dictionary<ushort, Cparameter.ParameterItem>();
         private static Dictionary<ushort, Cparameter.ParameterItem> importFunctionCodeItem = new Dictionary<ushort, Cparameter.ParameterItem>();
@@ -271,270 +281,312 @@ namespace Modbus
         /// task's head command, sends it and retries on CRC errors. A good reply goes to
         /// dataprocessing. If commands remain, it arms a one-shot 5 ms timer that calls back here.
         /// The task is freed and reported to Form_Main only after its last command. Nothing happens
-        /// while the run flag is off or no task is queued.
+        /// while the run flag is off or no task is queued. Passes run one at a time: a call made
+        /// while another thread's pass runs is served by a pass that follows that one.
         /// </summary>
         public static void StartScheldule()
         {
-            Boolean removeLTaskStatus = false;
-            UInt16 lCmdAddr = 0xFFFF;
-            byte[] cmd = new byte[0];
-            byte[] cmd_temp = new byte[0];
-            List<Task> lTask = new List<Task>();
-            lTask = tManager.GetLPrirotytask();
-
-            // tManager is re-read on every pass, so a task added between passes is seen on the
-            // next one.
-            if (lTask.Count > 0&& GetRunEnable())
+            if (!Monitor.TryEnter(passLock))
             {
-                Task t = new Task();
-                t = lTask.First();
-                int taskId = t.m_taskId;
+                // Left to the running pass, unless it has ended meanwhile.
+                passWanted = true;
+                if (!Monitor.TryEnter(passLock))
                 {
-                    if (t.m_cmdList.Count > 0)
+                    return;
+                }
+            }
+            bool passHeld = true;
+            try
+            {
+                Boolean removeLTaskStatus = false;
+                UInt16 lCmdAddr = 0xFFFF;
+                byte[] cmd = new byte[0];
+                byte[] cmd_temp = new byte[0];
+                List<Task> lTask = new List<Task>();
+                lTask = tManager.GetLPrirotytask();
+
+                // tManager is re-read on every pass, so a task added between passes is seen on the
+                // next one.
+                if (lTask.Count > 0&& GetRunEnable())
+                {
+                    Task t = new Task();
+                    t = lTask.First();
+                    int taskId = t.m_taskId;
                     {
-                        // Set to the number of commands still queued, counted before the head is
-                        // removed.
-                        CGlobal.regs20GroupNum = t.m_cmdList.Count;
-                        // Each pass counts its own retries: passes run on several threads at once.
-                        int timeout = 3;
-                        // Outside Modbus mode the only command allowed out is the write to P7-16 +
-                        // 0x8000 built by task_oscModbusEnable. Any other head command leaves the
-                        // queue as it is, and the pass ends without re-arming the timer. The queue
-                        // then waits until a later StartScheldule call finds Modbus mode or a
-                        // different head.
-                        if (CGlobal.GetProtocalComm() != CGlobal.PROTOCOL.MODBUS)
+                        if (t.m_cmdList.Count > 0)
                         {
-                            cmd = t.m_cmdList.First();
-                            lCmdAddr = GetAddress(cmd);
-                            Console.WriteLine((int)Cparameter.GetAddress("P7-16"));
-                            if (lCmdAddr != Cparameter.GetAddress("P7-16") + 0x8000)
+                            // Set to the number of commands still queued, counted before the head is
+                            // removed.
+                            CGlobal.regs20GroupNum = t.m_cmdList.Count;
+                            // Each pass counts its own retries: passes run on several threads at once.
+                            int timeout = 3;
+                            // Outside Modbus mode the only command allowed out is the write to P7-16 +
+                            // 0x8000 built by task_oscModbusEnable. Any other head command leaves the
+                            // queue as it is, and the pass ends without re-arming the timer. The queue
+                            // then waits until a later StartScheldule call finds Modbus mode or a
+                            // different head.
+                            if (CGlobal.GetProtocalComm() != CGlobal.PROTOCOL.MODBUS)
                             {
-                                return;
-                            }
-                        }
-                        if (t.m_cmdList.Any())
-                        {
-                            cmd = t.m_cmdList.First();
-                            cmd_temp = cmd;
-                            // The command is removed before it is sent, so it leaves the list
-                            // whatever the outcome; a command that fails is not put back.
-                            t.m_cmdList.RemoveAt(0);
-                            if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统") )
-                            {
-                                if(t.m_taskId==(int)Define.WRITEIOGROUP ||
-                                   t.m_taskId == (int)Define.READIOGROUP)
+                                cmd = t.m_cmdList.First();
+                                lCmdAddr = GetAddress(cmd);
+                                Console.WriteLine((int)Cparameter.GetAddress("P7-16"));
+                                if (lCmdAddr != Cparameter.GetAddress("P7-16") + 0x8000)
                                 {
-                                    // Gives the IO settings form the count of commands left, for
-                                    // its progress display.
-                                    Form_IOSetting.InitValue = t.m_cmdList.Count;
+                                    return;
                                 }
+                            }
+                            if (t.m_cmdList.Any())
+                            {
+                                cmd = t.m_cmdList.First();
+                                cmd_temp = cmd;
+                                // The command is removed before it is sent, so it leaves the list
+                                // whatever the outcome; a command that fails is not put back.
+                                t.m_cmdList.RemoveAt(0);
+                                if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统") )
+                                {
+                                    if(t.m_taskId==(int)Define.WRITEIOGROUP ||
+                                       t.m_taskId == (int)Define.READIOGROUP)
+                                    {
+                                        // Gives the IO settings form the count of commands left, for
+                                        // its progress display.
+                                        Form_IOSetting.InitValue = t.m_cmdList.Count;
+                                    }
                                 
-                            }
-                        }
-
-                        bool skipTimeoutCheck = false;
-                        // Retry loop. A CRC error on the request or the reply resends the same
-                        // frame while timeout is still non-zero. With timeout starting at 3 that
-                        // is up to four sends, after which timeout is -1.
-                        for (; ; )
-                        {
-
-                            if (cmd !=  cmd_temp)
-                            {
-                                cmd = cmd_temp;
+                                }
                             }
 
-                            int   length = getExpectLength(t, cmd);
-                            // A function 107 (0x6B) frame while m_sampFlag is 1 does not go
-                            // through onStartPost. It goes through OscSampleGeneralInveter, which
-                            // reads a long data stream instead of one reply. That stream is not
-                            // CRC-checked and never reaches dataprocessing.
-                            if (COscDataStructure.m_sampFlag == 1 && cmd[1] == 107)
+                            bool skipTimeoutCheck = false;
+                            // Retry loop. A CRC error on the request or the reply resends the same
+                            // frame while timeout is still non-zero. With timeout starting at 3 that
+                            // is up to four sends, after which timeout is -1.
+                            for (; ; )
                             {
+
+                                if (cmd !=  cmd_temp)
+                                {
+                                    cmd = cmd_temp;
+                                }
+
+                                int   length = getExpectLength(t, cmd);
+                                // A function 107 (0x6B) frame while m_sampFlag is 1 does not go
+                                // through onStartPost. It goes through OscSampleGeneralInveter, which
+                                // reads a long data stream instead of one reply. That stream is not
+                                // CRC-checked and never reaches dataprocessing.
+                                if (COscDataStructure.m_sampFlag == 1 && cmd[1] == 107)
+                                {
                                 
-                                if (Form_GuidePage2.devceModel == "EM730" || Form_GuidePage2.devceModel == "EM700")
-                                {
-                                    // EM730 and EM700 scale with the channel count; EM760 and
-                                    // TC760 do not. With 2 channels an EM730 target is 2 ×
-                                    // ByteCount × 1000 bytes, while an EM760 target is 6000 ×
-                                    // ByteCount bytes for any channel count.
-                                    maximumBytes = COscDataStructure.m_channelCounter * CGLOBAL_Constants.ByteCount * 1000;
+                                    if (Form_GuidePage2.devceModel == "EM730" || Form_GuidePage2.devceModel == "EM700")
+                                    {
+                                        // EM730 and EM700 scale with the channel count; EM760 and
+                                        // TC760 do not. With 2 channels an EM730 target is 2 ×
+                                        // ByteCount × 1000 bytes, while an EM760 target is 6000 ×
+                                        // ByteCount bytes for any channel count.
+                                        maximumBytes = COscDataStructure.m_channelCounter * CGLOBAL_Constants.ByteCount * 1000;
+                                    }
+                                    else if (Form_GuidePage2.devceModel == "EM760" || Form_GuidePage2.devceModel == "TC760")
+                                    {
+                                        maximumBytes = CGLOBAL_Constants.ByteCount * 6000;
+                                    }
+                                    // The completion-poll timer is stopped before the blocking
+                                    // capture, so it cannot queue reads meanwhile.
+                                    Form_Oscilloscope_General_Inveter.timerDataCollectionCompletion.Enabled = false;
+                                    lock (o)
+                                    {
+                                        Cscheduler.frame_recevive = OscSampleGeneralInveter(cmd);
+                                    }
+                                    if (Cscheduler.frame_recevive != null && Cscheduler.frame_recevive.Count() != 0)
+                                    {
+                                        CGlobal.commCounter++;
+                                    }
+
+                                    skipTimeoutCheck = true;
+                                    break;
                                 }
-                                else if (Form_GuidePage2.devceModel == "EM760" || Form_GuidePage2.devceModel == "TC760")
-                                {
-                                    maximumBytes = CGLOBAL_Constants.ByteCount * 6000;
-                                }
-                                // The completion-poll timer is stopped before the blocking
-                                // capture, so it cannot queue reads meanwhile.
-                                Form_Oscilloscope_General_Inveter.timerDataCollectionCompletion.Enabled = false;
+
                                 lock (o)
                                 {
-                                    Cscheduler.frame_recevive = OscSampleGeneralInveter(cmd);
+                                    frame_recevive = onStartPost(cmd, length);
+
                                 }
-                                if (Cscheduler.frame_recevive != null && Cscheduler.frame_recevive.Count() != 0)
+                                CGlobal.Exception error_code = CGlobal.crcCheck(frame_recevive, cmd);
+                                // commCounter counts every non-empty reply, good or bad.
+                                if (frame_recevive != null && frame_recevive.Count() != 0)
                                 {
                                     CGlobal.commCounter++;
                                 }
-
-                                skipTimeoutCheck = true;
-                                break;
-                            }
-
-                            lock (o)
-                            {
-                                frame_recevive = onStartPost(cmd, length);
-
-                            }
-                            CGlobal.Exception error_code = CGlobal.crcCheck(frame_recevive, cmd);
-                            // commCounter counts every non-empty reply, good or bad.
-                            if (frame_recevive != null && frame_recevive.Count() != 0)
-                            {
-                                CGlobal.commCounter++;
-                            }
-                            if (error_code == CGlobal.Exception.NULL)
-                            {
-                                dataprocessing(frame_recevive, cmd_temp);
-                                break;
-                            }
-
-                            // Errors other than the two CRC cases end the loop without a retry.
-                            // The command is already removed, so the task goes on with its next
-                            // command.
-                            if (error_code != CGlobal.Exception.ERR_SEND_CRC && error_code != CGlobal.Exception.ERR_RECIVE_CRC)
-                            {
-                                lCmdAddr = GetAddress(cmd_temp);
-                                Cparameter.getGroupInfo(lCmdAddr);
-                                break;
-                            }
-
-                            // Frames accepted by isModbusRelativeFrame are not retried and do not
-                            // count as a lost link, because skipTimeoutCheck is set.
-                            if (isModbusRelativeFrame(cmd_temp))
-                            {
-                                skipTimeoutCheck = true;
-                                break;
-                            }
-
-                            if (!Convert.ToBoolean(timeout--))
-                            {
-                                break;
-                            }
-
-                        }
-
-                        // Reached after the retries are used up. When the disconnect notice is
-                        // enabled, the link is marked down and, for a few addresses, the pending
-                        // preset is discarded. In every case the pass returns here without
-                        // re-arming the timer, so the rest of the task waits for the next
-                        // StartScheldule call.
-                        if (!skipTimeoutCheck && timeout <= 0)
-                        {
-                            if (CommunicationTest.IsShowDisconnect)
-                            {
-                                // This runs on the timer thread, so the form is disabled through
-                                // Invoke when required. The delegate is only called for the reset
-                                // addresses below.
-                                MethodInvoker disableMainForm = delegate
+                                if (error_code == CGlobal.Exception.NULL)
                                 {
-                                    if (Form_Main.form_main.InvokeRequired)
+                                    dataprocessing(frame_recevive, cmd_temp);
+                                    break;
+                                }
+
+                                // Errors other than the two CRC cases end the loop without a retry.
+                                // The command is already removed, so the task goes on with its next
+                                // command.
+                                if (error_code != CGlobal.Exception.ERR_SEND_CRC && error_code != CGlobal.Exception.ERR_RECIVE_CRC)
+                                {
+                                    lCmdAddr = GetAddress(cmd_temp);
+                                    Cparameter.getGroupInfo(lCmdAddr);
+                                    break;
+                                }
+
+                                // Frames accepted by isModbusRelativeFrame are not retried and do not
+                                // count as a lost link, because skipTimeoutCheck is set.
+                                if (isModbusRelativeFrame(cmd_temp))
+                                {
+                                    skipTimeoutCheck = true;
+                                    break;
+                                }
+
+                                if (!Convert.ToBoolean(timeout--))
+                                {
+                                    break;
+                                }
+
+                            }
+
+                            // Reached after the retries are used up. When the disconnect notice is
+                            // enabled, the link is marked down and, for a few addresses, the pending
+                            // preset is discarded. In every case the pass returns here without
+                            // re-arming the timer, so the rest of the task waits for the next
+                            // StartScheldule call.
+                            if (!skipTimeoutCheck && timeout <= 0)
+                            {
+                                if (CommunicationTest.IsShowDisconnect)
+                                {
+                                    // This runs on the timer thread, so the form is disabled through
+                                    // BeginInvoke when required: the pass may hold o, which the window
+                                    // thread may be waiting for, so it does not wait for that thread.
+                                    // The delegate is only called for the reset addresses below.
+                                    MethodInvoker disableMainForm = delegate
                                     {
-                                        Form_Main.form_main.Invoke(new MethodInvoker(() =>
+                                        if (Form_Main.form_main.InvokeRequired)
+                                        {
+                                            Form_Main.form_main.BeginInvoke(new MethodInvoker(() =>
+                                            {
+                                                Form_Main.form_main.Enabled = false;
+
+                                            }));
+
+
+                                        }
+                                        else
                                         {
                                             Form_Main.form_main.Enabled = false;
 
-                                        }));
+                                        }
+                                    };
 
-
-                                    }
-                                    else
+                                    lCmdAddr = GetAddress(cmd_temp);
+                                    // An address outside the catalog (0x7200, the scope registers) has no item.
+                                    Cparameter.ParameterItem item;
+                                    GroupInfo.groupParametersMap.TryGetValue(lCmdAddr, out item);
+                                    // For these four addresses a lost reply is handled as a drive
+                                    // reset. The preset is cleared and dropped from the preset list,
+                                    // the reset and message-box flags are set, and the main form is
+                                    // disabled.
+                                    if (lCmdAddr == (ushort)Cparameter.GetAddress("AF-09") || lCmdAddr == (ushort)Cparameter.GetAddress("PF-31") ||
+                                        lCmdAddr == (ushort)Cparameter.GetAddress("F99.13") || lCmdAddr == (ushort)Cparameter.GetAddress("F12.14"))
                                     {
-                                        Form_Main.form_main.Enabled = false;
+                                        item.PresetStr = "";
+                                        Cparameter.removePresetListItem(lCmdAddr);
+
+                                        CGlobal.DriverparameterresetFlag = true;
+                                        CGlobal.isMessageBoxNeedShown = true;
+                                        disableMainForm();
+                                    }
+                                    else if (lCmdAddr == (ushort)Cparameter.GetAddress("P7-01") || (lCmdAddr == (ushort)Cparameter.GetAddress("F10.01") && cmd_temp[1] == 0x10))
+                                    {
+                                        item.PresetStr = "";
+                                        Cparameter.removePresetListItem(lCmdAddr);
+                                        commonTable.commontable.ReloadCommonTable(true);
 
                                     }
-                                };
-
-                                lCmdAddr = GetAddress(cmd_temp);
-                                // An address outside the catalog (0x7200, the scope registers) has no item.
-                                Cparameter.ParameterItem item;
-                                GroupInfo.groupParametersMap.TryGetValue(lCmdAddr, out item);
-                                // For these four addresses a lost reply is handled as a drive
-                                // reset. The preset is cleared and dropped from the preset list,
-                                // the reset and message-box flags are set, and the main form is
-                                // disabled.
-                                if (lCmdAddr == (ushort)Cparameter.GetAddress("AF-09") || lCmdAddr == (ushort)Cparameter.GetAddress("PF-31") ||
-                                    lCmdAddr == (ushort)Cparameter.GetAddress("F99.13") || lCmdAddr == (ushort)Cparameter.GetAddress("F12.14"))
-                                {
-                                    item.PresetStr = "";
-                                    Cparameter.removePresetListItem(lCmdAddr);
-
-                                    CGlobal.DriverparameterresetFlag = true;
-                                    CGlobal.isMessageBoxNeedShown = true;
-                                    disableMainForm();
-                                }
-                                else if (lCmdAddr == (ushort)Cparameter.GetAddress("P7-01") || (lCmdAddr == (ushort)Cparameter.GetAddress("F10.01") && cmd_temp[1] == 0x10))
-                                {
-                                    item.PresetStr = "";
-                                    Cparameter.removePresetListItem(lCmdAddr);
-                                    commonTable.commontable.ReloadCommonTable(true);
+                                    else if (lCmdAddr == (ushort)Cparameter.GetAddress("F16.00"))
+                                    {
+                                        item.PresetStr = "";
+                                        Cparameter.removePresetListItem(lCmdAddr);
+                                        CGlobal.Write_Application_Macro_Flag = true;
+                                        CGlobal.DriverparameterresetFlag = true;
+                                        CGlobal.isMessageBoxNeedShown = true;
+                                        disableMainForm();
+                                    }
+                                    // The link is marked down and its modal box shown only after the
+                                    // reset flags are set: a drive that is back before the box is
+                                    // answered is then reloaded by the reconnect.
+                                    Form_Main.form_main.communicationFlagChanged(false);
+                                    Application.DoEvents();
+                                    Thread.Sleep(20);
 
                                 }
-                                else if (lCmdAddr == (ushort)Cparameter.GetAddress("F16.00"))
-                                {
-                                    item.PresetStr = "";
-                                    Cparameter.removePresetListItem(lCmdAddr);
-                                    CGlobal.Write_Application_Macro_Flag = true;
-                                    CGlobal.DriverparameterresetFlag = true;
-                                    CGlobal.isMessageBoxNeedShown = true;
-                                    disableMainForm();
-                                }
-                                // The link is marked down and its modal box shown only after the
-                                // reset flags are set: a drive that is back before the box is
-                                // answered is then reloaded by the reconnect.
-                                Form_Main.form_main.communicationFlagChanged(false);
-                                Application.DoEvents();
-                                Thread.Sleep(20);
 
-                            }
-
-                            return;
-                        }
-
-                        // Last command done: the task is released and Form_Main is given taskId.
-                        // If the task was not in the list, this is logged and the pass still ends.
-                        if (t.m_cmdList.Count == 0)
-                        {
-
-                            tManager.freeTask(t);
-                            if (lTask != null)
-                            {
-                                removeLTaskStatus = lTask.Remove(t);
-                            }
-                            Form_Main.TaskFeedBackFromSchd(taskId);
-                            if (removeLTaskStatus == false)
-                            {
-                                Console.WriteLine("err:remove task from lTask to freeTasks failed");
                                 return;
                             }
 
-                            return;
+                            // Last command done: the task is released and Form_Main is given taskId.
+                            // If the task was not in the list, this is logged and the pass still ends.
+                            if (t.m_cmdList.Count == 0)
+                            {
+
+                                tManager.freeTask(t);
+                                if (lTask != null)
+                                {
+                                    removeLTaskStatus = lTask.Remove(t);
+                                }
+                                // The pass ends before its feedback, which may start passes and
+                                // wait for them.
+                                Monitor.Exit(passLock);
+                                passHeld = false;
+                                Form_Main.TaskFeedBackFromSchd(taskId);
+                                if (removeLTaskStatus == false)
+                                {
+                                    Console.WriteLine("err:remove task from lTask to freeTasks failed");
+                                    return;
+                                }
+
+                                return;
+                            }
+
+
+
+                            // A one-shot timer is armed unless one already is, and AutoReset false
+                            // makes it fire once. Its Elapsed handler runs on a thread-pool thread. So
+                            // everything reached from dataprocessing, including MessageBox and the
+                            // events, runs off the UI thread.
+                            ArmResidue();
+
+
                         }
 
-
-
-                        // A new one-shot timer is created on every pass, and AutoReset false makes
-                        // each one fire once. Its Elapsed handler runs on a thread-pool thread. So
-                        // everything reached from dataprocessing, including MessageBox and the
-                        // events, runs off the UI thread.
-                        executeResiduetimer = new System.Timers.Timer(5);//设置为5毫秒
-                        executeResiduetimer.Elapsed += executeResidue;
-                        executeResiduetimer.Enabled = true;
-                        executeResiduetimer.AutoReset = false;
-
-
                     }
-
                 }
             }
+            finally
+            {
+                if (passHeld)
+                {
+                    Monitor.Exit(passLock);
+                }
+            }
+            // A call refused while this pass ran left its task queued: a pass of its own follows.
+            if (passWanted)
+            {
+                passWanted = false;
+                ArmResidue();
+            }
+        }
+
+        private static void ArmResidue()
+        {
+            if (residueArmed)
+            {
+                return;
+            }
+            residueArmed = true;
+            executeResiduetimer = new System.Timers.Timer(5);//设置为5毫秒
+            executeResiduetimer.AutoReset = false;
+            executeResiduetimer.Elapsed += executeResidue;
+            executeResiduetimer.Enabled = true;
         }
 
         /// <summary>
@@ -542,6 +594,8 @@ namespace Modbus
         /// </summary>
         public static void executeResidue(object sender, EventArgs e)
         {
+            ((System.Timers.Timer)sender).Dispose();
+            residueArmed = false;
             lock (o)
             {
                 StartScheldule();
@@ -653,10 +707,11 @@ namespace Modbus
                         timeOver = 1000;
                     }
 
+                    // No messages are pumped while the reply is awaited: a click handled here
+                    // would send on this thread and discard this reply.
                     Form_GuidePage4.comm.DiscardInBuffer();
                     Form_GuidePage4.comm.Write(frame, 0, frame.Count());
                     frame = null;
-                    Application.DoEvents();
 
                     if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
                     {
@@ -752,6 +807,8 @@ namespace Modbus
                 catch (Exception e)
                 {
                     Console.WriteLine(e.Message);
+                    // a failed write leaves the request in frame: no reply was read
+                    frame = null;
                 }
                 return frame;
 

@@ -44,8 +44,9 @@ namespace WELRONOR
             List<string> sectionnames = MyNamespace.IniFile.GetAllSectionNames(iniPath);
             Dictionary<string, string> retval = new Dictionary<string, string>();
             // ToDictionary throws ArgumentException on a repeated key, so keys must be unique
-            // across all sections. retvaltotal is not cleared first, so a second call repeats
-            // every key.
+            // across all sections. Each call starts afresh, so a second call on one instance
+            // reloads the file.
+            retvaltotal = new Dictionary<string, string>();
             foreach (string section in sectionnames)
             {
                 // Get the values from the section

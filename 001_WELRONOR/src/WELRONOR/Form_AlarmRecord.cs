@@ -474,9 +474,9 @@ namespace WELRONOR
                }));
             }
 
-            //及时更新 获取最新的时间
-            string sql = "select * from AlarmRecordTable where faultNames='最近一次故障类别' order by dateTime desc limit 1";
-            ReadSQLiteDate(SaveEleFilePath, sql);
+            //及时更新 获取最新的时间 (rows carry the fault names of the language they were saved in)
+            string sql = "select * from AlarmRecordTable where faultNames=@faultNames order by dateTime desc limit 1";
+            ReadSQLiteDate(SaveEleFilePath, sql, new SQLiteParameter("@faultNames", MultiLanguage.GetText("INF_CategoryOfLastAtFault", "最近一次故障类别")));
 
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统")/*伺服系统*/)
             {
@@ -572,9 +572,9 @@ namespace WELRONOR
             //如果不存在 ----->就创建数据库保存
             if (!File.Exists(SaveEleFilePath)) // 存放电能结果信息的SQLite数据库文件路径
             {
-                if (!Directory.Exists(Application.StartupPath.ToString() + "\\SQLiteDB"))
+                if (!Directory.Exists(Path.GetDirectoryName(SaveEleFilePath)))
                 {
-                    Directory.CreateDirectory(Application.StartupPath.ToString() + "\\SQLiteDB");
+                    Directory.CreateDirectory(Path.GetDirectoryName(SaveEleFilePath));
                 }
                 CreateSQLiteDB(SaveEleFilePath);
 
@@ -793,11 +793,12 @@ namespace WELRONOR
         /// <summary>
         /// Opens and closes its own connection per call, and also keeps the result in myTable.
         /// </summary>
-        public static DataTable ReadSQLiteDate(String filePath, String sql)
+        public static DataTable ReadSQLiteDate(String filePath, String sql, params SQLiteParameter[] parameters)
         {
             SQLiteConnection cnn = new SQLiteConnection(cinnStr + filePath);
             cnn.Open();
             SQLiteDataAdapter myCommand = new SQLiteDataAdapter(sql, cnn);
+            myCommand.SelectCommand.Parameters.AddRange(parameters);
             myTable = new DataTable();
             myCommand.Fill(myTable);
             cnn.Close();

@@ -168,14 +168,15 @@ namespace WELRONOR
             }
         }   
         /// <summary>
-        /// Both release workers send the same MouseUp command. The shared lock orders it after any
-        /// press still being sent.
+        /// Both release workers send the same MouseUp command. A release waits until the press
+        /// flagged before it has been sent (its worker clears the flag after sending), so a quick
+        /// click never sends the release first.
         /// </summary>
         private static void ForwardJOGReleaseFunction()
         {
             while(true)
             {
-                if (ForwardJOGReleaseFlag)
+                if (ForwardJOGReleaseFlag && !ForwardJOGPressFlag)
                 {
                     Console.WriteLine("ForwardJOGReleaseFunction :ForwardJOGReleaseFlag = " + ForwardJOGReleaseFlag.ToString());
                     lock (o)
@@ -209,7 +210,7 @@ namespace WELRONOR
         {
             while (true)
             {
-                if (ReverseJOGReleaseFlag)
+                if (ReverseJOGReleaseFlag && !ReverseJOGPressFlag)
                 {
                     lock (o)
                     {
@@ -316,8 +317,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_Forward();
             });
-            readRegG_thread.Start();
             readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();
 
         }
         private void btnReverse_Click(object sender, EventArgs e)
@@ -336,8 +337,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_Reverse();
             });
-            readRegG_thread.Start();
-            readRegG_thread.IsBackground = true;        
+            readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();        
         }
 
         private void btnForwardJOG_MouseDown(object sender, MouseEventArgs e)
@@ -417,8 +418,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_SlowStop();
             });
-            readRegG_thread.Start();
             readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();
         }
                
         private void btnFastStop_MouseDown(object sender, MouseEventArgs e)
@@ -441,8 +442,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_FastStop();
             });
-            readRegG_thread.Start();
             readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();
         }
 
         private void btnFreeStop_MouseDown(object sender, MouseEventArgs e)
@@ -466,8 +467,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_FreeStop();
             });
-            readRegG_thread.Start();
             readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();
         }
 
         private void btnFaultReset_MouseDown(object sender, MouseEventArgs e)
@@ -490,8 +491,8 @@ namespace WELRONOR
             {
                 Cscheduler.General_Inveter_FaultReset();
             });
-            readRegG_thread.Start();
             readRegG_thread.IsBackground = true;
+            readRegG_thread.Start();
         }
         #endregion
         /// <summary>
@@ -500,6 +501,7 @@ namespace WELRONOR
         /// </summary>
         private void Form_ControlPanel_FormClosing(object sender, FormClosingEventArgs e)
         {
+            Cscheduler.UpdateRunBtnEvent -= UpdateButtonState;
             ForwardJOGPressFlag = false;
             ForwardJOGReleaseFlag = false;
             ReverseJOGPressFlag = false;

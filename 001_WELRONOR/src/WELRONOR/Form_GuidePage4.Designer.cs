@@ -10,6 +10,12 @@ namespace WELRONOR
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                Form_GuidePage2.DeviceNameEvent -= DeviceNameUpdata;
+                Form_GuideMain.GuidePage4HideEvent -= Form_GuidePage4Hide;
+                Form_GuideMain.ComboBoxUpdataEvent -= ComboBoxUpdataItems;
+            }
             base.Dispose(disposing);
         }
 

@@ -173,7 +173,7 @@ namespace WELRONOR
             }
 
             if (Type.GetType("Mono.Runtime") == null) comm.ReceivedBytesThreshold = 1; // 1 is the default; Mono does not implement the setter.//设置串口的 ReceivedBytesThreshold 值为1，表示接收到 1 个字节的数据后就会触发 DataReceived 事件
-            comm.NewLine = "/r/n";
+            comm.NewLine = "\r\n";
             comm.RtsEnable = true;//使用 Request to Send (RTS)
 
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
@@ -272,6 +272,8 @@ namespace WELRONOR
                 comm.PortName = comPort;
             }
 
+            // the shared box gets its label and button anew, not once more each call
+            Form_PortOccupancytMsg.Controls.Clear();
             Form_PortOccupancytMsg.Width = 300;
             Form_PortOccupancytMsg.Height = 200;
             Form_PortOccupancytMsg.Text = MultiLanguage.GetText("INF_Information", "提示");
@@ -383,6 +385,8 @@ namespace WELRONOR
                 return;
             }
 
+            // a socket of an earlier Finish is closed (its receive thread then ends)
+            socketClient?.Close();
             socketClient = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
             try
@@ -395,6 +399,7 @@ namespace WELRONOR
             }
             catch
             {
+                socketClient.Close();
                 MessageBox.Show(MultiLanguage.GetText("INF_ConfirmRemoteServiceIsTurnedOn", "连接失败，请确认远程服务已开启！"));
             }
 
@@ -408,6 +413,11 @@ namespace WELRONOR
                 {
                     byte[] buf = new byte[1024];
                     int length = socketClient.Receive(buf);
+                    // 0: the remote side closed the connection
+                    if (length == 0)
+                    {
+                        break;
+                    }
 
                     this.Invoke(new EventHandler(delegate {
 
@@ -417,6 +427,8 @@ namespace WELRONOR
                 }
                 catch
                 {
+                    // the connection is gone (reset, or its socket closed): the thread ends
+                    break;
                 }
                 Thread.Sleep(1);
             }
@@ -569,6 +581,8 @@ namespace WELRONOR
             bool ret = false;
             string str = null;
             f.on_comboBox_2_currentIndexChanged(index); //设置波特率
+            // the form only lends its baud list: disposed, it leaves the guide's events
+            f.Dispose();
             Application.DoEvents();
             Thread.Sleep(100);
             lock (o)

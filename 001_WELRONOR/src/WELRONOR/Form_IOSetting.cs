@@ -514,7 +514,11 @@ namespace WELRONOR
                 preset.u32_preset = 0;
 
                 // SelectedIndex is the function code because itemListDI is built in ITEM order.
-                // With no selection it is -1, which casts to 65535.
+                // With no selection (-1, the shared editor being reset) nothing is buffered.
+                if (tempComboBoxNameDI.SelectedIndex < 0)
+                {
+                    return;
+                }
                 preset.u16_preset[0] = (ushort)tempComboBoxNameDI.SelectedIndex;
                 preset.i16_preset[0] = (short)preset.u16_preset[0];
 
@@ -699,6 +703,10 @@ namespace WELRONOR
                 preset.i16_preset = new short[2];
                 preset.u32_preset = 0;
 
+                if (tempComboBoxNameDO.SelectedIndex < 0)
+                {
+                    return;
+                }
                 preset.u16_preset[0] = (ushort)tempComboBoxNameDO.SelectedIndex;
                 preset.i16_preset[0] = (short)preset.u16_preset[0];
 
@@ -1003,11 +1011,14 @@ namespace WELRONOR
             thread.Start();
             thread.IsBackground = true;  //设置字线程为后台线程
 
-            // threadProgressBar holds only the most recent progress thread, and FormClosing stops
-            // that one.
-            threadProgressBar = new Thread(SleepT);
+            // One progress thread serves every click (it runs until FormClosing stops it), so a
+            // new one starts only when none is running.
             progressBarEnable = true;
-            threadProgressBar.Start();
+            if (threadProgressBar == null || !threadProgressBar.IsAlive)
+            {
+                threadProgressBar = new Thread(SleepT);
+                threadProgressBar.Start();
+            }
         }
 
         private void task_readIOGroup(object sender, System.EventArgs e)
@@ -1035,9 +1046,12 @@ namespace WELRONOR
             thread.Start();//开启线程执行代码，经测试这句话放这里才有明显的启动效果
             thread.IsBackground = true;  //设置字线程为后台线程
 
-            threadProgressBar = new Thread(SleepT);
             progressBarEnable = true;
-            threadProgressBar.Start();
+            if (threadProgressBar == null || !threadProgressBar.IsAlive)
+            {
+                threadProgressBar = new Thread(SleepT);
+                threadProgressBar.Start();
+            }
         }
         public static int InitValue = 0;        //当前值
         public static int MaxValue = 0;         //最大值
@@ -1105,6 +1119,7 @@ namespace WELRONOR
             // Clearing the flag parks any running progress loop in its wait before the thread is
             // aborted.
             progressBarEnable = false;
+            Form_Main.ToUpdateIOSettingEvent -= readOneGroupComplect;
             if (threadProgressBar != null && threadProgressBar.IsAlive)
             {
                 threadProgressBar.Abort();
@@ -1126,8 +1141,7 @@ namespace WELRONOR
             {
                 row.Height = 30;
             }
-            // Form_Main raises this to refresh the page after a group read. The static event keeps
-            // a reference to this form.
+            // Form_Main raises this to refresh the page after a group read; FormClosing leaves it.
             Form_Main.ToUpdateIOSettingEvent += new Form_Main.ToUpdateIOSettingDelegete(readOneGroupComplect);
             // This clears the selection the grid gives its first row.
             dataGridViewDI.Rows[0].Selected = false;

@@ -442,7 +442,9 @@ namespace WELRONOR
             while (retry1-- > 0);
         }
         /// <summary>
-        /// Sets the same link labels as the 200 ms tick, without the restart handling.
+        /// Sets the same link labels as the 200 ms tick, without the restart handling. It does not
+        /// wait for the window thread: a scheduler pass that lost its reply calls it holding the
+        /// port's lock, which the window thread may be waiting for.
         /// </summary>
         private void UpdateLableCommStatus()
         {
@@ -450,7 +452,7 @@ namespace WELRONOR
             {
                 if (this.IsHandleCreated)
                 {
-                    this.Invoke(new MethodInvoker(() =>
+                    this.BeginInvoke(new MethodInvoker(() =>
                     {
                         /*更新Lable状态*/
                         if (CGlobal.getCommFlag() == false)
@@ -637,13 +639,25 @@ namespace WELRONOR
                 // 显示对话框并等待用户选择文件
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open);
-                    BinaryFormatter formatter = new BinaryFormatter();
-                    formatter.Binder = new ProjectFileBinder();
-                    // The binder also admits a bare enum, primitive or string as root, but this
-                    // cast requires CommunicationConfig and throws InvalidCastException otherwise.
-                    CommunicationConfig ret = (CommunicationConfig)formatter.Deserialize(fs);
-                    fs.Close();
+                    CommunicationConfig ret;
+                    try
+                    {
+                        using (FileStream fs = new FileStream(openFileDialog1.FileName, FileMode.Open))
+                        {
+                            BinaryFormatter formatter = new BinaryFormatter();
+                            formatter.Binder = new ProjectFileBinder();
+                            // The binder also admits a bare enum, primitive or string as root, but this
+                            // cast requires CommunicationConfig and throws InvalidCastException otherwise.
+                            ret = (CommunicationConfig)formatter.Deserialize(fs);
+                            fs.Close();
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        // a damaged or foreign file is reported, closed, and the project stays as it was
+                        MessageBox.Show(ex.Message, MultiLanguage.GetText("INF_Information", "提示"));
+                        return;
+                    }
                     // Opening only restores these static settings and the root node text; no
                     // connection is attempted here.
                     Form_GuidePage2.devceName = ret.DeviceType;
@@ -768,13 +782,13 @@ namespace WELRONOR
             }
             else if (caption == MultiLanguage.GetText("INF_FirmwareUpdate", "固件更新"))
             {
-                if (f18 == null)
+                if (f18 == null || f18.IsDisposed)
                     f18 = new Form_FirmwareUpdate();
                 f18.Show();
             }
             else if (caption == MultiLanguage.GetText("INF_RemoteSupportApplication", "远程支援申请"))
             {
-                if (f19 == null)
+                if (f19 == null || f19.IsDisposed)
                     f19 = new Form_RemoteSupportApplication();
                 f19.Show();
             }
@@ -790,9 +804,8 @@ namespace WELRONOR
         /// <summary>
         /// Dispatches scheduler completions by task id. It may be called off the UI thread, as the
         /// InvokeRequired checks show. ToClearLineEvent, ToClearAllEvent, ToSendSamplingFlagEvent,
-        /// SendReadAllParametersFinishEvent, ShowPrameterGroupLabelEvent and, for ids 85 and 86,
-        /// ToUpdateIOSettingEvent are raised without a null check. They throw
-        /// NullReferenceException if no form has subscribed.
+        /// SendReadAllParametersFinishEvent and ShowPrameterGroupLabelEvent are raised without a
+        /// null check. They throw NullReferenceException if no form has subscribed.
         /// </summary>
         public static void TaskFeedBackFromSchd(int taskId)
         {
@@ -960,12 +973,16 @@ namespace WELRONOR
                     {//读取监视分组数据 
                         // Id 54 ends a status read. Faults are evaluated, then the next 400 ms
                         // one-shot read is armed, so the chain keeps running only while the link
-                        // is up and on MODBUS.
+                        // is up and on MODBUS. A read made while the next one is already armed
+                        // (the detect tick's, say) arms nothing, so one chain runs.
                         form_main.monitorParams();
-                        readMonitorGrouptimer = new System.Timers.Timer(400);
-                        readMonitorGrouptimer.Elapsed += new System.Timers.ElapsedEventHandler(readMonitorGroup);  //到达时间的时候执行事件；
-                        readMonitorGrouptimer.Enabled = true;   //是否执行System.Timers.Timer.Elapsed事件；
-                        readMonitorGrouptimer.AutoReset = false;
+                        if (!readMonitorGrouptimer.Enabled)
+                        {
+                            readMonitorGrouptimer = new System.Timers.Timer(400);
+                            readMonitorGrouptimer.Elapsed += new System.Timers.ElapsedEventHandler(readMonitorGroup);  //到达时间的时候执行事件；
+                            readMonitorGrouptimer.Enabled = true;   //是否执行System.Timers.Timer.Elapsed事件；
+                            readMonitorGrouptimer.AutoReset = false;
+                        }
                     }
                 }
             }
@@ -1013,11 +1030,12 @@ namespace WELRONOR
             }
             else if (taskId == 86)
             {
-                ToUpdateIOSettingEvent();
+                // the IO page leaves this event when it closes
+                ToUpdateIOSettingEvent?.Invoke();
             }
             else if (taskId == 85)
             {
-                ToUpdateIOSettingEvent();
+                ToUpdateIOSettingEvent?.Invoke();
             }
             else if (taskId == 160)
             {
@@ -1447,7 +1465,11 @@ namespace WELRONOR
             else if (flag == 1)
             {
                 tmp = true;
-                showErrorCode();
+                // showErrorCode sets the fault label, which belongs to the UI thread
+                if (this.IsHandleCreated)
+                {
+                    this.Invoke(new MethodInvoker(showErrorCode));
+                }
 
 
             }
@@ -1471,9 +1493,6 @@ namespace WELRONOR
                         }
                         m_errCodeLable.Text = " ";
                         Application.DoEvents();
-                        // This sleep runs on the UI thread inside Invoke. After a fault clears,
-                        // the form handles no input for 3.5 s while the label stays blank.
-                        Thread.Sleep(3500);
                     }));
                 }
             }

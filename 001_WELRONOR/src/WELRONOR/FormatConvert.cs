@@ -269,9 +269,9 @@ namespace WELRONOR
         /// </summary>
         public static Decimal BCDToFloat_P(byte[] temp, int begin, int BB)    
         {
-            // The sign comes from the top bit of the raw byte before 51 is subtracted. When the
-            // bit is set, this branch keeps BB as given; when it is clear, BB is negated.
-            if (Convert.ToString(Convert.ToInt32(temp[begin + 2]), 2).PadLeft(8, '0').Substring(0, 1) == "1")//如果是正
+            // The sign is the top bit of the top difference (the byte less 51): clear keeps BB as
+            // given, set negates it.
+            if (((temp[begin + 2] - 51) & 0x80) == 0)//如果是正
             {
                 // % 128 clears the top bit of the difference so only the magnitude digits remain.
                 return (Convert.ToUInt16(((temp[begin + 2] - 51) % 128).ToString("X")) * BB) * 1.0m + Decimal.Multiply(Convert.ToUInt16((temp[begin + 1] - 51).ToString("X")), 0.01m) * BB
@@ -292,10 +292,10 @@ namespace WELRONOR
         public static byte[] StrToHexByte(string hexString)
         {
             hexString = hexString.Replace(" ", "");
-            // An odd length gets a space appended so the last single digit falls into a pair
-            // instead of being dropped by the division.
+            // An odd length gets a 0 before its last digit so that digit makes a pair of its own
+            // instead of being dropped by the division: "12345" gives 12 34 05.
             if ((hexString.Length % 2) != 0)
-            hexString += " ";
+            hexString = hexString.Insert(hexString.Length - 1, "0");
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
             returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
@@ -363,9 +363,8 @@ namespace WELRONOR
             string str = "";
             for (int i = 0; i < bytes.Length; i++)
             {
-                // {0:X} has no minimum width, so 0x0A becomes "A" and later "a". With fenge set,
-                // the commas keep such bytes apart.
-                str += string.Format("{0:X}", bytes[i]);
+                // Two digits a byte, so 0x0A becomes "0a" and UnHex reads the text back.
+                str += string.Format("{0:X2}", bytes[i]);
                 if (fenge && (i != bytes.Length - 1))
                 { str += string.Format("{0}", ","); }
             }
@@ -384,8 +383,9 @@ namespace WELRONOR
             hex = hex.Replace("\n", "");
             hex = hex.Replace("\\", "");
             hex = hex.Replace(" ", "");
+            // an odd count gets a 0 before its last digit, as StrToHexByte does
             if (hex.Length % 2 != 0)
-            { hex += "20"; }
+            { hex = hex.Insert(hex.Length - 1, "0"); }
             byte[] bytes = new byte[hex.Length / 2];
             for (int i = 0; i < bytes.Length; i++)
             {

@@ -125,9 +125,9 @@ namespace WELRONOR
             // contain it already.
             if (System.IO.File.Exists(SaveEleFilePath) == false)
             {
-                if (System.IO.Directory.Exists(Application.StartupPath.ToString() + @"\SQLiteDB") == false)
+                if (System.IO.Directory.Exists(System.IO.Path.GetDirectoryName(SaveEleFilePath)) == false)
                 {
-                    System.IO.Directory.CreateDirectory(Application.StartupPath.ToString() + @"\SQLiteDB");
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(SaveEleFilePath));
                 }
                 SQLiteDB.CreateSQLiteDB(SaveEleFilePath);
                 SQLiteDB.CreateSQLiteTable(SaveEleFilePath, "电参数");
@@ -147,14 +147,16 @@ namespace WELRONOR
                 {
                     connection.Open();
 
+                    // Keeps the newest 10 rows of the recreated table (rowid is the insert order;
+                    // a negative LIMIT would mean no limit, so it stays at 0 or above).
                     using (SQLiteCommand cmd = new SQLiteCommand(@"
-                    CREATE TRIGGER delete_old_rows AFTER INSERT ON data_table
+                    CREATE TRIGGER delete_old_rows AFTER INSERT ON 电参数
                     BEGIN
-                        DELETE FROM data_table
+                        DELETE FROM 电参数
                         WHERE rowid IN (
-                            SELECT rowid FROM data_table
-                            ORDER BY created_at ASC
-                            LIMIT ((SELECT COUNT(*) FROM data_table) - 10)
+                            SELECT rowid FROM 电参数
+                            ORDER BY rowid ASC
+                            LIMIT max(0, (SELECT COUNT(*) FROM 电参数) - 10)
                         );
                     END;
                 ", connection))
@@ -292,9 +294,14 @@ namespace WELRONOR
                 {
                     cmd.Parameters.AddWithValue("@v" + i, values[i]);
                 }
-                conn.Open();
-                cmd.ExecuteNonQuery();
-                conn.Close();
+                // disposed also when the insert fails, so the file is not left open
+                using (conn)
+                using (cmd)
+                {
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                    conn.Close();
+                }
                 flag = true;
             }
             return flag;
@@ -330,9 +337,14 @@ namespace WELRONOR
                 {
                     cmd.Parameters.AddWithValue("@v" + i, values[i]);
                 }
-                conn.Open();
-                cmd.ExecuteNonQuery();
-                conn.Close();
+                // disposed also when the insert fails, so the file is not left open
+                using (conn)
+                using (cmd)
+                {
+                    conn.Open();
+                    cmd.ExecuteNonQuery();
+                    conn.Close();
+                }
                 flag = true;
             }
             return flag;

@@ -486,7 +486,7 @@ namespace WELRONOR
             }
             else
             {
-                return Regex.IsMatch(str, "[0-1]+$");
+                return Regex.IsMatch(str, "^[0-1]+$");
             }
         }
 
@@ -883,6 +883,11 @@ namespace WELRONOR
 
         private void dataGridView1_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // a double click on a column header has no row
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             DataGridView dg = (DataGridView)sender;
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
             {

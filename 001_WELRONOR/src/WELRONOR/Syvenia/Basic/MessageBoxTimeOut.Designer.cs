@@ -32,54 +32,56 @@ namespace WELRONOR.Syvenia.Basic
         public static void Show(string text, string caption, int timeout)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(text, caption);
+            using (StartTimer(timeout))
+                MessageBox.Show(text, caption);
         }
 
         public static void Show(string text, string caption, int timeout, MessageBoxButtons buttons)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(text, caption, buttons);
+            using (StartTimer(timeout))
+                MessageBox.Show(text, caption, buttons);
         }
 
         public static void Show(string text, string caption, int timeout, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(text, caption, buttons, icon);
+            using (StartTimer(timeout))
+                MessageBox.Show(text, caption, buttons, icon);
         }
 
         public static void Show(IWin32Window owner, string text, string caption, int timeout)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(owner, text, caption);
+            using (StartTimer(timeout))
+                MessageBox.Show(owner, text, caption);
         }
 
         public static void Show(IWin32Window owner, string text, string caption, int timeout, MessageBoxButtons buttons)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(owner, text, caption, buttons);
+            using (StartTimer(timeout))
+                MessageBox.Show(owner, text, caption, buttons);
         }
 
         public static void Show(IWin32Window owner, string text, string caption, int timeout, MessageBoxButtons buttons, MessageBoxIcon icon)
         {
             MessageBoxTimeOut._caption = caption;
-            StartTimer(timeout);
-            MessageBox.Show(owner, text, caption, buttons, icon);
+            using (StartTimer(timeout))
+                MessageBox.Show(owner, text, caption, buttons, icon);
         }
 
         #endregion Show MessageBox
 
         #region Timer methods
 
-        private static void StartTimer(int interval)
+        /// <summary>The timer of one box; Show disposes it once the box is closed, so it closes no other window.</summary>
+        private static Timer StartTimer(int interval)
         {
             Timer timer = new Timer { Interval = interval };
             timer.Tick += Timer_Tick;
             timer.Enabled = true;
+            return timer;
         }
 
         private static void Timer_Tick(object sender, EventArgs e)
