@@ -1492,7 +1492,6 @@ namespace WELRONOR
                             Console.WriteLine(ex.Message);
                         }
                         m_errCodeLable.Text = " ";
-                        Application.DoEvents();
                     }));
                 }
             }
