@@ -81,6 +81,18 @@ namespace WELRONOR.Tests
                 Ui.Find<Button>(editor, "buttonWriteAll").PerformClick();
                 Assert.True(Ui.WaitFor(() => drive.Get(0x0005) == "505" && Cparameter.getPresetList().Count == 0, 20000));
                 Assert.True(Ui.WaitFor(() => (string)Row(editor, "P0-05").Cells["Preset"].Value == "", 5000));
+
+                // a new baud rate: its read-back goes unanswered, and the link is reported lost
+                // even while the window thread is busy and pumps nothing
+                Ui.Find<TextBox>(editor, "textBoxFind").Text = "P7-01";
+                Ui.Find<Button>(editor, "buttonFind").PerformClick();
+                TypePreset(editor, "P7-01", "1");
+                Ui.Find<Button>(editor, "buttonWriteAll").PerformClick();
+                var busy = System.Diagnostics.Stopwatch.StartNew();
+                while (CGlobal.getCommFlag() && busy.ElapsedMilliseconds < 5000) System.Threading.Thread.Sleep(20);
+                Assert.False(CGlobal.getCommFlag());
+                Assert.Equal("1", drive.Get(0x0701));
+                Assert.True(Ui.WaitFor(() => (string)Row(editor, "P7-01").Cells["Preset"].Value == "", 5000));
             }
         }
 

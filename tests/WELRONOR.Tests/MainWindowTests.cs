@@ -197,7 +197,16 @@ namespace WELRONOR.Tests
         {
             using (var drive = new StandInDrive("servo"))
             {
-                Form_Main main = Connect();
+                Form_Main main = Ui.Connected();
+                // its handshakes go on while the window thread pumps nothing and the status reads run
+                // (a window thread stuck waiting for the port is interrupted after 8 s)
+                Assert.True(Ui.WaitFor(() => Form_Main.readMonitorGrouptimer.Enabled, 10000));
+                var window = System.Threading.Thread.CurrentThread;
+                using (new System.Threading.Timer(_ => window.Interrupt(), null, 8000, System.Threading.Timeout.Infinite))
+                {
+                    var busy = Stopwatch.StartNew();
+                    while (busy.ElapsedMilliseconds < 3000) Assert.True(Form_Main.onSerialLink(false));
+                }
                 var test = new CommunicationTest();
                 test.Show();
                 Ui.Find<ComboBox>(test, "comboBoxCom").Text = StandInDrive.Link;

@@ -499,7 +499,8 @@ namespace Modbus
                                     {
                                         item.PresetStr = "";
                                         Cparameter.removePresetListItem(lCmdAddr);
-                                        commonTable.commontable.ReloadCommonTable(true);
+                                        // Posted like disableMainForm: the table's refresh runs on the window thread.
+                                        Form_Main.form_main.BeginInvoke(new MethodInvoker(() => commonTable.commontable.ReloadCommonTable(true)));
 
                                     }
                                     else if (lCmdAddr == (ushort)Cparameter.GetAddress("F16.00"))
@@ -534,10 +535,20 @@ namespace Modbus
                                     removeLTaskStatus = lTask.Remove(t);
                                 }
                                 // The pass ends before its feedback, which may start passes and
-                                // wait for them.
+                                // wait for them, or for the window thread: o, held by the timer's
+                                // call, is let go meanwhile, as that thread may be waiting for it.
                                 Monitor.Exit(passLock);
                                 passHeld = false;
-                                Form_Main.TaskFeedBackFromSchd(taskId);
+                                bool oHeld = Monitor.IsEntered(o);
+                                if (oHeld) Monitor.Exit(o);
+                                try
+                                {
+                                    Form_Main.TaskFeedBackFromSchd(taskId);
+                                }
+                                finally
+                                {
+                                    if (oHeld) Monitor.Enter(o);
+                                }
                                 if (removeLTaskStatus == false)
                                 {
                                     Console.WriteLine("err:remove task from lTask to freeTasks failed");
@@ -590,7 +601,8 @@ namespace Modbus
         }
 
         /// <summary>
-        /// Timer callback. It takes o so this pass cannot overlap a send that holds the lock.
+        /// Timer callback. It takes o so this pass cannot overlap a send that holds the lock; the
+        /// pass lets it go for its task's feedback.
         /// </summary>
         public static void executeResidue(object sender, EventArgs e)
         {
