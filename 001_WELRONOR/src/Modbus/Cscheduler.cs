@@ -318,7 +318,7 @@ namespace Modbus
                             // Set to the number of commands still queued, counted before the head is
                             // removed.
                             CGlobal.regs20GroupNum = t.m_cmdList.Count;
-                            // Each pass counts its own retries: passes run on several threads at once.
+                            // Each pass counts its own retries.
                             int timeout = 3;
                             // Outside Modbus mode the only command allowed out is the write to P7-16 +
                             // 0x8000 built by task_oscModbusEnable. Any other head command leaves the
@@ -535,8 +535,8 @@ namespace Modbus
                                     removeLTaskStatus = lTask.Remove(t);
                                 }
                                 // The pass ends before its feedback, which may start passes and
-                                // wait for them, or for the window thread: o, held by the timer's
-                                // call, is let go meanwhile, as that thread may be waiting for it.
+                                // wait for them, or for the window thread: o, when the caller holds
+                                // it, is let go meanwhile, as that thread may be waiting for it.
                                 Monitor.Exit(passLock);
                                 passHeld = false;
                                 bool oHeld = Monitor.IsEntered(o);
