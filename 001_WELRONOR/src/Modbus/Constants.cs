@@ -1,6 +1,6 @@
 namespace Modbus
 {
-    //define error level
+    //define priority level
     public static class Constants
     {
         public const int HIGH_LEVEL = 0;

@@ -149,7 +149,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = taskId;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             foreach (var item in Cparameter.getGroupsList().Values.ToList())
@@ -1397,8 +1397,8 @@ namespace Modbus
             // Task 17 holds the whole list; its progress counts every frame, including read-backs
             // and macro reads.
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 17;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.PARAM_WRITE_ALLPARAMSITEM;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
 
@@ -1551,8 +1551,8 @@ namespace Modbus
         {
 
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 22;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.PARAM_WRITE_SINGLEITEM;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
 
@@ -1685,7 +1685,7 @@ namespace Modbus
 
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.WRITEIOGROUP;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             foreach (var addr in map.Keys.ToList())
             {
@@ -1779,8 +1779,8 @@ namespace Modbus
         public static void onReadSysVersion()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 3;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.COMMTEST_READ_SYSVERSION;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(3), (ushort)CGLOBAL_Constants.ADDR_APP_VERSION, 5));
@@ -1807,7 +1807,7 @@ namespace Modbus
             byte[] frame;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.SET_SERVOON;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             if (CGlobal.getServoSon()==false)
             {    
@@ -1864,8 +1864,8 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 55;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.Min_SERVO_RESTART;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F00)),
                                               Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x3F00)),
@@ -1895,7 +1895,7 @@ namespace Modbus
             byte[] frame;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.SET_INERIACALC;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F05)),
@@ -1927,7 +1927,7 @@ namespace Modbus
             byte[] frame;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.CLEAR_SERVOALARM;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F01)),
@@ -1957,7 +1957,7 @@ namespace Modbus
             byte[] frame;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.SET_SERVO_PARINIT;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CGLOBAL_Constants.RestoreFactorySettingsHexAddress)),
@@ -1988,7 +1988,7 @@ namespace Modbus
             byte[] frame;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.SET_SERVO_PARINIT2;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)1, (char)0x10,
                                               Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CGLOBAL_Constants.RestoreFactorySettingsHexAddress)),
@@ -2018,8 +2018,8 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 56;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.MAIN_ENCODER_OPERATION1;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
@@ -2051,8 +2051,8 @@ namespace Modbus
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 65;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.MAIN_ENCODER_OPERATION2;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
                     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x3F10)),
@@ -2086,14 +2086,14 @@ namespace Modbus
         /// </summary>
         public static void task_mainWindowReadStatusGroup()
         {
-            if (tManager.isTaskExisted(54))
+            if (tManager.isTaskExisted(Constants.MAIN_READ_MONITORGROUP))
             {
                 Console.WriteLine("MAIN_READ_MONITORGROUP is already existed");
                 return;
             }
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 54;
-            lTask.setPriroty(2);
+            lTask.m_taskId = Constants.MAIN_READ_MONITORGROUP;
+            lTask.setPriroty(Constants.LOW_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             GroupInfo subGroup = Cparameter.getGroupInfo(Cparameter.GetAddress(CGLOBAL_Constants.GeneralMonitoringParameterGroupNumber));
@@ -2127,7 +2127,7 @@ namespace Modbus
             COscDataStructure lCOscDataStructure = new COscDataStructure();
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSC;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("P7-12");
@@ -2213,7 +2213,7 @@ namespace Modbus
             COscDataStructure lCOscDataStructure = new COscDataStructure();
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSC;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("P7-12");
@@ -2270,7 +2270,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSCMODBUSENABLE;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("P7-16");
@@ -2289,7 +2289,7 @@ namespace Modbus
                 Application.DoEvents();
                 Thread.Sleep(30);
 
-                if (!tManager.isTaskExisted(54))
+                if (!tManager.isTaskExisted(Constants.MAIN_READ_MONITORGROUP))
                 {
                     task_mainWindowReadStatusGroup();
                 }
@@ -2327,7 +2327,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = taskId;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
          
@@ -2361,7 +2361,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSC_ENABLECMD_GENERAL_INVETER;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("F10.57");
@@ -2398,7 +2398,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSC_CHWRITECMD_GENERAL_INVETER;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
@@ -2557,7 +2557,7 @@ namespace Modbus
             DateTime nowtime = DateTime.Now;
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.OSC_REQUESTDATAWRITECMD_GENERAL_INVETER;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             byte[] frame;
@@ -2678,8 +2678,8 @@ namespace Modbus
         public static void task_READ_OSC_DataCollectionCompletionFlag()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 48;
-            lTask.setPriroty(2);
+            lTask.m_taskId = Constants.READ_OSC_DataCollectionCompletionFlag;
+            lTask.setPriroty(Constants.LOW_LEVEL);
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(3), 0x760E, 1));
             lTask.m_cmdList = lCmd;
@@ -2698,8 +2698,8 @@ namespace Modbus
         public static void task_READ_General_Inveter_runState()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 57;
-            lTask.setPriroty(2);
+            lTask.m_taskId = Constants.READ_General_Inveter_runState;
+            lTask.setPriroty(Constants.LOW_LEVEL);
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(3), 0x7200, 1));
             lTask.m_cmdList = lCmd;
@@ -3002,7 +3002,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.FACTORY_PASSWORD;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress(CGLOBAL_Constants.FactoryPasswordGroupNumber);
@@ -3032,7 +3032,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.F9_PASSWORD;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress(CGLOBAL_Constants.FactoryPasswordGroupNumber);
@@ -3058,7 +3058,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.MOTOR_SELFLEARNING_ENABLE;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("AF-10");
@@ -3085,7 +3085,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = (int)Define.MOTOR_SELFLEARNING_ENABLE;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             UInt16 AdddressValue = Cparameter.GetAddress("AF-10");
@@ -3117,7 +3117,7 @@ namespace Modbus
         {
             Task lTask = tManager.newTask();
             lTask.m_taskId = taskId;
-            lTask.setPriroty(0);
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             int subRegNums = Cparameter.getGroupInfo(addr).groupRegsCount;
@@ -3177,8 +3177,8 @@ namespace Modbus
         public static void General_Inveter_Forward()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 68;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_Forward;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 1));
@@ -3194,8 +3194,8 @@ namespace Modbus
         public static void General_Inveter_Reverse()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 69;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_Reverse;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 2));
@@ -3213,8 +3213,8 @@ namespace Modbus
         {
 
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 70;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_ForwardJOG_MouseDown;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 3));
@@ -3231,8 +3231,8 @@ namespace Modbus
         {
 
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 71;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_JOG_MouseUp;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 11));
@@ -3249,8 +3249,8 @@ namespace Modbus
         {
             //数据写入
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 72;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_ReverseJOG_MouseDown;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 4));
@@ -3268,8 +3268,8 @@ namespace Modbus
         {
             //数据写入
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 73;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_SlowStop;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 5));
@@ -3287,8 +3287,8 @@ namespace Modbus
         {
             //数据写入
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 74;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_FastStop;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 6));
@@ -3306,8 +3306,8 @@ namespace Modbus
         {
             //数据写入
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 75;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_FreeStop;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 7));
@@ -3325,8 +3325,8 @@ namespace Modbus
         {
             //数据写入
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 76;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_FaultReset;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(0x41), 0x7000, 8));
@@ -3347,8 +3347,8 @@ namespace Modbus
         public static void onReadCommandSourceSelection()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 78;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.General_Inveter_CommandSourceSelection;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
 
             List<byte[]> lCmd = new List<byte[]>();
 
@@ -3369,8 +3369,8 @@ namespace Modbus
         public static void task_READ_General_Inveter_FactoryPassWordState()
         {
             Task lTask = tManager.newTask();
-            lTask.m_taskId = 79;
-            lTask.setPriroty(0);
+            lTask.m_taskId = Constants.READ_General_Inveter_FactoryPassWordState;
+            lTask.setPriroty(Constants.HIGH_LEVEL);
             List<byte[]> lCmd = new List<byte[]>();
             lCmd.AddRange(Encapsulation(Convert.ToChar(3), 0x7201, 1));
             lTask.m_cmdList = lCmd;

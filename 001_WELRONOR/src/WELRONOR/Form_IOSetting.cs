@@ -1006,7 +1006,7 @@ namespace WELRONOR
             Thread.Sleep(200);
             Thread thread = new Thread(() =>
                    {
-                       global::Modbus.Cscheduler.onReadSingleGroup(CGLOBAL_Constants.ADDR_INOUT_GROUP, 85);
+                       global::Modbus.Cscheduler.onReadSingleGroup(CGLOBAL_Constants.ADDR_INOUT_GROUP, Constants.IO_READ);
                    });
             thread.Start();
             thread.IsBackground = true;  //设置字线程为后台线程
@@ -1023,7 +1023,7 @@ namespace WELRONOR
 
         private void task_readIOGroup(object sender, System.EventArgs e)
         {
-            global::Modbus.Cscheduler.onReadSingleGroup(CGLOBAL_Constants.ADDR_INOUT_GROUP, 85);
+            global::Modbus.Cscheduler.onReadSingleGroup(CGLOBAL_Constants.ADDR_INOUT_GROUP, Constants.IO_READ);
         }
 
 

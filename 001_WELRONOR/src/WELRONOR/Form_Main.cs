@@ -809,11 +809,11 @@ namespace WELRONOR
         /// </summary>
         public static void TaskFeedBackFromSchd(int taskId)
         {
-            if (taskId == 22)
+            if (taskId == Constants.PARAM_WRITE_SINGLEITEM)
             {
                 ToClearLineEvent();
             }
-            else if (taskId == 17)
+            else if (taskId == Constants.PARAM_WRITE_ALLPARAMSITEM)
             {
                 /* 一切都正常后才通知数据链路层准备写下一个地址的码数据 */
                 WriteParaFinishFlag = true;
@@ -840,12 +840,12 @@ namespace WELRONOR
                 }
 
             }
-            else if (taskId == 3)
+            else if (taskId == Constants.COMMTEST_READ_SYSVERSION)
             {
                 Form_GuidePage2 f = new Form_GuidePage2();
                 f.loadBaseParameter();
             }
-            else if (taskId == 34)       //示波器读取数据响应成功
+            else if (taskId == Constants.OSC_WRITE_CMDORDER1)       //示波器读取数据响应成功
             {
                 CGlobal.setProtocal_comm(CGlobal.PROTOCOL.OSC);//线程切换至示波器通讯协议端
                 System.Windows.Forms.Application.DoEvents();
@@ -854,13 +854,13 @@ namespace WELRONOR
                 System.Threading.Thread.Sleep(60);
                 Cscheduler.task_oscModbusEnable(true);//返回请求示波器数据帧响应成功
             }
-            else if (taskId == 35)
+            else if (taskId == Constants.OSC_WRITE_CMDORDER2)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
                 Cscheduler.task_oscWriteCmd();
             }
-            else if (taskId == 48)
+            else if (taskId == Constants.READ_OSC_DataCollectionCompletionFlag)
             {
                 /*判断采集数据状态*/
                 DateTime now1 = DateTime.Now;
@@ -882,7 +882,7 @@ namespace WELRONOR
                     }
                 }
             }
-            else if (taskId == 41)
+            else if (taskId == Constants.WRITE_OSC_RequestData)
             {
                 Form_Oscilloscope_General_Inveter.timerDataCollectionCompletion.Enabled = true;
                 // The sampling flag is cleared only in mode 1. The scope is stopped and disabled
@@ -903,7 +903,7 @@ namespace WELRONOR
                     }
                 }
             }
-            else if (taskId == 36)
+            else if (taskId == Constants.FACTORY_PARAMETER_SETTING)
             {
                 if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Generalnverter", "通用变频器") || Form_GuidePage2.devceName == MultiLanguage.GetText("INF_SpecialInverter", "专用变频器"))
                 {
@@ -912,18 +912,18 @@ namespace WELRONOR
                     // 82, 83 and 84 all end in SendReadAllParametersFinishEvent.
                     // The unlocked F98 group, hidden in the workbook, is shown with its values read.
                     Cparameter.getGroupInfo((ushort)CGLOBAL_Constants.F98HexAddress).bVisable = true;
-                    Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F98HexAddress, 80);
+                    Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F98HexAddress, Constants.READ_General_Inveter_F98_GROUP);
                 }
                 else if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
                 {
-                    Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.PFHexAddress, 82);
+                    Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.PFHexAddress, Constants.READ_SERVO_PF_GROUP);
                 }
             }
-            else if (taskId == 37)
+            else if (taskId == Constants.MOTOR_PARAMETER_SETTING)
             {
-                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.PDHexAddress, 83);
+                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.PDHexAddress, Constants.READ_SERVO_PD_GROUP);
             }
-            else if (taskId == 53)
+            else if (taskId == Constants.MAIN_READ_ALLPARAMS)
             {
                 // Set on every id 53, but for a read that followed a drive reset it is cleared
                 // again right after the finish event.
@@ -965,7 +965,7 @@ namespace WELRONOR
                     }
                 }
             }
-            else if(taskId == 54)
+            else if(taskId == Constants.MAIN_READ_MONITORGROUP)
             {
                 if (CGlobal.getCommFlag())
                 {
@@ -986,7 +986,7 @@ namespace WELRONOR
                     }
                 }
             }
-            else if (taskId == 66)
+            else if (taskId == Constants.WRITE_OSC_Enable)
             {
                 //示波器采集时暂停监视读取和通讯检测
                 if (COscDataStructure.m_sampFlag == 1)
@@ -1002,42 +1002,42 @@ namespace WELRONOR
                     detectCommStatusTimer.Enabled = true;
                 }
             }
-            else if (taskId == 80)
+            else if (taskId == Constants.READ_General_Inveter_F98_GROUP)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
-                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F99HexAddress, 81);
+                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F99HexAddress, Constants.READ_General_Inveter_F99_GROUP);
             }
-            else if (taskId == 81)
+            else if (taskId == Constants.READ_General_Inveter_F99_GROUP)
             {
                 SendReadAllParametersFinishEvent(true); //判断为（还原出厂设置）发过来的完成信号
             }
-            else if (taskId == 82)
+            else if (taskId == Constants.READ_SERVO_PF_GROUP)
             {
                 SendReadAllParametersFinishEvent(true); //判断为（还原出厂设置）发过来的完成信号
             }
-            else if (taskId == 83)
+            else if (taskId == Constants.READ_SERVO_PD_GROUP)
             {
                 SendReadAllParametersFinishEvent(true); //判断为（还原出厂设置）发过来的完成信号
             }
-            else if (taskId == 67)
+            else if (taskId == Constants.F9_PARAMETER_SETTING)
             {
-                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F9HexAddress, 84);
+                Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F9HexAddress, Constants.READ_SERVO_F9_GROUP);
             }
-            else if(taskId == 84)
+            else if(taskId == Constants.READ_SERVO_F9_GROUP)
             {
                 SendReadAllParametersFinishEvent(true); //判断为（还原出厂设置）发过来的完成信号
             }
-            else if (taskId == 86)
+            else if (taskId == Constants.IO_WRITE)
             {
                 // the IO page leaves this event when it closes
                 ToUpdateIOSettingEvent?.Invoke();
             }
-            else if (taskId == 85)
+            else if (taskId == Constants.IO_READ)
             {
                 ToUpdateIOSettingEvent?.Invoke();
             }
-            else if (taskId == 160)
+            else if (taskId == Constants.MSIC_READ_VERSION)
             {
                 if (ToUpdateVersionEvent != null)
                 {
@@ -1726,7 +1726,7 @@ namespace WELRONOR
                     {
                         Thread thread = new Thread(() =>
                         {
-                            Cscheduler.ReadAllParameters(53);
+                            Cscheduler.ReadAllParameters(Constants.MAIN_READ_ALLPARAMS);
                         });
                         thread.Start();
                         thread.IsBackground = true;
