@@ -329,7 +329,7 @@ namespace Modbus
                             {
                                 cmd = t.m_cmdList.First();
                                 lCmdAddr = GetAddress(cmd);
-                                Console.WriteLine((int)Cparameter.GetAddress("P7-16"));
+                                Console.WriteLine(Cparameter.GetAddress("P7-16"));
                                 if (lCmdAddr != Cparameter.GetAddress("P7-16") + 0x8000)
                                 {
                                     return;
@@ -385,7 +385,7 @@ namespace Modbus
                                     }
                                     else if (Form_GuidePage2.devceModel == "EM760" || Form_GuidePage2.devceModel == "TC760")
                                     {
-                                        maximumBytes = CGLOBAL_Constants.ByteCount * 6000;
+                                        maximumBytes = CGLOBAL_Constants.ByteCount * CGLOBAL_Constants.MAXLENGTH_OCS;
                                     }
                                     // The completion-poll timer is stopped before the blocking
                                     // capture, so it cannot queue reads meanwhile.
@@ -485,8 +485,8 @@ namespace Modbus
                                     // reset. The preset is cleared and dropped from the preset list,
                                     // the reset and message-box flags are set, and the main form is
                                     // disabled.
-                                    if (lCmdAddr == (ushort)Cparameter.GetAddress("AF-09") || lCmdAddr == (ushort)Cparameter.GetAddress("PF-31") ||
-                                        lCmdAddr == (ushort)Cparameter.GetAddress("F99.13") || lCmdAddr == (ushort)Cparameter.GetAddress("F12.14"))
+                                    if (lCmdAddr == Cparameter.GetAddress("AF-09") || lCmdAddr == Cparameter.GetAddress("PF-31") ||
+                                        lCmdAddr == Cparameter.GetAddress("F99.13") || lCmdAddr == Cparameter.GetAddress("F12.14"))
                                     {
                                         item.PresetStr = "";
                                         Cparameter.removePresetListItem(lCmdAddr);
@@ -495,7 +495,7 @@ namespace Modbus
                                         CGlobal.isMessageBoxNeedShown = true;
                                         disableMainForm();
                                     }
-                                    else if (lCmdAddr == (ushort)Cparameter.GetAddress("P7-01") || (lCmdAddr == (ushort)Cparameter.GetAddress("F10.01") && cmd_temp[1] == 0x10))
+                                    else if (lCmdAddr == Cparameter.GetAddress("P7-01") || (lCmdAddr == Cparameter.GetAddress("F10.01") && cmd_temp[1] == 0x10))
                                     {
                                         item.PresetStr = "";
                                         Cparameter.removePresetListItem(lCmdAddr);
@@ -503,7 +503,7 @@ namespace Modbus
                                         Form_Main.form_main.BeginInvoke(new MethodInvoker(() => commonTable.commontable.ReloadCommonTable(true)));
 
                                     }
-                                    else if (lCmdAddr == (ushort)Cparameter.GetAddress("F16.00"))
+                                    else if (lCmdAddr == Cparameter.GetAddress("F16.00"))
                                     {
                                         item.PresetStr = "";
                                         Cparameter.removePresetListItem(lCmdAddr);
@@ -669,15 +669,15 @@ namespace Modbus
             if (frame != null)
             {
 
-                if (frame[1] == (byte)0x03)
+                if (frame[1] == 0x03)
                 {
                     return frame[5] * 2 + 5;
                 }
-                if (frame[1] == (byte)0x10)
+                if (frame[1] == 0x10)
                 {
                     return 8;
                 }
-                if (frame[1] == (byte)0x41)
+                if (frame[1] == 0x41)
                 {
                     return 8;
                 }
@@ -714,7 +714,7 @@ namespace Modbus
                 {
                     int timeOver =50;
                     // Frames aimed at 0x3F09 get a 1000 ms read timeout instead of 50 ms.
-                    if (Cscheduler.getFrameAddress(frame) == (ushort)0x3F09)
+                    if (Cscheduler.getFrameAddress(frame) == 0x3F09)
                     {
                         timeOver = 1000;
                     }
@@ -857,7 +857,7 @@ namespace Modbus
                     {
                         // 0xFFFF is what GetAddress returns for a frame too short to carry an
                         // address.
-                        if (groupBaseAddr == (ushort)0xFFFF) //无需在界面上进行显示
+                        if (groupBaseAddr == 0xFFFF) //无需在界面上进行显示
                         {
                             return;
                         }
@@ -1043,7 +1043,7 @@ namespace Modbus
                 // Write replies carry no data, so these branches read the value from the request.
                 // Byte 7 is the high byte and byte 8 the low byte of the first register written.
                 case (char)0x10:
-                    if (groupBaseAddr == (ushort)0x3F0A)
+                    if (groupBaseAddr == 0x3F0A)
                     {
 
                         // Group 0x0D00 is shown after 1 is written to 0x3F0A and hidden after 0.
@@ -1059,7 +1059,7 @@ namespace Modbus
                             group.bVisable = false;
                         }
                     }
-                    else if (groupBaseAddr == (ushort)0x3F0B)
+                    else if (groupBaseAddr == 0x3F0B)
                     {
                         GroupInfo group = Cparameter.getGroupInfo(0x0F00);
                         // Group 0x0F00 is shown only for a written value of 0x2B67; this branch
@@ -1069,7 +1069,7 @@ namespace Modbus
                             group.bVisable = true;
                         }
                     }
-                    else if (groupBaseAddr == (ushort)0x3F03)
+                    else if (groupBaseAddr == 0x3F03)
                     {
                         // Records the servo-on state that was written, so the next
                         // task_setServoSon writes the opposite value. ShowShortcutMenuItemEvent is
@@ -1084,7 +1084,7 @@ namespace Modbus
                         }
                         ShowShortcutMenuItemEvent(0x3F03);
                     }
-                    else if (groupBaseAddr == (ushort)0x3F00)//伺服重启
+                    else if (groupBaseAddr == 0x3F00)//伺服重启
                     {
                         // A written 1, as sent by task_setServoRestart, marks the link down and
                         // resets the password-dialog flags. The motor-parameter dialog flag is set
@@ -1117,7 +1117,7 @@ namespace Modbus
                 // At 0x0A39, 1 clears oscEnableFlag and 0 sets it.
                 case (char)6:
                     {
-                        if (groupBaseAddr == (ushort)0x0A39)
+                        if (groupBaseAddr == 0x0A39)
                         {
                             if (frame[5] == 1)
                             {
@@ -1137,7 +1137,7 @@ namespace Modbus
                 // no flag. Only the forward and reverse flags are saved to the ini file.
                 case (char)0x41:
                     {
-                        if (groupBaseAddr == (ushort)0x7000)
+                        if (groupBaseAddr == 0x7000)
                         {
                             if (frame[5] == 1)
                             {
@@ -1709,8 +1709,8 @@ namespace Modbus
                 if (dotsFlag)
                 {
                     frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
-                                           Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
-                                           Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)2, (char)4,
+                                           Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
+                                           Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)2, (char)4,
                                            Convert.ToChar(seg[1]),
                                            Convert.ToChar(seg[0]),
                                            Convert.ToChar(seg[3]),
@@ -1724,16 +1724,16 @@ namespace Modbus
                     {
 
                         frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
-                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
-                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)1, (char)0x02,
+                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
+                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)CurPreset.i16_preset[0])),
                             Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)CurPreset.i16_preset[0])));
                     }
                     else
                     {
                         frame = CGlobal.GetFramePDU_writeReg((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
-                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)),
-                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)), (char)0, (char)1, (char)0x02,
+                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)),
+                            Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)), (char)0, (char)1, (char)0x02,
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CurPreset.u16_preset[0])),
                             Convert.ToChar(CGlobal.ByteHelper.GetLowByte(CurPreset.u16_preset[0])));
                     }
@@ -1744,13 +1744,13 @@ namespace Modbus
                 if (dotsFlag)
                 {
                     frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
-                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)),
+                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
                 }
                 else
                 {
                     frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
-                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)addr)),
+                            Convert.ToChar(CGlobal.ByteHelper.GetHighByte(addr)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(addr)),
                             Convert.ToChar(CGlobal.ByteHelper.GetHighByte(1)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(1)));
                 }
 
@@ -2137,7 +2137,7 @@ namespace Modbus
 
             UInt16 currentDecoderMethod = (UInt16)COscDataStructure.m_trigCondition;
             UInt16 currentTrigChannel = (UInt16)COscDataStructure.m_trigChannel;
-            Cparameter.ParameterItem item = GroupInfo.groupParametersMap[(UInt16)0x070E];
+            Cparameter.ParameterItem item = GroupInfo.groupParametersMap[CGLOBAL_Constants.ADDR_Trigger_Level];
             byte[] currentTrigThreshold = new byte[4];
             currentTrigThreshold = FormatConvert.UInt32ToByte(
               Form_Oscilloscope.TrigThrestholdValue);
@@ -2145,7 +2145,7 @@ namespace Modbus
             // Bits 0-7 are replaced: cycles go into bits 4-7, condition into bits 2-3 and channel
             // into bits 0-1. Example: 0x1234 with cycles 3, condition 1 and channel 2 gives 0x1200
             // | 0x30 | 0x04 | 0x02 = 0x1236. Larger values spill into the neighbouring fields.
-            UInt16 mark = (UInt16)(0x00ff);
+            UInt16 mark = 0x00ff;
             presetValue &= (UInt16)(~mark);
 
             presetValue = (UInt16)((Cycles << 4) | presetValue);
@@ -2173,8 +2173,8 @@ namespace Modbus
             { //设置trig和阈值
 
                 frame = CGlobal.GetFramePDU_writeRegs((char)Convert.ToInt32(CGlobal.addressCode), (char)0x10,
-                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x070E)),
-                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x070E)),
+                       Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CGLOBAL_Constants.ADDR_Trigger_Level)),
+                       Convert.ToChar(CGlobal.ByteHelper.GetLowByte(CGLOBAL_Constants.ADDR_Trigger_Level)),
                        (char)0, (char)2, (char)4,
                        Convert.ToChar(currentTrigThreshold[1]),
                        Convert.ToChar(currentTrigThreshold[0]),
@@ -2185,8 +2185,8 @@ namespace Modbus
 
 
                 frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x03,
-    Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x070E)),
-     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x070E)),
+    Convert.ToChar(CGlobal.ByteHelper.GetHighByte(CGLOBAL_Constants.ADDR_Trigger_Level)),
+     Convert.ToChar(CGlobal.ByteHelper.GetLowByte(CGLOBAL_Constants.ADDR_Trigger_Level)),
     Convert.ToChar(CGlobal.ByteHelper.GetHighByte(2)), Convert.ToChar(CGlobal.ByteHelper.GetLowByte(2)));
                 lCmd.Add(frame);
 
@@ -2223,7 +2223,7 @@ namespace Modbus
 
             // Clears bits 4-9 and puts cycles into bits 4 onward, leaving bits 0-3 as read.
             // Example: 0x1234 & 0xFC0F = 0x1004, then cycles 2 gives 0x1024.
-            UInt16 mark = (UInt16)(0x03F0);
+            UInt16 mark = 0x03F0;
             presetValue &= (UInt16)(~mark);
 
             presetValue = (UInt16)((Cycles << 4) | presetValue);
@@ -2563,10 +2563,10 @@ namespace Modbus
             byte[] frame;
 
             frame = CGlobal.GetFramePDU((char)Convert.ToInt32(CGlobal.addressCode), (char)0x6B,
-                                  Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)(0x0000))),
-                                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)(0x0000))),
-                                  Convert.ToChar(CGlobal.ByteHelper.GetHighByte((ushort)(0xAA55))),
-                                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte((ushort)(0xAA55))));
+                                  Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0x0000)),
+                                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0x0000)),
+                                  Convert.ToChar(CGlobal.ByteHelper.GetHighByte(0xAA55)),
+                                  Convert.ToChar(CGlobal.ByteHelper.GetLowByte(0xAA55)));
             PrintData(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss \n"));
             PrintData(string.Join(" ",
                                   frame.Select(b => b.ToString("X2"))

@@ -448,7 +448,7 @@ namespace WELRONOR
                         {
                             // Gives 16 binary digits with a B suffix, so 5 becomes
                             // 0000000000000101B. Negatives show their two's-complement bits.
-                            mRow[i] = Convert.ToString((Int16)parameterCopy.Value.i16_value[0], 2).PadLeft(16, '0') + "B";
+                            mRow[i] = Convert.ToString(parameterCopy.Value.i16_value[0], 2).PadLeft(16, '0') + "B";
                         }
                     }
 

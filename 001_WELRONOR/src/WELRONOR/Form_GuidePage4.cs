@@ -652,7 +652,7 @@ namespace WELRONOR
         {
 #if !swanSong
             string dataBitStr = comboBoxDataBit.Text.ToString();
-            comm.DataBits = (int)Convert.ToInt16(dataBitStr);
+            comm.DataBits = Convert.ToInt16(dataBitStr);
             E_dataBits = comm.DataBits;
 #endif
         }

@@ -1418,7 +1418,7 @@ namespace WELRONOR
             Cparameter.ParameterItem monitorItem = new Cparameter.ParameterItem();
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
             {
-                Cparameter.ParameterItem falutValueItem = GroupInfo.groupParametersMap[(ushort)0x2108];//8472
+                Cparameter.ParameterItem falutValueItem = GroupInfo.groupParametersMap[0x2108];//8472
                 Cparameter.ParameterItem falutValueItem1 = GroupInfo.groupParametersMap[(ushort)CGLOBAL_Constants.FaultQueryHexFirstAddress];
                 falutValue = falutValueItem.Value.u16_value[0];
                 falutValue1 = falutValueItem1.Value.u16_value[0];
@@ -1540,8 +1540,8 @@ namespace WELRONOR
             Cparameter.ParameterItem valueItem1 = new Cparameter.ParameterItem();
             if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Servo", "伺服系统"))
             {
-                Cparameter.ParameterItem alarmValueItem = GroupInfo.groupParametersMap[(ushort)0x2108];//0x2108故障代码
-                valueItem1 = GroupInfo.groupParametersMap[(ushort)0x2109];//8473
+                Cparameter.ParameterItem alarmValueItem = GroupInfo.groupParametersMap[0x2108];//0x2108故障代码
+                valueItem1 = GroupInfo.groupParametersMap[0x2109];//8473
                 value = alarmValueItem.Value.u16_value[0];
                 value1 = valueItem1.Value.u16_value[0];
             }

@@ -111,7 +111,7 @@ namespace WELRONOR
                 IRow row = sheet.GetRow(r);
                 if (row != null)
                 {
-                    width = Math.Max(width, (int)row.LastCellNum);
+                    width = Math.Max(width, row.LastCellNum);
                 }
             }
             for (int c = 0; c < width; c++)

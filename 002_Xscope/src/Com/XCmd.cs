@@ -23,7 +23,7 @@ namespace Xscope.Com
         }
 
         public XCmd(Action<object> execute)
-          : this(execute, (Func<object, bool>)null)
+          : this(execute, null)
         {
         }
 

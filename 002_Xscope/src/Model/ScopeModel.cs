@@ -221,7 +221,7 @@ namespace Xscope.Model
                 int x = 1;
                 if (gain.Width < 1)
                 {
-                    x = (int)Math.Ceiling(((double)1.0) / gain.Width);
+                    x = (int)Math.Ceiling(1.0 / gain.Width);
                     gain.Width = gain.Width * x;
                 }
                 else
