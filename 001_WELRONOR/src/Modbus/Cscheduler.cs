@@ -1545,7 +1545,7 @@ namespace Modbus
         }
         /// <summary>
         /// Builds the same frames as one entry of onWriteAllItems, for a single address, queued as
-        /// task 22. The address must be a key of groupParametersMap.
+        /// task PARAM_WRITE_SINGLEITEM. The address must be a key of groupParametersMap.
         /// </summary>
         public static void onWriteSingleItem(UInt16 addr)
         {
@@ -2081,8 +2081,8 @@ namespace Modbus
         }
 
         /// <summary>
-        /// Status poll as task 54 at priority 2, reading the general monitoring group, the fault
-        /// query group and 0x7200. Only one such task is queued at a time.
+        /// Status poll as task MAIN_READ_MONITORGROUP at LOW_LEVEL, reading the general monitoring
+        /// group, the fault query group and 0x7200. Only one such task is queued at a time.
         /// </summary>
         public static void task_mainWindowReadStatusGroup()
         {
@@ -2672,8 +2672,8 @@ namespace Modbus
 
         }
         /// <summary>
-        /// Completion poll as task 48 at priority 2; the reply sets collectionCompletionFlag from
-        /// the low byte of 0x760E.
+        /// Completion poll as task READ_OSC_DataCollectionCompletionFlag at LOW_LEVEL; the reply
+        /// sets collectionCompletionFlag from the low byte of 0x760E.
         /// </summary>
         public static void task_READ_OSC_DataCollectionCompletionFlag()
         {
@@ -2692,8 +2692,8 @@ namespace Modbus
             StartScheldule();
         }
         /// <summary>
-        /// Run-state poll of 0x7200 as task 57 at priority 2; dataprocessing updates the run flags
-        /// from it.
+        /// Run-state poll of 0x7200 as task READ_General_Inveter_runState at LOW_LEVEL;
+        /// dataprocessing updates the run flags from it.
         /// </summary>
         public static void task_READ_General_Inveter_runState()
         {

@@ -38,11 +38,12 @@ namespace WELRONOR
         private CommunicationTest f21;
         private Form_ControlPanel f22;
         /// <summary>
-        /// Set by feedback id 53, and cleared again at once when the read followed a drive reset.
+        /// Set by feedback MAIN_READ_ALLPARAMS, and cleared again at once when the read followed a
+        /// drive reset.
         /// </summary>
         public static bool FullReadParaFinishFlag = false;
         /// <summary>
-        /// Set by feedback id 17.
+        /// Set by feedback PARAM_WRITE_ALLPARAMSITEM.
         /// </summary>
         public static bool WriteParaFinishFlag = false;
 
@@ -380,8 +381,8 @@ namespace WELRONOR
                                 detectCommStatusTimer.AutoReset = true;   //设置是执行一次（false）还是一直执行(true)；
                                 Console.WriteLine("I am will read MonitorGroup");
                                 // One-shot 2000 ms start of the monitor read chain.
-                                // readMonitorGroup posts the status read, and feedback id 54 arms
-                                // the next 400 ms read.
+                                // readMonitorGroup posts the status read, and feedback
+                                // MAIN_READ_MONITORGROUP arms the next 400 ms read.
                                 readMonitorGrouptimer = new System.Timers.Timer(2000);
                                 readMonitorGrouptimer.Elapsed += new System.Timers.ElapsedEventHandler(readMonitorGroup);  //到达时间的时候执行事件；
                                 readMonitorGrouptimer.Enabled = true;   //是否执行System.Timers.Timer.Elapsed事件；
@@ -925,8 +926,8 @@ namespace WELRONOR
             }
             else if (taskId == Constants.MAIN_READ_ALLPARAMS)
             {
-                // Set on every id 53, but for a read that followed a drive reset it is cleared
-                // again right after the finish event.
+                // Set on every MAIN_READ_ALLPARAMS, but for a read that followed a drive reset it
+                // is cleared again right after the finish event.
                 FullReadParaFinishFlag = true;
                 if (CGlobal.DriverparameterresetFlag)
                 {
@@ -1719,8 +1720,8 @@ namespace WELRONOR
                 }
                 if (CGlobal.getCommFlag())
                 {
-                    // After a drive reset, the full parameter set is reread on a worker thread
-                    // with feedback id 53. The id 53 handling raises
+                    // After a drive reset, the full parameter set is reread on a worker thread with
+                    // feedback MAIN_READ_ALLPARAMS. The MAIN_READ_ALLPARAMS handling raises
                     // SendReadAllParametersFinishEvent and re-enables the form.
                     if (CGlobal.DriverparameterresetFlag)
                     {
