@@ -381,7 +381,7 @@ namespace Modbus
                                         // TC760 do not. With 2 channels an EM730 target is 2 ×
                                         // ByteCount × 1000 bytes, while an EM760 target is 6000 ×
                                         // ByteCount bytes for any channel count.
-                                        maximumBytes = COscDataStructure.m_channelCounter * CGLOBAL_Constants.ByteCount * 1000;
+                                        maximumBytes = COscDataStructure.m_channelCounter * CGLOBAL_Constants.ByteCount * Form_Oscilloscope_General_Inveter.SamplesPerChannel;
                                     }
                                     else if (Form_GuidePage2.devceModel == "EM760" || Form_GuidePage2.devceModel == "TC760")
                                     {
@@ -2823,11 +2823,11 @@ namespace Modbus
                 // of 0 throws DivideByZeroException.
                 if (COscDataStructure.m_cycles < 4)
                 {
-                    minSleepTimeMilliS = (int)(3200 / (COscDataStructure.m_channels) * Form_Oscilloscope.m_minResolution);
+                    minSleepTimeMilliS = (int)(Form_Oscilloscope.SampleSlots / (COscDataStructure.m_channels) * Form_Oscilloscope.m_minResolution);
                 }
                 else
                 {
-                    minSleepTimeMilliS = (3200 / (COscDataStructure.m_channels)) * (COscDataStructure.m_cycles - 3);
+                    minSleepTimeMilliS = (Form_Oscilloscope.SampleSlots / (COscDataStructure.m_channels)) * (COscDataStructure.m_cycles - 3);
                 }
 
                 Application.DoEvents();
