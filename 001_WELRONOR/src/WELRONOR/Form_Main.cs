@@ -819,8 +819,8 @@ namespace WELRONOR
                 /* 一切都正常后才通知数据链路层准备写下一个地址的码数据 */
                 WriteParaFinishFlag = true;
                 ToClearAllEvent();
-                // Id 17 re-enables the main form only when the write was an application macro;
-                // other writes leave Enabled as it was.
+                // PARAM_WRITE_ALLPARAMSITEM re-enables the main form only when the write was an
+                // application macro; other writes leave Enabled as it was.
                 if (CGlobal.Write_Application_Macro_Flag == true)
                 {
                     CGlobal.Write_Application_Macro_Flag = false;
@@ -850,8 +850,8 @@ namespace WELRONOR
             {
                 CGlobal.setProtocal_comm(CGlobal.PROTOCOL.OSC);//线程切换至示波器通讯协议端
                 System.Windows.Forms.Application.DoEvents();
-                // Id 34 switches the shared link to the oscilloscope protocol before enabling
-                // oscilloscope Modbus, with a 60 ms pause between the two.
+                // OSC_WRITE_CMDORDER1 switches the shared link to the oscilloscope protocol before
+                // enabling oscilloscope Modbus, with a 60 ms pause between the two.
                 System.Threading.Thread.Sleep(60);
                 Cscheduler.task_oscModbusEnable(true);//返回请求示波器数据帧响应成功
             }
@@ -908,9 +908,11 @@ namespace WELRONOR
             {
                 if (Form_GuidePage2.devceName == MultiLanguage.GetText("INF_Generalnverter", "通用变频器") || Form_GuidePage2.devceName == MultiLanguage.GetText("INF_SpecialInverter", "专用变频器"))
                 {
-                    // Id 36 reads one parameter group and names the follow-up id. Inverter types
-                    // get 80, which reads a second group reporting 81; servo types get 82. Ids 81,
-                    // 82, 83 and 84 all end in SendReadAllParametersFinishEvent.
+                    // FACTORY_PARAMETER_SETTING reads one parameter group and names the follow-up
+                    // id. Inverter types get READ_General_Inveter_F98_GROUP, which reads a second
+                    // group reporting READ_General_Inveter_F99_GROUP; servo types get
+                    // READ_SERVO_PF_GROUP. The F99, PF, PD and F9 group reads all end in
+                    // SendReadAllParametersFinishEvent.
                     // The unlocked F98 group, hidden in the workbook, is shown with its values read.
                     Cparameter.getGroupInfo((ushort)CGLOBAL_Constants.F98HexAddress).bVisable = true;
                     Cscheduler.onReadSingleGroup((ushort)CGLOBAL_Constants.F98HexAddress, Constants.READ_General_Inveter_F98_GROUP);
@@ -972,10 +974,10 @@ namespace WELRONOR
                 {
                     if (CGlobal.GetProtocalComm() == CGlobal.PROTOCOL.MODBUS)
                     {//读取监视分组数据 
-                        // Id 54 ends a status read. Faults are evaluated, then the next 400 ms
-                        // one-shot read is armed, so the chain keeps running only while the link
-                        // is up and on MODBUS. A read made while the next one is already armed
-                        // (the detect tick's, say) arms nothing, so one chain runs.
+                        // MAIN_READ_MONITORGROUP ends a status read. Faults are evaluated, then the
+                        // next 400 ms one-shot read is armed, so the chain keeps running only while
+                        // the link is up and on MODBUS. A read made while the next one is already
+                        // armed (the detect tick's, say) arms nothing, so one chain runs.
                         form_main.monitorParams();
                         if (!readMonitorGrouptimer.Enabled)
                         {
