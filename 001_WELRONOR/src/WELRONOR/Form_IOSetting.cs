@@ -1008,8 +1008,8 @@ namespace WELRONOR
                    {
                        global::Modbus.Cscheduler.onReadSingleGroup(CGLOBAL_Constants.ADDR_INOUT_GROUP, Constants.IO_READ);
                    });
-            thread.Start();
             thread.IsBackground = true;  //设置字线程为后台线程
+            thread.Start();
 
             // One progress thread serves every click (it runs until FormClosing stops it), so a
             // new one starts only when none is running.
@@ -1043,8 +1043,8 @@ namespace WELRONOR
             {
                 global::Modbus.Cscheduler.task_writeIOGroup(m_buffMap);
             });//创建线程，并将线程和指定运行方法绑定
-            thread.Start();//开启线程执行代码，经测试这句话放这里才有明显的启动效果
             thread.IsBackground = true;  //设置字线程为后台线程
+            thread.Start();//开启线程执行代码，经测试这句话放这里才有明显的启动效果
 
             progressBarEnable = true;
             if (threadProgressBar == null || !threadProgressBar.IsAlive)

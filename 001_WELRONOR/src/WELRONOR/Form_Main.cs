@@ -1237,8 +1237,8 @@ namespace WELRONOR
                 {
                     Cscheduler.task_setServoSon();
                 });
-                thread.Start();
                 thread.IsBackground = true;
+                thread.Start();
                 return;
             }
             result = MessageBox.Show(MultiLanguage.GetText("INF_SureRemoveEnable", "是否确定去使能？"), MultiLanguage.GetText("INF_Information", "提示"), MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -1249,8 +1249,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_setServoSon();
             });
-            thread1.Start();
             thread1.IsBackground = true;
+            thread1.Start();
         }
         private void tsbtnDriverparameterreset_Click(object sender, EventArgs e)
         {
@@ -1265,8 +1265,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_setServoRestart();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
         private void tsbtnInertiaIdentify_Click(object sender, EventArgs e)
         {
@@ -1287,8 +1287,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_setIneriaCalc();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
 
         private void tsbtnAlarmClear_Click(object sender, EventArgs e)
@@ -1301,8 +1301,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_clearServoAlarm();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
         // -------------恢复出厂设置
         private void tsbtnFactorySet_Click(object sender, EventArgs e)
@@ -1332,8 +1332,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_setServoParInit();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
         private void tsbtnComTest_Click(object sender, EventArgs e)
         {
@@ -1731,8 +1731,8 @@ namespace WELRONOR
                         {
                             Cscheduler.ReadAllParameters(Constants.MAIN_READ_ALLPARAMS);
                         });
-                        thread.Start();
                         thread.IsBackground = true;
+                        thread.Start();
                         if (CGlobal.isMessageBoxNeedShown) //显示1s后自动关闭
                         {
                             MessageBoxTimeOut.Show(MultiLanguage.GetText("INF_LoadingDefaultParameters", "正在加载默认参数，请稍后..."), MultiLanguage.GetText("INF_Information", "提示"), 1000);
@@ -1963,8 +1963,8 @@ namespace WELRONOR
             {
                 Cscheduler.tsbtnEncoderOperation1();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
 
         private void tsbtnEncoderOperation2_Click(object sender, EventArgs e)
@@ -1983,8 +1983,8 @@ namespace WELRONOR
             {
                 Cscheduler.tsbtnEncoderOperation2();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
         #region  --------------------------不闪烁在线监视界面  
         /// <summary>
@@ -2084,8 +2084,8 @@ namespace WELRONOR
             {
                 Cscheduler.onReadCommandSourceSelection();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
 
         private void tsbtnFactorySet2_Click(object sender, EventArgs e)
@@ -2108,8 +2108,8 @@ namespace WELRONOR
             {
                 Cscheduler.task_setServoParInit2();
             });
-            thread.Start();
             thread.IsBackground = true;
+            thread.Start();
         }
         /// <summary>
         /// ControlPanelClickFlag is cleared on each click-driven reply, so a panel opens only after

@@ -833,8 +833,8 @@ namespace WELRONOR
             // The write runs on a background thread, so a long transfer neither blocks the UI nor
             // keeps the process alive at exit.
             Thread writeSingleItemThread = new Thread(() => Cscheduler.onWriteSingleItem(currentLineAddr));
-            writeSingleItemThread.Start();
             writeSingleItemThread.IsBackground = true;
+            writeSingleItemThread.Start();
         }
 
         private void writeAllSettingsValue_Click(object sender, EventArgs e)
@@ -845,13 +845,13 @@ namespace WELRONOR
             }
 
             Thread writeAllItemsThread = new Thread(() => Cscheduler.onWriteAllItems());
-            writeAllItemsThread.Start();
             writeAllItemsThread.IsBackground = true;
+            writeAllItemsThread.Start();
 
             // The progress bar thread runs at the same time as the write-all thread.
             Thread progressBarshowThread = new Thread(() => Form_ParaEditor.progressBarShow());
-            progressBarshowThread.Start();
             progressBarshowThread.IsBackground = true;
+            progressBarshowThread.Start();
         }
 
         private void updateComparisonValue_Click(object sender, EventArgs e)
