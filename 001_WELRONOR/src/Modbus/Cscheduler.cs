@@ -1394,8 +1394,8 @@ namespace Modbus
 
             }
 
-            // Task 17 holds the whole list; its progress counts every frame, including read-backs
-            // and macro reads.
+            // The PARAM_WRITE_ALLPARAMSITEM task holds the whole list; its progress counts every
+            // frame, including read-backs and macro reads.
             Task lTask = tManager.newTask();
             lTask.m_taskId = Constants.PARAM_WRITE_ALLPARAMSITEM;
             lTask.setPriroty(Constants.HIGH_LEVEL);
