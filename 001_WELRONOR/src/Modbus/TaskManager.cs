@@ -21,6 +21,8 @@ namespace Modbus
 
         private List<Task> m_freeList = new List<Task>();
         private List<Task> m_allocList = new List<Task>();
+        // newTask and freeTask run under this lock: the timer, the status poll and click threads share one pool.
+        private readonly object m_poolLock = new object();
 
         /// <summary>
         /// The most recently freed task is reused first. Once all 1024 are out, Last() throws
@@ -28,34 +30,37 @@ namespace Modbus
         /// </summary>
         public Task newTask()
         {
-            if (m_freeList == null)
+            lock (m_poolLock)
             {
-                return null;
+                if (m_freeList == null)
+                {
+                    return null;
+                }
+
+                //get a pointer
+                Task taskPointer = m_freeList.Last();
+                //clear
+                taskPointer.m_cmdList.Clear();
+                taskPointer.m_reptCmdList.Clear();
+
+                taskPointer.m_count = 0;
+                taskPointer.m_progressBarMin = 0;
+                taskPointer.m_progressBarMax = 0;
+                taskPointer.m_cpt = false;
+
+                //remove from the m_freeList
+                if (m_freeList.Contains(taskPointer))
+                {
+                    m_freeList.Remove(taskPointer);
+                }
+                else
+                {
+                    Console.WriteLine("该任务不存在");
+                }
+
+                //return
+                return taskPointer;
             }
-
-            //get a pointer
-            Task taskPointer = m_freeList.Last();
-            //clear
-            taskPointer.m_cmdList.Clear();
-            taskPointer.m_reptCmdList.Clear();
-
-            taskPointer.m_count = 0;
-            taskPointer.m_progressBarMin = 0;
-            taskPointer.m_progressBarMax = 0;
-            taskPointer.m_cpt = false;
-
-            //remove from the m_freeList
-            if (m_freeList.Contains(taskPointer))
-            {
-                m_freeList.Remove(taskPointer);
-            }
-            else
-            {
-                Console.WriteLine("该任务不存在");
-            }
-
-            //return
-            return taskPointer;
         }
 
         //任务管理器
@@ -108,12 +113,15 @@ namespace Modbus
 
         public void freeTask(Task task)
         {
-            // This check stops a task from entering the pool twice and then being handed out
-            // twice.
-            if (!m_freeList.Contains(task))
+            lock (m_poolLock)
             {
-                //add to the free list
-                m_freeList.Add(task);
+                // This check stops a task from entering the pool twice and then being handed out
+                // twice.
+                if (!m_freeList.Contains(task))
+                {
+                    //add to the free list
+                    m_freeList.Add(task);
+                }
             }
         }
 
