@@ -107,6 +107,8 @@ namespace WELRONOR.Tests
                 var io = Open<Form_IOSetting>("IO 设定");
                 var di = Ui.Find<DataGridView>(io, "dataGridViewDI");
                 Assert.True(Ui.WaitFor(() => Convert.ToString(di.Rows[3].Cells[2].Value) == "无功能", 10000));
+                // the grid shows the cached group at once; only the opening read's bind fills the filter time
+                Assert.True(Ui.WaitFor(() => Ui.Find<TextBox>(io, "textBoxFilteringTime").Text != "", 10000));
                 // DI-4's function cell: the first click enters it, the second opens its list
                 Ui.Click(di, di.GetCellDisplayRectangle(2, 3, false));
                 Ui.Click(di, di.GetCellDisplayRectangle(2, 3, false));
