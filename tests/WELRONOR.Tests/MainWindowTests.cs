@@ -181,8 +181,12 @@ namespace WELRONOR.Tests
                 Assert.True(Ui.WaitFor(() => Application.OpenForms.OfType<Form_ControlPanel>().Any(f => f.Visible), 10000));
                 Form_ControlPanel panel = Application.OpenForms.OfType<Form_ControlPanel>().First();
 
+                // the status read is running before the command goes out
+                Assert.True(Ui.WaitFor(() => Form_Main.readMonitorGrouptimer.Enabled, 10000));
                 Ui.Find<Button>(panel, "btnForward").PerformClick();
                 Assert.True(Ui.WaitFor(() => drive.Get(0x7200) == "1", 10000));
+                // and goes on after it, so the drive's run state is taken at once
+                Assert.True(Ui.WaitFor(() => COscDataStructure.runState, 2000));
                 string ini = Form_ControlPanel.ButtonStateFilePath;
                 Assert.True(Ui.WaitFor(() => new IniFile().ReadINIValue(ini, "ControlPanelState", "ForwardFlag") == "True", 5000));
 

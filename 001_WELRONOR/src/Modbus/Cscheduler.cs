@@ -280,7 +280,8 @@ namespace Modbus
         /// Runs one pass of the scheduler. It takes the first task from tManager, removes that
         /// task's head command, sends it and retries on CRC errors. A good reply goes to
         /// dataprocessing. If commands remain, it arms a one-shot 5 ms timer that calls back here.
-        /// The task is freed and reported to Form_Main only after its last command. Nothing happens
+        /// The task is freed and reported to Form_Main only after its last command, and the timer is
+        /// armed again while other tasks remain queued. Nothing happens
         /// while the run flag is off or no task is queued. Passes run one at a time: a call made
         /// while another thread's pass runs is served by a pass that follows that one.
         /// </summary>
@@ -549,6 +550,9 @@ namespace Modbus
                                 {
                                     if (oHeld) Monitor.Enter(o);
                                 }
+                                // Tasks still queued, such as one this task was sent ahead of, get
+                                // their next pass.
+                                if (lTask.Count > 0) ArmResidue();
                                 if (removeLTaskStatus == false)
                                 {
                                     Console.WriteLine("err:remove task from lTask to freeTasks failed");
